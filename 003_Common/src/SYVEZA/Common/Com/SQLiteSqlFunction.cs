@@ -1,0 +1,14 @@
+using System.Data.SQLite;
+
+
+namespace TalveLio.Common.DaoAdapter
+{
+    public class SQLiteSqlFunction : SqlFunction
+    {
+        public override string IfNull(string param)
+        {
+            return "IfNull(" + param + ")";
+        }
+
+    }
+}

@@ -1,0 +1,57 @@
+using TalveLio.Common.DaoColType;
+using System;
+using System.Collections.Generic;
+
+
+namespace TalveLio.Common.DaoBase
+{
+    /// <summary>
+    /// テーブル情報ディクショナリクラス
+    /// </summary>
+    public class TableDictionary
+    {
+        private static Dictionary<short, TableInfo> mTableDic;
+        /// <summary>
+        /// テーブル情報ディクショナリを取得する
+        /// </summary>
+        public static Dictionary<short, TableInfo> TableDic
+        {
+            get
+            {
+                if (mTableDic == null)
+                {
+                    mTableDic = new Dictionary<short, TableInfo>();
+                    //テーブル情報マスタの取得
+                    DbManager dbm = DbManager.GetInstance();
+                    short[] arr = { 1, 2, 10, 16, 15, 4, 3, 7, 6, 5 };
+                    dbm.GetTableIdDic(mTableDic, arr, DbServer.Server);
+                }
+                return mTableDic;
+            }
+        }
+        public static void Init()
+        {
+            mTableDic = null;
+        }
+        /// <summary>
+        /// ディクショナリからテーブル情報を取得する
+        /// </summary>
+        /// <returns>テーブル情報</returns>
+        public static TableInfo GetTableDic(short tableId)
+        {
+            try
+            {
+                if (TableDic.ContainsKey(tableId))
+                {
+                    return (TableDic[tableId]);
+                }
+                //ないの場合はnullを返却
+                return null;
+            }
+            catch (Exception err)
+            {
+                throw err;
+            }
+        }
+    }
+}
