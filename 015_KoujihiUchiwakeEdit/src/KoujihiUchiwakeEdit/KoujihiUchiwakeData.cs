@@ -1,5 +1,4 @@
 using TalveLio.KoujihiUchiwake.KoujihiUchiwakeCommon;
-using TalveLio.KoujihiUchiwake.KoujihiUchiwakeData.KoujihiUchiwakeEdit;
 
 namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
 {
@@ -19,7 +18,8 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
         /// <summary>
         /// 金額エラー
         /// </summary>
-        金額エラー=2
+        金額エラー=2,
+        OK = 正常
 
     }
 }

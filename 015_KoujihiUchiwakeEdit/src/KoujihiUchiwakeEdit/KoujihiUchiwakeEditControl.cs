@@ -1,4 +1,5 @@
 using System;
+using TalveLio.Common.Exceptions;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;

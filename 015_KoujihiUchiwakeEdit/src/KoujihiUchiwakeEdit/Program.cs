@@ -48,6 +48,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit {
                 System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
 
                 DevExpress.XtraEditors.Controls.Localizer.Active = new MyLocalizer();
+                System.Windows.Forms.Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
 
                 System.Windows.Forms.Application.Run(new KoujihiUchiwakeEditMainForm(GetInstallKubun()));
                 return;

@@ -7,6 +7,9 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeCommon
 	{
 		ヘッダ = 0,
 		フッタ = 1,
-		パラメータ = 2
+		パラメータ = 2,
+		開始 = ヘッダ,
+		終了 = フッタ,
+		データ = パラメータ
 	}
 }

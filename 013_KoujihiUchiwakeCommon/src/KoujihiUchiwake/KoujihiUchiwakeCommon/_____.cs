@@ -13,6 +13,8 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeCommon
 		/// <summary>
 		/// 新暗号方式　AES
 		/// </summary>
-		新暗号化方式AES = 2
+		新暗号化方式AES = 2,
+		R3U = 旧暗号化方式R3U,
+		Aes = 新暗号化方式AES
 	}
 }

@@ -11,6 +11,10 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeCommon
     public enum 工事費内訳積算体系種別
     {
         明細型 = 0,
-        単価型 = 1
+        単価型 = 1,
+        単価 = 単価型,
+        金額情報体系 = 明細型,
+        数量情報体系 = 単価型,
+        新積算体系 = 数量情報体系
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using TalveLio.Common.Exceptions;
 using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Forms;

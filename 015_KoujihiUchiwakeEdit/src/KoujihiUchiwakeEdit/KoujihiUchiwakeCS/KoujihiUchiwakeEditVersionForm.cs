@@ -1,4 +1,5 @@
 using System;
+using TalveLio.Common.Exceptions;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;

@@ -27,7 +27,8 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
             try
             {
                 bool add;
-                MutexSecurity mSec = CreateMutexSecurity();
+                MutexSecurity mSec = null;
+                try { mSec = CreateMutexSecurity(); } catch (System.Security.Principal.IdentityNotMappedException) { }
                 mutex = new Mutex(false, "Global\\" + key, out add, mSec);
 
                 if (mutex.WaitOne(0, false))

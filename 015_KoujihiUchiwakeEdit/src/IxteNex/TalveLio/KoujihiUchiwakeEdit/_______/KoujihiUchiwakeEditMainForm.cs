@@ -1,4 +1,5 @@
 using System;
+using TalveLio.Common.Exceptions;
 using System.IO;
 using System.Reflection;
 using DevExpress.XtraBars;
