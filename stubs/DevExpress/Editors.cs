@@ -1,0 +1,547 @@
+// Stand-in for DevExpress, written from this program's calls (015 KoujihiUchiwakeEdit).
+// Editors: DevExpress.XtraEditors (+ .Controls, .Repository, .Mask, .DXErrorProvider) mapped onto plain
+// WinForms controls: XtraForm = Form, TextEdit = TextBox, RadioGroup = panel of RadioButtons,
+// LabelControl = Label, SimpleButton = Button, PictureEdit = PictureBox, GroupControl = GroupBox,
+// PanelControl = Panel. XtraMessageBox goes through a public static Handler so tests can answer it.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.Utils.Localization;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Mask;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>Form icon settings; applied straight to the Form.</summary>
+    public class FormIconOptions
+    {
+        private readonly Form owner;
+        private Icon icon;
+        private bool showIcon = true;
+
+        internal FormIconOptions(Form owner)
+        {
+            this.owner = owner;
+        }
+
+        public Icon Icon
+        {
+            get { return icon; }
+            set
+            {
+                icon = value;
+                if (value != null) owner.Icon = value;
+            }
+        }
+
+        public bool ShowIcon
+        {
+            get { return showIcon; }
+            set
+            {
+                showIcon = value;
+                owner.ShowIcon = value;
+            }
+        }
+    }
+
+    public class XtraForm : Form
+    {
+        public XtraForm()
+        {
+            IconOptions = new FormIconOptions(this);
+        }
+
+        public FormIconOptions IconOptions { get; private set; }
+
+        /// <summary>Cosmetic (the designer sets Appearance.Options.UseFont).</summary>
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    /// <summary>
+    /// Message box. Tests set <see cref="Handler"/> to record the message and return an answer;
+    /// when it is null the real MessageBox is shown.
+    /// </summary>
+    public static class XtraMessageBox
+    {
+        public static Func<string, string, MessageBoxButtons, MessageBoxIcon, DialogResult> Handler;
+
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            var h = Handler;
+            if (h != null) return h(text, caption, buttons, icon);
+            return MessageBox.Show(text, caption, buttons, icon);
+        }
+    }
+
+    /// <summary>Single-line text editor. EditValue mirrors Text; EditValueChanged follows TextChanged.</summary>
+    public class TextEdit : TextBox
+    {
+        private RepositoryItemTextEdit properties;
+
+        public event EventHandler EditValueChanged;
+
+        public RepositoryItemTextEdit Properties
+        {
+            get
+            {
+                if (properties == null) properties = new RepositoryItemTextEdit();
+                return properties;
+            }
+        }
+
+        public object EditValue
+        {
+            get { return Text; }
+            set { Text = Convert.ToString(value, CultureInfo.CurrentCulture) ?? string.Empty; }
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            var h = EditValueChanged;
+            if (h != null) h(this, EventArgs.Empty);
+        }
+
+        /// <summary>Settings whose Mask filters typed characters (the grid's in-place editor uses the column's).</summary>
+        internal virtual RepositoryItemTextEdit MaskSettings
+        {
+            get { return properties; }
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            ApplyMask(e);
+        }
+
+        /// <summary>Numeric mask: only digits, sign, decimal point and control keys get through.</summary>
+        internal void ApplyMask(KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\0')
+            {
+                e.Handled = true;
+                return;
+            }
+            var settings = MaskSettings;
+            if (e.Handled || settings == null || char.IsControl(e.KeyChar)) return;
+            if (settings.Mask.MaskType != MaskType.Numeric) return;
+            var nf = CultureInfo.CurrentCulture.NumberFormat;
+            bool allowed = char.IsDigit(e.KeyChar)
+                || e.KeyChar == '-'
+                || (settings.Mask.EditMask != null && settings.Mask.EditMask.Contains(".")
+                    && nf.NumberDecimalSeparator.IndexOf(e.KeyChar) >= 0);
+            if (!allowed) e.Handled = true;
+        }
+    }
+
+    /// <summary>A column of radio buttons built from Properties.Items. SelectedIndex starts at -1.</summary>
+    public class RadioGroup : Panel
+    {
+        private readonly RepositoryItemRadioGroup properties = new RepositoryItemRadioGroup();
+        private readonly List<RadioButton> buttons = new List<RadioButton>();
+        private int selectedIndex = -1;
+
+        public event EventHandler SelectedIndexChanged;
+
+        public RadioGroup()
+        {
+            properties.Items.Changed += (s, e) => RebuildButtons();
+        }
+
+        public RepositoryItemRadioGroup Properties
+        {
+            get { return properties; }
+        }
+
+        public int SelectedIndex
+        {
+            get { return selectedIndex; }
+            set
+            {
+                if (value < -1 || value >= properties.Items.Count) value = -1;
+                if (value == selectedIndex) return;
+                selectedIndex = value;
+                for (int i = 0; i < buttons.Count; i++) buttons[i].Checked = i == selectedIndex;
+                var h = SelectedIndexChanged;
+                if (h != null) h(this, EventArgs.Empty);
+            }
+        }
+
+        private void RebuildButtons()
+        {
+            foreach (var b in buttons)
+            {
+                Controls.Remove(b);
+                b.Dispose();
+            }
+            buttons.Clear();
+            for (int i = 0; i < properties.Items.Count; i++)
+            {
+                int index = i;
+                var b = new RadioButton
+                {
+                    Text = properties.Items[i].Description,
+                    AutoCheck = false,
+                    Checked = i == selectedIndex,
+                    TabStop = i == 0,
+                };
+                b.Click += (s, e) => SelectedIndex = index;
+                buttons.Add(b);
+                Controls.Add(b);
+            }
+            LayoutButtons();
+        }
+
+        protected override void OnResize(EventArgs eventargs)
+        {
+            base.OnResize(eventargs);
+            LayoutButtons();
+        }
+
+        private void LayoutButtons()
+        {
+            if (buttons.Count == 0) return;
+            int h = Math.Max(1, ClientSize.Height / buttons.Count);
+            for (int i = 0; i < buttons.Count; i++)
+                buttons[i].SetBounds(2, i * h, Math.Max(1, ClientSize.Width - 4), h);
+        }
+    }
+
+    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+
+    /// <summary>A Label; Appearance.Font / ForeColor are applied.</summary>
+    public class LabelControl : Label
+    {
+        private LabelAutoSizeMode autoSizeMode = LabelAutoSizeMode.Default;
+
+        public LabelControl()
+        {
+            AutoSize = true;
+            Appearance.Changed += (s, e) => ApplyAppearance(this, Appearance);
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public LabelAutoSizeMode AutoSizeMode
+        {
+            get { return autoSizeMode; }
+            set
+            {
+                autoSizeMode = value;
+                AutoSize = value != LabelAutoSizeMode.None;
+            }
+        }
+
+        internal static void ApplyAppearance(Control c, AppearanceObject a)
+        {
+            if (a.Font != null) c.Font = a.Font;
+            if (!a.ForeColor.IsEmpty) c.ForeColor = a.ForeColor;
+            if (!a.BackColor.IsEmpty) c.BackColor = a.BackColor;
+        }
+    }
+
+    public class SimpleButton : Button
+    {
+        public SimpleButton()
+        {
+            UseVisualStyleBackColor = true;
+            Appearance.Changed += (s, e) => LabelControl.ApplyAppearance(this, Appearance);
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    /// <summary>Shows EditValue (an Icon or an Image).</summary>
+    public class PictureEdit : PictureBox
+    {
+        private readonly RepositoryItemPictureEdit properties = new RepositoryItemPictureEdit();
+        private object editValue;
+
+        public PictureEdit()
+        {
+            SizeMode = PictureBoxSizeMode.CenterImage;
+        }
+
+        public RepositoryItemPictureEdit Properties
+        {
+            get { return properties; }
+        }
+
+        public object EditValue
+        {
+            get { return editValue; }
+            set
+            {
+                editValue = value;
+                var icon = value as Icon;
+                if (icon != null)
+                {
+                    Image = icon.ToBitmap();
+                }
+                else
+                {
+                    Image = value as Image;
+                }
+                if (Image != null && (Image.Width > Width || Image.Height > Height))
+                    SizeMode = PictureBoxSizeMode.Zoom;
+            }
+        }
+    }
+
+    /// <summary>Captioned container (Text is the caption).</summary>
+    public class GroupControl : GroupBox, ISupportInitialize
+    {
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
+        public bool UseDisabledStatePainter { get; set; } = true;
+
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+        }
+    }
+
+    public class PanelControl : Panel, ISupportInitialize
+    {
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Mask
+{
+    public enum MaskType { None, Numeric, DateTime, RegEx, Simple, Regular, Custom }
+
+    public class MaskProperties
+    {
+        public string EditMask { get; set; } = string.Empty;
+        public MaskType MaskType { get; set; } = MaskType.None;
+    }
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+    /// <summary>
+    /// Editor settings shared by a control or a grid column. Click / Leave are raised by the editor
+    /// using this item; subscribing the same handler twice keeps one subscription (the program
+    /// re-subscribes every time an in-place editor opens).
+    /// </summary>
+    public class RepositoryItem : Component, ISupportInitialize
+    {
+        private EventHandler click;
+        private EventHandler leave;
+
+        public string Name { get; set; } = string.Empty;
+        public bool AutoHeight { get; set; } = true;
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public event EventHandler Click
+        {
+            add { if (!Contains(click, value)) click += value; }
+            remove { click -= value; }
+        }
+
+        public event EventHandler Leave
+        {
+            add { if (!Contains(leave, value)) leave += value; }
+            remove { leave -= value; }
+        }
+
+        internal void RaiseClick(object editor)
+        {
+            var h = click;
+            if (h != null) h(editor, EventArgs.Empty);
+        }
+
+        internal void RaiseLeave(object editor)
+        {
+            var h = leave;
+            if (h != null) h(editor, EventArgs.Empty);
+        }
+
+        private static bool Contains(Delegate list, Delegate d)
+        {
+            if (list == null || d == null) return false;
+            foreach (var x in list.GetInvocationList())
+                if (x.Equals(d)) return true;
+            return false;
+        }
+
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+        }
+    }
+
+    public class RepositoryItemTextEdit : RepositoryItem
+    {
+        public MaskProperties Mask { get; } = new MaskProperties();
+
+        /// <summary>Raised by the mouse wheel in an in-place editor; nothing spins either way.</summary>
+        public event SpinEventHandler Spin;
+
+        internal bool RaiseSpin(object editor, bool up)
+        {
+            var e = new SpinEventArgs(up);
+            var h = Spin;
+            if (h != null) h(editor, e);
+            return e.Handled;
+        }
+    }
+
+    public class RepositoryItemRadioGroup : RepositoryItem
+    {
+        public RadioGroupItemCollection Items { get; } = new RadioGroupItemCollection();
+        public BorderStyles BorderStyle { get; set; } = BorderStyles.Default;
+    }
+
+    public class RepositoryItemPictureEdit : RepositoryItem
+    {
+        public bool AllowFocused { get; set; } = true;
+        public bool ShowMenu { get; set; } = true;
+    }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+
+    public class RadioGroupItem
+    {
+        public RadioGroupItem()
+        {
+        }
+
+        public RadioGroupItem(object value, string description)
+        {
+            Value = value;
+            Description = description;
+        }
+
+        public object Value { get; set; }
+        public string Description { get; set; }
+    }
+
+    public class RadioGroupItemCollection : IEnumerable<RadioGroupItem>
+    {
+        private readonly List<RadioGroupItem> items = new List<RadioGroupItem>();
+
+        internal event EventHandler Changed;
+
+        public int Count
+        {
+            get { return items.Count; }
+        }
+
+        public RadioGroupItem this[int index]
+        {
+            get { return items[index]; }
+        }
+
+        public void Add(RadioGroupItem item)
+        {
+            items.Add(item);
+            OnChanged();
+        }
+
+        public void AddRange(RadioGroupItem[] range)
+        {
+            items.AddRange(range);
+            OnChanged();
+        }
+
+        private void OnChanged()
+        {
+            var h = Changed;
+            if (h != null) h(this, EventArgs.Empty);
+        }
+
+        public IEnumerator<RadioGroupItem> GetEnumerator()
+        {
+            return items.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return items.GetEnumerator();
+        }
+    }
+
+    public class SpinEventArgs : EventArgs
+    {
+        public SpinEventArgs(bool isSpinUp)
+        {
+            IsSpinUp = isSpinUp;
+        }
+
+        public bool IsSpinUp { get; private set; }
+        public bool Handled { get; set; }
+    }
+
+    public delegate void SpinEventHandler(object sender, SpinEventArgs e);
+
+    /// <summary>Raised before an edited value is written; a handler may change Value or set Valid = false.</summary>
+    public class BaseContainerValidateEditorEventArgs : EventArgs
+    {
+        public BaseContainerValidateEditorEventArgs(object value)
+        {
+            Value = value;
+        }
+
+        public object Value { get; set; }
+        public bool Valid { get; set; } = true;
+        public string ErrorText { get; set; } = string.Empty;
+    }
+
+    public delegate void BaseContainerValidateEditorEventHandler(object sender, BaseContainerValidateEditorEventArgs e);
+
+    public enum StringId
+    {
+        MessageBoxOkButtonText,
+        MessageBoxYesButtonText,
+        MessageBoxNoButtonText,
+        MessageBoxCancelButtonText,
+        DXMenuUndo,
+        DXMenuCut,
+        DXMenuCopy,
+        DXMenuPaste,
+        DXMenuDelete,
+        DXMenuSelectAll,
+    }
+
+    /// <summary>Editor strings. Accepted and kept; the WinForms controls keep their own texts.</summary>
+    public class Localizer : XtraLocalizer<StringId>
+    {
+        private static Localizer active = new Localizer();
+
+        public static Localizer Active
+        {
+            get { return active; }
+            set { active = value ?? new Localizer(); }
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.DXErrorProvider
+{
+    /// <summary>Placeholder so that `using DevExpress.XtraEditors.DXErrorProvider;` resolves.</summary>
+    public enum ErrorType { None, Default, Information, Warning, Critical }
+}
