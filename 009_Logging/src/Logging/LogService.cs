@@ -194,6 +194,11 @@ namespace TalveLio.Common.Logging
             }
         }
 
+        public void Debug(string message)
+        {
+            Debug("", "", message);
+        }
+
         public void Debug(string className, string methodName, string message)
         {
             Debug(DEF_DEBUG_LEVEL, className, methodName, message);

@@ -114,6 +114,9 @@ namespace TalveLio.Common.DaoAdapter.Properties
         internal static string DISOPSE_FAILURE =>
             ResourceManager.GetString("DISOPSE_FAILURE", resourceCulture);
 
+        internal static string FIELD_GETTING_FAILURE =>
+            ResourceManager.GetString("FIELD_GETTING_FAILURE", resourceCulture);
+
         internal static string FILL_FAILURE =>
             ResourceManager.GetString("FILL_FAILURE", resourceCulture);
 

@@ -239,7 +239,44 @@ namespace TalveLio.Common.DaoColType
         /// <summary>
         /// エラー
         /// </summary>
-        ERR = -1
+        ERR = -1,
 
+        // 別名（呼出し元の各版の呼び名。値は同じ意味の上記メンバ）
+        /// <summary>INT16の別名</summary>
+        SHORT = INT16, SMALLINT = INT16, integer = INT16, H = INT16, 数値Ｄ = INT16,
+        /// <summary>INT32の別名</summary>
+        INT = INT32, integer4 = INT32, I = INT32,
+        /// <summary>INT64の別名</summary>
+        LONG = INT64, integer8 = INT64, O = INT64,
+        /// <summary>VARCHARの別名</summary>
+        STR = VARCHAR, STRING = VARCHAR, varchar = VARCHAR, VC = VARCHAR, 文字列Ｎ = VARCHAR,
+        /// <summary>CHARの別名</summary>
+        FIXSTRING = CHAR, character = CHAR, 文字列 = CHAR,
+        /// <summary>NCHARの別名</summary>
+        NED = NCHAR,
+        /// <summary>FLAGの別名</summary>
+        BOOL = FLAG, BOOLEAN = FLAG,
+        /// <summary>DECの別名</summary>
+        DECIMAL = DEC, NUMERIC = DEC, numeric = DEC, X = DEC,
+        /// <summary>DATEの別名</summary>
+        YMD = DATE, date = DATE,
+        /// <summary>TIMEの別名</summary>
+        HMS = TIME, time = TIME,
+        /// <summary>TIMESTAMPの別名</summary>
+        DATETIME = TIMESTAMP, timestamp = TIMESTAMP, DA = TIMESTAMP,
+        /// <summary>BYTEAの別名</summary>
+        CLOB = BYTEA, bytea = BYTEA, BL = BYTEA,
+        /// <summary>TEXTの別名</summary>
+        text = TEXT,
+        /// <summary>LOGUSERの別名</summary>
+        ID = LOGUSER,
+        /// <summary>PASSWORDの別名</summary>
+        PASS = PASSWORD,
+        /// <summary>CIPNUMの別名</summary>
+        CIPHERNUM = CIPNUM,
+        /// <summary>XMLの別名</summary>
+        XMLDOC = XML,
+        /// <summary>ERRの別名</summary>
+        UNKNOWN = ERR
     }
 }
