@@ -65,7 +65,9 @@ namespace TalveLio.Common.DaoBase
 		Normal,
 		KyokuKijyun,
 		BriladexKijyun,
-		DantaiKijyun
+		DantaiKijyun,
+		/// <summary>年度テーブル（NendoView）</summary>
+		Nendo
 	}
 	public enum DbServer : short
 	{

@@ -71,7 +71,7 @@ namespace TalveLio.Common.DaoBase
 
         private void Init(short kokueiHojyo, short kyotenLevel, DbControl ctl)
         {
-            if (ctl.DbSystem == DbSystem.Local)
+            if (ctl.DbSystem == DbSystem.SQLite)
             {
                 this.mServer = eServer.Local;
             }

@@ -383,7 +383,7 @@ namespace TalveLio.Common.DaoBase
 					if ( Ctrl.IsLocalDB() == false )
 					{
 						sql.GroupRole = mMgr.DbEnv.DbConnectInfo.Def.ユーザグループ;
-						string yearNo = mapBuff.Area.年度;
+						string yearNo = mapBuff.Area.年度.ToString();
 						sql.Admin = mMgr.DbEnv.DbConnectInfo.Id[0].管理者ユーザID;
 						sql.IndexName = mapBuff.IndexName;
 						sql.IndexInfo = mapBuff.IndexInfo;

@@ -1727,7 +1727,7 @@ namespace TalveLio.Common.DaoBase
                 {
                     SQLiteDbLock dbf = new SQLiteDbLock();
                     dbf.DebugLock = mCon.LockType;
-                    dbf.DbLock(dbfile, SQLiteDbLock.LockMode.DbLock);
+                    dbf.DbLock(dbfile, SQLiteDbLock.LockMode.NoLock);
                 }
 
                 cmd = Command("ATTACH DATABASE @dbfile AS " + schema);
@@ -1816,7 +1816,7 @@ namespace TalveLio.Common.DaoBase
                         // ロック属性であれば排他ファイルを消す
                         if (mAttchLock[i])
                         {
-                            dbLock.DbLock(mAttchDbFile[i], SQLiteDbLock.LockMode.UnLock);
+                            dbLock.DbLock(mAttchDbFile[i], SQLiteDbLock.LockMode.Lock);
                         }
 
                   

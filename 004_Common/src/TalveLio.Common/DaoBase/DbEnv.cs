@@ -98,7 +98,7 @@ namespace TalveLio.Common.DaoBase
 		/// <returns></returns>
 		public static DbEnv GetInstance()
 		{
-			return GetInstance(ApplicationType.Main);
+			return GetInstance(ApplicationType.Normal);
 		}
 
 		/// <summary>

@@ -278,12 +278,6 @@ namespace TalveLio.Common.DaoBase
             CSharpType cs = CSharpType.STRING;
             switch (type)
             {
-                case ColType.STR:
-                    cs = CSharpType.STRING;
-                    break;
-                case ColType.DATETIME:
-                    cs = CSharpType.DATETIME;
-                    break;
                 case ColType.CHAR:
                     cs = CSharpType.CHAR;
                     break;

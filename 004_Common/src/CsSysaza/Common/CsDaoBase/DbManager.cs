@@ -402,7 +402,7 @@ namespace TalveLio.Common.DaoBase
                 }
                 NendoView.Dispose();
                 DbControlArea.Initialize();
-                logger.Debug(lv1: 1, lv2: 10, className: GetType().Name,
+                logger.Debug(logId: 1, level: 10, className: GetType().Name,
                     methodName: MethodBase.GetCurrentMethod().Name, "GC.Collect()");
                 TestException();
                 mMessgeOK = false;
@@ -661,7 +661,7 @@ namespace TalveLio.Common.DaoBase
 
             try
             {
-                logger = LogService.GetInstance(processId: procId);
+                logger = LogService.GetInstance(logFilePrefix: procId);
              }
             catch (Exception e)
             {
@@ -986,7 +986,7 @@ namespace TalveLio.Common.DaoBase
                 tableParam.領域区分 = "1";                
                 GetTableInfo(info, -1, 703);
                 String table = GetPhysicalTableName(info,tableParam, ctrl.DbSystem, DbKyotenType.Nendo);
-                NendoView.GetInstance(ctrl, PhysicalTableName: table);
+                NendoView.GetInstance(ctrl, tbl: table);
             }
             catch (Exception e)
             {
@@ -1570,7 +1570,7 @@ namespace TalveLio.Common.DaoBase
             }
             catch (Exception e)
             {
-                mSqLog.Error(e.Message, null, e);
+                mSqLog.Error(e.Message, (CommandAdapter)null, e);
                 logger.Error(className: GetType().Name,
                     methodName: MethodBase.GetCurrentMethod().Name, "DAO_00002", e.Message);
                 throw new DaoBaseException("DAO_00002", e);
@@ -1631,7 +1631,7 @@ namespace TalveLio.Common.DaoBase
             }
             catch (Exception e)
             {
-                mSqLog.Error(e.Message, null, e);
+                mSqLog.Error(e.Message, (CommandAdapter)null, e);
                 logger.Error(className: GetType().Name,
                     methodName: MethodBase.GetCurrentMethod().Name, "DAO_00002", e.Message);
                 throw new DaoBaseException("DAO_00002", e);
@@ -1853,7 +1853,7 @@ namespace TalveLio.Common.DaoBase
             }
             catch (Exception e)
             {
-                mSqLog.Error(e.Message, null, e);
+                mSqLog.Error(e.Message, (CommandAdapter)null, e);
                 logger.Error(className: GetType().Name,
                     methodName: MethodBase.GetCurrentMethod().Name, "DAO_00002", e.Message);
                 throw new DaoBaseException("DAO_00002", e);
@@ -2528,7 +2528,7 @@ namespace TalveLio.Common.DaoBase
         //
         private void InfoLog(short level, string method, string msg)
         {
-            logger.Debug(lv1:1,lv2:level,className: GetType().Name,
+            logger.Debug(logId:1,level:level,className: GetType().Name,
                 methodName: method, msg);
         }//InfoLog()
 

@@ -514,7 +514,7 @@ namespace TalveLio.Common.DaoBase
                     myObj = NewInstance();
                     myObj.Initialize();
                     myObj.MachineType = 1;
-                    myObj.DbServerIp = SysManageCommon.サーバＩＰアドレス.LocalHost;
+                    myObj.DbServerIp = Const.SysManageCommon.サーバＩＰアドレス.LocalHost;
                 }
                 else if (applType == ApplicationType.Recover)
                 {
