@@ -172,5 +172,7 @@ namespace KoujihiUchiwakeEdit.Tests
         public static string Zip(string entry, byte[] data) => Zip(new KeyValuePair<string, byte[]>(entry, data));
 
         public const string EntryName = "000000000000000001_test.xml";
+
+        public static void SetField(object o, string name, object value) => o.GetType().GetField(name, F).SetValue(o, value);
     }
 }
