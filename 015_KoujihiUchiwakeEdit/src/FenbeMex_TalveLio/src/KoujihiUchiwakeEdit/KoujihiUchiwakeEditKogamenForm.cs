@@ -959,7 +959,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
                             foreach(KoujihiUchiwakeMeisaiInfo meisaiInfo in m入力制御.工事費内訳書.明細行情報リスト)
                             {
                                 //計算方法が積上げの場合
-                                if(meisaiInfo.計算方法 == 工事費内訳費目金額計算方法.積上げ)
+                                if(meisaiInfo.計算方法 == 工事費内訳費目金額計算方法.積上げ && meisaiInfo.親インデックス == parInfo.インデックス)
                                 {
                                     //値に積上げる
                                     calcValue += meisaiInfo.金額;
