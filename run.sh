@@ -12,5 +12,7 @@ mkdir -p "$root\\BIN" "$root\\TMP"
 env="$root\\CNF\\TalveLio.KoujihiUchiwake.EditSetInfo.env"
 [ -f "$env" ] || cp KoujihiUchiwakeEdit/settings/CNF/TalveLio.KoujihiUchiwake.EditSetInfo.env "$env"
 cd "$root/BIN"
+# a Japanese program: amounts as ￥12,345 and dates as yyyy/MM/dd, as on a Japanese Windows
+export LANG=ja_JP.UTF-8
 if [ -z "$DISPLAY" ]; then exec xvfb-run -a mono KoujihiUchiwakeEdit.exe "$@"; fi
 exec mono KoujihiUchiwakeEdit.exe "$@"

@@ -208,7 +208,7 @@ namespace DevExpress.XtraEditors
         private void LayoutButtons()
         {
             if (buttons.Count == 0) return;
-            int h = Math.Max(1, ClientSize.Height / buttons.Count);
+            int h = Math.Max(1, Math.Min(ClientSize.Height / buttons.Count, Font.Height + 10));
             for (int i = 0; i < buttons.Count; i++)
                 buttons[i].SetBounds(2, i * h, Math.Max(1, ClientSize.Width - 4), h);
         }
