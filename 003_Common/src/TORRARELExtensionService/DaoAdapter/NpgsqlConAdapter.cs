@@ -205,7 +205,7 @@ namespace TalveLio.Common.DaoAdapter
         private string[] errmsg(NpgsqlException e)
         {
             PostgreSQLComm c = new PostgreSQLComm();
-            return c.Errmsg(e.ErrorCode.ToString(), e.Message);
+            return c.Errmsg((e as PostgresException)?.SqlState, e.Message);
         }
         #endregion
         #region "(Publicメソッドアルゴリズム) Open(ファイル名)"

@@ -79,6 +79,7 @@ namespace TalveLio.Common.DaoAdapter
                 if (stream.Read(bytes, 0, bytes.Length) == bytes.Length)
                 {
                     str = this.mAscii.GetString(bytes);
+                    if (str == PELVOTIA_SQLITE_VER.Substring(0, this.BYTELEN)) str = PELVOTIA_SQLITE_VER;  // the marker holds the header's BYTELEN bytes
                 }
                 return str;
             }
@@ -101,7 +102,7 @@ namespace TalveLio.Common.DaoAdapter
             try
             {
                 stream = new FileStream(dbFile, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-                stream.Write(ver, 0, ver.Length);
+                stream.Write(ver, 0, this.BYTELEN);
             }
             catch (Exception exception)
             {
