@@ -49,6 +49,23 @@ namespace TalveLio.Common.Tests
 
         protected DbControl Ctrl => Mgr.GetCtrl(Server);
 
+        protected string NewTable(string name)
+        {
+            string table = SysSchema + "." + name;
+            Ctrl.ExecuteDDL(Ctrl.Command("DROP TABLE IF EXISTS " + table));
+            Ctrl.ExecuteDDL(Ctrl.Command("CREATE TABLE " + table + " (Id smallint PRIMARY KEY, N integer, L bigint,"
+                + " Amount numeric(10,2), Name varchar(20), Ymd char(8), D timestamp, B bytea)"));
+            return table;
+        }
+
+        protected int Insert(string table, short id, string name)
+        {
+            var cmd = Ctrl.Command("INSERT INTO " + table + " (Id, Name) VALUES (@Id, @Name)");
+            Ctrl.AddParam(cmd, "@Id", id);
+            Ctrl.AddParam(cmd, "@Name", name);
+            return Ctrl.ExecuteNonQuery(cmd);
+        }
+
         [Fact]
         public void StartOnTheShippedEnvironment()
         {
@@ -61,6 +78,77 @@ namespace TalveLio.Common.Tests
             Assert.True(Mgr.BinCtrl.IsOpen());
             Assert.Equal(local ? RootPath.BinRunPath + "/bin.dbf" : "", Ctrl.DbFile);
             Assert.Equal(local ? RootPath.Path + "/SYS/MNG/sys.dbf" : "", Ctrl.GetAttchDbFile("MNG_sys"));
+        }
+
+        [Fact]
+        public void PlainSqlThroughDbControl()
+        {
+            string table = NewTable("dao_plain");
+            var cmd = Ctrl.Command("INSERT INTO " + table + " VALUES (@Id, @N, @L, @Amount, @Name, @Ymd, @D, @B)");
+            Ctrl.AddParam(cmd, "@Id", (short)1);
+            Ctrl.AddParam(cmd, "@N", 7);
+            Ctrl.AddParam(cmd, "@L", 9000000000L);
+            Ctrl.AddParam(cmd, "@Amount", 12.5m);
+            Ctrl.AddParam(cmd, "@Name", DBNull.Value);
+            Ctrl.AddParam(cmd, "@Ymd", "20240401");
+            Ctrl.AddParam(cmd, "@D", new DateTime(2024, 4, 1, 9, 30, 0));
+            Ctrl.AddParam(cmd, "@B", new byte[] { 1, 2, 3 });
+            Assert.Equal(1, Ctrl.ExecuteNonQuery(cmd));
+            Assert.Equal(1, Insert(table, 2, "two"));
+
+            using (var rdr = Ctrl.ExecuteReader(Ctrl.Command("SELECT Id, N, L, Amount, Name, Ymd, D, B FROM " + table + " WHERE Id = 1")))
+            {
+                Ctrl.DReader = rdr;
+                Assert.True(rdr.Read());
+                Assert.Equal(1, Ctrl.GetFieldShort(0, "Id"));
+                Assert.Equal(7, Ctrl.GetFieldInt(1, "N"));
+                Assert.Equal(9000000000L, Ctrl.GetFieldLong(2, "L"));
+                Assert.Equal(12.5m, Ctrl.GetFieldDecimal(3, "Amount"));
+                Assert.Equal("", Ctrl.GetFieldString(4, "Name"));
+                Assert.Equal("", Ctrl.GetFieldObj(4, "Name"));
+                Assert.Equal("20240401", Ctrl.GetFieldDate(5, "Ymd"));
+                Assert.Equal(new DateTime(2024, 4, 1, 9, 30, 0), Ctrl.GetFieldTimestamp(6, "D"));
+                Assert.Equal(new byte[] { 1, 2, 3 }, Ctrl.GetFieldBytea(7, "B"));
+                Ctrl.DReader = null;
+            }
+            Assert.Equal("two", Ctrl.ExecuteScalar(Ctrl.Command("SELECT Name FROM " + table + " WHERE Id = 2")));
+            var dt = new DataTable();
+            Ctrl.DataAdapter("SELECT * FROM " + table + " ORDER BY Id").Fill(dt);
+            Assert.Equal(2, dt.Rows.Count);
+            Assert.Equal(1, Ctrl.GetRecordCount(table, "N = 7"));
+            Assert.Equal(new[] { "id", "n", "l", "amount", "name", "ymd", "d", "b" },
+                Ctrl.GetTableStruct(table).ColName.Select(c => c.ToLower()));
+            Assert.True(Ctrl.IsTable(table));
+            Assert.False(Ctrl.IsTable(table + "_none"));
+            Assert.True(Ctrl.IsSchema(SysSchema));
+            Assert.False(Ctrl.IsSchema("none"));
+
+            Ctrl.Begin();
+            Ctrl.ExecuteNonQuery(Ctrl.Command("DELETE FROM " + table));
+            Ctrl.Rollback();
+            Assert.Equal(2, Ctrl.GetRecordCount(table));
+            Ctrl.Begin();
+            Ctrl.ExecuteNonQuery(Ctrl.Command("DELETE FROM " + table + " WHERE Id = 2"));
+            Ctrl.Commit();
+            Assert.Equal(1, Ctrl.GetRecordCount(table));
+            Ctrl.ExecuteDDL(Ctrl.Command("DROP TABLE " + table));
+        }
+
+        [Fact]
+        public void DuplicateKeyIsDataDuplicateException()
+        {
+            string table = NewTable("dao_dup");
+            Insert(table, 1, "one");
+            var e = Assert.Throws<DataDuplicateException>(() => Insert(table, 1, "again"));
+            Assert.Equal("ADP_0003", e.ErrorCode);
+            Assert.Equal(1, Ctrl.GetRecordCount(table));
+        }
+
+        [Fact]
+        public void MissingTableIsAdp00001()
+        {
+            var e = Assert.Throws<DaoBaseException>(() => Ctrl.ExecuteNonQuery(Ctrl.Command("DELETE FROM " + SysSchema + ".dao_none")));
+            Assert.Equal("ADP_00001", e.ErrorCode);
         }
     }
 }

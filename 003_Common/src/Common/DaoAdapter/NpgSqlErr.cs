@@ -17,7 +17,7 @@ namespace TalveLio.Common.DaoAdapter
         {
             string rtn = "ADP_00031";
 
-            switch (e.ErrorCode.ToString())
+            switch ((e as PostgresException)?.SqlState)
             {
                 case TABLE_NOT_FOUND:
                     rtn = "ADP_00001";
@@ -51,7 +51,7 @@ namespace TalveLio.Common.DaoAdapter
         {
             string rtn = Resources.SQL_STATEMENT_FAILURE;
 
-            switch (e.ErrorCode.ToString())
+            switch ((e as PostgresException)?.SqlState)
             {
                 case TABLE_NOT_FOUND:
                     rtn = Resources.TABLE_NOT_FOUND;

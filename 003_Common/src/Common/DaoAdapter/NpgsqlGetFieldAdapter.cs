@@ -31,7 +31,7 @@ namespace TalveLio.Common.DaoAdapter
             try
             {
                 mrdr = (NpgsqlDataReader)rdr;
-                return mrdr.IsDBNull(id) ? Initvalue(mrdr.GetType()) : mrdr.GetValue(id);
+                return mrdr.IsDBNull(id) ? Initvalue(mrdr.GetFieldType(id)) : mrdr.GetValue(id);
             }
             catch (Exception ex)
             {

@@ -35,7 +35,7 @@ namespace TalveLio.Common.DaoAdapter
             {
                 this.mRdr = (SQLiteDataReader)(object)rdr;
 
-                return (mRdr.IsDBNull(id)) ? Initvalue(mRdr.GetType()) : mRdr.GetValue(id);
+                return (mRdr.IsDBNull(id)) ? Initvalue(mRdr.GetFieldType(id)) : mRdr.GetValue(id);
             }
             catch (Exception e)
             {
@@ -227,8 +227,8 @@ namespace TalveLio.Common.DaoAdapter
         {
             try
             {
-                byte[] data = { (byte)0 };
-                return data;
+                this.mRdr = (SQLiteDataReader)(object)Rdr;
+                return mRdr.IsDBNull(id) ? null : (byte[])mRdr.GetValue(id);
             }
             catch (Exception e)
             {
