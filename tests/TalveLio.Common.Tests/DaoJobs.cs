@@ -66,6 +66,19 @@ namespace TalveLio.Common.Tests
             return Ctrl.ExecuteNonQuery(cmd);
         }
 
+        /// <summary>An area "1" (保存領域) opened for the year; the site record is read in the site job.</summary>
+        protected Area OpenArea()
+        {
+            var area = new Area("1") { NonDbKyoten = true, NewFlag = true };
+            area.Open(Nendo);
+            return area;
+        }
+
+        protected static CTL_DataBaseKanriRec2 Rec(short id, string kyoku, string biko)
+        {
+            return new CTL_DataBaseKanriRec2 { ＩＤ = id, 局コード = kyoku, 事業所コード = "001", 支所コード = "01", サーバタイプ = "1", 備考 = biko };
+        }
+
         [Fact]
         public void StartOnTheShippedEnvironment()
         {
@@ -149,6 +162,60 @@ namespace TalveLio.Common.Tests
         {
             var e = Assert.Throws<DaoBaseException>(() => Ctrl.ExecuteNonQuery(Ctrl.Command("DELETE FROM " + SysSchema + ".dao_none")));
             Assert.Equal("ADP_00001", e.ErrorCode);
+        }
+
+        [Fact]
+        public void TableMappingThroughTableBase()
+        {
+            var area = OpenArea();
+            try
+            {
+                var tbl = new CTL_DataBaseKanriTable2(area);
+                if (tbl.IsTable) tbl.Drop();
+                tbl.Create();
+                Assert.True(tbl.IsTable);
+                foreach (short id in new short[] { 1, 2, 3 }) Assert.Equal(1, tbl.Insert(Rec(id, "01", "b" + id)));
+                Assert.Throws<DataDuplicateException>(() => tbl.Insert(Rec(1, "01", "dup")));
+
+                var rec = new CTL_DataBaseKanriRec2 { ＩＤ = 2 };
+                Assert.Equal(1, tbl.Read(rec));
+                Assert.Equal(new[] { "01", "001", "01", "1", "b2" }, new[] { rec.局コード, rec.事業所コード, rec.支所コード, rec.サーバタイプ, rec.備考 });
+                Assert.Equal(1, tbl.Update(Rec(2, "02", "two")));
+                Assert.Equal(1, tbl.Delete(Rec(3, "", "")));
+                Assert.Equal(1, tbl.Replace(Rec(2, "02", "2b")));
+                Assert.Equal(1, tbl.Replace(Rec(4, "04", "four")));
+                using (var rdr = tbl.DataReader())
+                {
+                    var read = new System.Collections.Generic.List<string>();
+                    while (rdr.Read())
+                    {
+                        var r = new CTL_DataBaseKanriRec2();
+                        tbl.Move(rdr, r);
+                        read.Add(r.ＩＤ + r.局コード + r.備考);
+                    }
+                    Assert.Equal(new[] { "101b1", "2022b", "404four" }, read.OrderBy(s => s));
+                }
+                Assert.Equal(2, tbl.GetRecordCount("Id > 1"));
+
+                // SelectDelete drops the named key from the WHERE: here every row goes
+                Assert.Equal(3, tbl.SelectDelete(Rec(1, "", ""), CTL_DataBaseKanriTable2.FLD_ＩＤ));
+                tbl.Insert(Rec(5, "05", "five"));
+                tbl.Truncate();
+                Assert.Equal(0, tbl.GetRecordCount());
+
+                // an older table without Biko: CheckTableStruct adds it by ALTER
+                tbl.Ctrl.ExecuteDDL(tbl.Ctrl.Command("ALTER TABLE " + tbl.TableName + " DROP COLUMN Biko"));
+                Assert.Equal(TableControl.STRUCTSTS_EQ, tbl.CheckTableStruct(new CTL_DataBaseKanriTable2(area), true));
+                Assert.Contains("biko", tbl.Ctrl.GetTableStruct(tbl.TableName).ColName.Select(c => c.ToLower()));
+                Assert.Equal(1, tbl.Insert(Rec(6, "06", "six")));
+
+                tbl.Drop();
+                Assert.False(tbl.IsTable);
+            }
+            finally
+            {
+                area.Close();
+            }
         }
     }
 }

@@ -849,7 +849,10 @@ namespace TalveLio.Common.DaoBase
                 this.KeySet(rec);
                 MapBuff.GetMapCtrl().DelKey(name);
                 CommandAdapterCheck();
-                return TableCtrl.Exec(this.MapBuff, Ctrl.CtrlBuff.SQLStdDelete, ref DeleteCmd);
+                CommandAdapter cmd = null;  // not DeleteCmd: each keeps its own WHERE
+                int ret = TableCtrl.Exec(this.MapBuff, Ctrl.CtrlBuff.SQLStdDelete, ref cmd);
+                if (cmd != null) cmd.Dispose();
+                return ret;
             }
             catch (Exception e)
             {
