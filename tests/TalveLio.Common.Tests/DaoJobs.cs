@@ -217,5 +217,31 @@ namespace TalveLio.Common.Tests
                 area.Close();
             }
         }
+
+        [Fact]
+        public void YearsFromTable703()
+        {
+            var area = OpenArea();
+            try
+            {
+                string table = area.GetPhysicalTableName(703);
+                Ctrl.ExecuteDDL(Ctrl.Command("DROP TABLE IF EXISTS " + table));
+                Ctrl.ExecuteDDL(Ctrl.Command("CREATE TABLE " + table + " (Nendo smallint NOT NULL PRIMARY KEY)"));
+                foreach (short y in new short[] { 2024, 2025, 2023 })
+                {
+                    var cmd = Ctrl.Command("INSERT INTO " + table + " (Nendo) VALUES (@Nendo)");
+                    Ctrl.AddParam(cmd, "@Nendo", y);
+                    Ctrl.ExecuteNonQuery(cmd);
+                }
+                NendoView.GetInstance().GetNendo();
+                Assert.Equal(new short[] { 2025, 2024, 2023 }, NendoView.GetInstance().UseYear);
+                Assert.Equal(2025, Mgr.DbEnv.Tanmatu.DefYear);
+                Ctrl.ExecuteDDL(Ctrl.Command("DROP TABLE " + table));
+            }
+            finally
+            {
+                area.Close();
+            }
+        }
     }
 }

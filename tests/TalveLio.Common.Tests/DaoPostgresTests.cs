@@ -19,6 +19,27 @@ namespace TalveLio.Common.Tests
         protected override string SysSchema => "sys";
 
         [Fact]
+        public void SiteRecordOfTable715()
+        {
+            var area = OpenArea();
+            var tbl = new CTL_DataBaseKanriTable2(area);
+            if (tbl.IsTable) tbl.Drop();
+            tbl.Create();
+            area.SetDbInfo("99", "001", "01", "1", 0, "site");
+            Assert.Equal(DbKyotenType.KyokuKijyun, DbControlArea.DbKyoten);
+            area.Close();
+
+            DbControlArea.Initialize();
+            var area2 = new Area("1");
+            area2.Open(Nendo);      // reads the site record (GetDbKyoten)
+            Assert.Equal(DbKyotenType.KyokuKijyun, area2.DbKyoten);
+            Assert.Equal(new[] { "99", "1" }, new[] { DbControlArea.Rec.局コード, DbControlArea.Rec.サーバタイプ });
+            tbl.Drop();
+            area2.Close();
+            DbControlArea.Initialize();
+        }
+
+        [Fact]
         public void MissingDatabaseIsDatabaseNotFound()
         {
             var ctrl = new DbControl(DbServer.RemoteServer) { ConnectInfo = new ConnectInfo { Ip = "127.0.0.1", DbName = "dao_none" } };

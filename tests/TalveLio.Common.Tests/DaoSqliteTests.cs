@@ -40,6 +40,16 @@ namespace TalveLio.Common.Tests
         }
 
         [Fact]
+        public void SiteOfALocalDatabaseIsNormal()
+        {
+            var area = OpenArea();
+            area.SetDbInfo("99", "001", "01", "1", 0, "site");   // no table 715 on a local database
+            Assert.Equal(DbKyotenType.Normal, DbControlArea.DbKyoten);
+            area.Close();
+            DbControlArea.Initialize();
+        }
+
+        [Fact]
         public void ClosedFileKeepsItsHeaderUnderTheLockMarker()
         {
             string file = RootPath.Path + "/DAT/lock/lock.dbf";
