@@ -243,5 +243,41 @@ namespace TalveLio.Common.Tests
                 area.Close();
             }
         }
+
+        [Fact]
+        public void SqlTraceWritesStatementsAndErrors()
+        {
+            string mark = "dao_trace_" + DateTime.Now.Ticks;
+            short level = Mgr.Log.SqlLogId[1];
+            Mgr.Log.SqlLogId[1] = 3;      // LogId 1 (DbControl) at level 2 (TraceL2)
+            Mgr.Log.TraceLock = false;    // the start's one-shot lock on the catalogue read stays armed while the level is below it
+            try
+            {
+                var cmd = Ctrl.Command("SELECT @Mark AS " + mark);
+                Ctrl.AddParam(cmd, "@Mark", mark + "_value");
+                Assert.Equal(mark + "_value", Ctrl.ExecuteScalar(cmd));
+                Assert.Throws<DaoBaseException>(() => Ctrl.ExecuteNonQuery(Ctrl.Command("DELETE FROM " + mark)));
+                Mgr.Log.TraceFlush();
+            }
+            finally
+            {
+                Mgr.Log.SqlLogId[1] = level;
+            }
+            string log = SQLog.LogPath;
+            Assert.Contains("SELECT @Mark AS " + mark, ReadShared(log + "sql_traceL2.sql"));
+            Assert.Contains(mark + "_value", ReadShared(log + "sql_traceL2.val"));
+            Assert.Contains("DELETE FROM " + mark, ReadShared(log + "sql_err.sql"));
+            string errEntry = ReadShared(log + "sql_err.log").Split(new[] { "\n[" }, StringSplitOptions.None).First(l => l.Contains(mark));
+            Assert.Contains(" - " + (short)Ctrl.DbSystem + " - ExecuteNonQuery ", errEntry);
+        }
+
+        private static string ReadShared(string file)
+        {
+            using (var s = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (var r = new StreamReader(s))
+            {
+                return r.ReadToEnd();
+            }
+        }
     }
 }
