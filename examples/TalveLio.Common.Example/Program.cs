@@ -8,6 +8,7 @@ namespace TalveLio.Common.Example
         static void Main()
         {
             Console.WriteLine("TalveLio.Common example");
+            Dao.Run();
         }
     }
 }
