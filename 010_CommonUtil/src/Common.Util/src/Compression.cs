@@ -104,7 +104,7 @@ namespace TalveLio.Common.Util
 			catch (Exception e)
 			{
                 LogService.GetInstance().Error(CLASS_NAME, MethodBase.GetCurrentMethod().Name, ErrorCode.INTERNAL_ERROR, e.Message);
-                throw new MainException(ErrorCode.INTERNAL_ERROR, e);
+                throw new MainException(ErrorCode.INTERNAL_ERROR, e.Message, e);
 			}
 		}
 
@@ -145,7 +145,7 @@ namespace TalveLio.Common.Util
 			catch (Exception e)
 			{
                 LogService.GetInstance().Error(CLASS_NAME, MethodBase.GetCurrentMethod().Name, ErrorCode.INTERNAL_ERROR, e.Message);
-                throw new MainException(ErrorCode.INTERNAL_ERROR, e);
+                throw new MainException(ErrorCode.INTERNAL_ERROR, e.Message, e);
             }
 		}
 
@@ -186,7 +186,7 @@ namespace TalveLio.Common.Util
 			catch (Exception e)
 			{
                 LogService.GetInstance().Error(CLASS_NAME, MethodBase.GetCurrentMethod().Name, ErrorCode.INTERNAL_ERROR, e.Message);
-                throw new MainException(ErrorCode.INTERNAL_ERROR, e);
+                throw new MainException(ErrorCode.INTERNAL_ERROR, e.Message, e);
             }
 		}
 
@@ -203,7 +203,7 @@ namespace TalveLio.Common.Util
 			catch (Exception e)
 			{
                 LogService.GetInstance().Error(CLASS_NAME, MethodBase.GetCurrentMethod().Name, ErrorCode.INTERNAL_ERROR, e.Message);
-                throw new MainException(ErrorCode.INTERNAL_ERROR, e);
+                throw new MainException(ErrorCode.INTERNAL_ERROR, e.Message, e);
             }
 		}
         #endregion

@@ -362,7 +362,7 @@ namespace TalveLio.Common.Zip
                 os = new FileStream(tmpfile, FileMode.Create, FileAccess.Write, FileShare.Write);
                 zipStream = new ZipOutputStream(os);
                 zipStream.SetLevel(mi圧縮レベル);
-                zipStream.Password = "";
+                zipStream.Password = msパスワード;
 
                 int fileSz = 0;
                 long sizeRead = 0;
@@ -539,6 +539,7 @@ namespace TalveLio.Common.Zip
                     string sz_data_name = "";
 
                     zipStream = new ZipInputStream(fs);
+                    zipStream.Password = msパスワード;
 
                     ZipEntry entry;
                     while ((entry = zipStream.GetNextEntry()) != null)
@@ -645,6 +646,7 @@ namespace TalveLio.Common.Zip
                     string fname = "";
 
                     ZipInputStream zipStream = new ZipInputStream(fs);
+                    zipStream.Password = msパスワード;
 
                     ZipEntry entry;
                     while ((entry = zipStream.GetNextEntry()) != null)
