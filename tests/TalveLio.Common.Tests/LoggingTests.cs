@@ -114,8 +114,7 @@ namespace TalveLio.Common.Tests
         [Fact]
         public void LogIdLoaderSavesNamedIdsAndLoadsThemBack()
         {
-            string root = Path.Combine(Path.GetTempPath(), "TalveLio.Common.Tests", "logid");
-            if (Directory.Exists(root)) Directory.Delete(root, true);
+            string root = TestDir.Fresh("logid");
             var loader = new LogIdLoader { RootPath = root };
             short[] param = NewLevels(), timer = NewLevels(), sql = NewLevels();
             Assert.Null(loader.Load(param, timer, sql));
@@ -146,8 +145,7 @@ namespace TalveLio.Common.Tests
         [Fact]
         public void LogWriterRollsPastMaxSizeAndKeepsRollBackupsFiles()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "TalveLio.Common.Tests", "rolling");
-            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            string dir = TestDir.Fresh("rolling");
             using (var w = new LogWriter(dir) { MaxSize1 = 1, RollBackups = 2 })
             {
                 w.Open("sql.log");
@@ -165,9 +163,7 @@ namespace TalveLio.Common.Tests
         [Fact]
         public void LogWriterFlushesAfterFlushCountLines()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "TalveLio.Common.Tests", "flush");
-            if (Directory.Exists(dir)) Directory.Delete(dir, true);
-            using (var w = new LogWriter(dir) { FlushCount = 3 })
+            using (var w = new LogWriter(TestDir.Fresh("flush")) { FlushCount = 3 })
             {
                 Assert.Throws<Exception>(() => w.WriteLine("not open"));
                 w.Open("a.log");
