@@ -70,6 +70,8 @@ namespace TalveLio.Common.Const.KijyunCommon
                     return "表3型";
                 case 表4型:
                     return "表4型";
+                case 計算式型:
+                    return "計算式型";
                 default:
                     return "";
             }

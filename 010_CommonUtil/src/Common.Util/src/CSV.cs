@@ -188,7 +188,7 @@ namespace TalveLio.Common.Util
                     string linedata = data;
                     no++;
 
-                    linedata.TrimEnd(null);
+                    linedata = linedata.TrimEnd(null);
                     if (linedata.Substring(0, 1) == DQ.ToString())
                     {
                         linedata = linedata.Substring(1, linedata.Length - 1);
