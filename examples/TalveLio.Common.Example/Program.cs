@@ -160,8 +160,9 @@ namespace TalveLio.Common.Example
             Console.WriteLine("Network.IsIPAddress(\"127.0.0.1\") " + Network.IsIPAddress("127.0.0.1") + ", GetIpString(\"localhost\") " + Network.GetIpString("localhost"));
             Console.WriteLine("NetUse.DisConnectDisk: " + NetUse.DisConnectDisk(@"\\server\share") + " (mpr.dll missing: -1)");
             try { NetUse.ConnectDisk("srv", "share", "user", "pw"); }
-            catch (Exception e) { Console.WriteLine("NetUse.ConnectDisk: " + e.GetType().Name + ": " + e.Message); }
-            Console.WriteLine("WindowUtil.WaitoForVisibleWindow: " + WindowUtil.WaitoForVisibleWindow(System.Diagnostics.Process.GetCurrentProcess()) + " (user32.dll missing: caught, 0)");
+            catch (Exception e) { Console.WriteLine("NetUse.ConnectDisk: " + e.GetType().Name + " around " + e.InnerException.GetType().Name + " (mpr.dll, kernel32.dll missing)"); }
+            try { WindowUtil.ForegroundWindow(IntPtr.Zero); }
+            catch (Exception e) { Console.WriteLine("WindowUtil.ForegroundWindow: " + e.GetType().Name + " (user32.dll missing; its code does not catch it)"); }
         }
     }
 }

@@ -18,7 +18,7 @@ namespace TalveLio.Common.Tests
             Assert.Equal(-1, NetUse.DisConnectDisk(@"\\srv\share"));
             Assert.Equal(-1, NetUse.DisConnectMapDisk("Z:", @"\\srv\share"));
             Assert.Equal(-1, NetUse.MapDisk("Z:", @"\\srv\share"));
-            Assert.Equal(IntPtr.Zero, WindowUtil.WaitoForVisibleWindow(System.Diagnostics.Process.GetCurrentProcess()));
+            Assert.ThrowsAny<TypeLoadException>(() => WindowUtil.ForegroundWindow(IntPtr.Zero));
         }
 
         [Fact]
