@@ -510,6 +510,7 @@ namespace TalveLio.Common.DaoBase
             if (this.UseMenuId != menuId)
             {
                 this.UseMenuId = menuId;
+                this.UseSubsystemInfo = null;   // a menu not found leaves none (not the one used before)
                 foreach (SubsystemInfo wk in mSubSystemItems)
                 {
                     if (wk.MenuId == this.UseMenuId)
