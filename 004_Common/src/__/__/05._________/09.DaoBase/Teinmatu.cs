@@ -706,6 +706,7 @@ namespace TalveLio.Common.DaoBase
         /// </summary>
         public string Check(bool onLine)
         {
+            Tanmatu myObj = this;       // the settings checked are this object's (not the process's instance)
             bool isCheck;               // サーバの情報のチェック
             switch (myObj.MachineType)
             {
@@ -1046,9 +1047,9 @@ namespace TalveLio.Common.DaoBase
             {
                 if (isTorikomi)
                 {
-                    if (!mUseYearDic.ContainsKey(nendo))
+                    if (!mUseYearDic.ContainsKey(nendo) || mUseYearDic[nendo] != TORIKOMI_ON)
                     {
-                        mUseYearDic.Add(nendo, TORIKOMI_ON);
+                        mUseYearDic[nendo] = TORIKOMI_ON;
                         SetTorikomiYear(mUseYearDic);
                     }
                 }
@@ -1056,7 +1057,7 @@ namespace TalveLio.Common.DaoBase
                 {
                     if (mUseYearDic.ContainsKey(nendo))
                     {
-                        mUseYearDic.Remove(nendo);
+                        mUseYearDic[nendo] = TORIKOMI_OFF;
                         SetTorikomiYear(mUseYearDic);
                     }
                 }
