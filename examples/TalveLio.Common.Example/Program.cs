@@ -28,6 +28,7 @@ namespace TalveLio.Common.Example
             Utilities();
             WindowsDlls();
             Dao.Run();
+            DaoTextEnv.Run();
         }
 
         static string Make(string name, string text)
