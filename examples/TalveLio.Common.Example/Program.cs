@@ -9,6 +9,7 @@ namespace TalveLio.Common.Example
         {
             Console.WriteLine("TalveLio.Common example");
             Dao.Run();
+            DaoHttp.Run();
         }
     }
 }
