@@ -98,6 +98,7 @@ namespace TalveLio.Common.Tests
                 Assert.Equal(new object[] { (short)1, 7, 9000000000L, 12.5m, "", "20240401", new DateTime(2024, 4, 1, 9, 30, 0), new byte[] { 1, 2, 3 } },
                     new object[] { Ctrl.GetFieldShort(0, "Id"), Ctrl.GetFieldInt(1, "N"), Ctrl.GetFieldLong(2, "L"), Ctrl.GetFieldDecimal(3, "Amount"),
                         Ctrl.GetFieldString(4, "Name"), Ctrl.GetFieldDate(5, "Ymd"), Ctrl.GetFieldTimestamp(6, "D"), Ctrl.GetFieldBytea(7, "B") });
+                Assert.Equal("", Ctrl.GetFieldObj(4, "Name"));
                 Assert.True(rdr.Read());
                 Assert.Equal("two", Ctrl.GetFieldString(4, "Name"));
                 Assert.False(rdr.Read());

@@ -49,7 +49,7 @@ namespace TalveLio.Common.DaoAdapter
                     //フィールド値がNULLの場合
                     //-----------------------
                     //初期値を戻す。
-                    value = Initvalue(this.mrdr.GetType());
+                    value = Initvalue(this.mrdr.GetFieldType(id));
                 }
                 else
                 {
