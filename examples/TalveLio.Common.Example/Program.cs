@@ -29,6 +29,7 @@ namespace TalveLio.Common.Example
             WindowsDlls();
             Dao.Run();
             DaoTextEnv.Run();
+            DaoHttp.Run();
         }
 
         static string Make(string name, string text)
