@@ -4,38 +4,22 @@
 // MainMenuStrip), every other bar a ToolStrip. Clicking a created item, or BarItem.PerformClick(),
 // raises ItemClick; BarItem.Enabled / Caption follow onto the created items.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.Utils;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
+    public enum BarDockStyle { Left, Top, Right, Bottom }
 
     [Flags]
-    public enum BarCanDockStyle
-    {
-        None = 0,
-        Floating = 1,
-        Left = 2,
-        Top = 4,
-        Right = 8,
-        Bottom = 16,
-        Standalone = 32,
-        All = Floating | Left | Top | Right | Bottom | Standalone,
-    }
+    public enum BarCanDockStyle { Left = 1, Top = 2, Right = 4, Bottom = 8 }
 
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem item)
-        {
-            Item = item;
-        }
-
-        public BarItem Item { get; private set; }
     }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
@@ -43,7 +27,6 @@ namespace DevExpress.XtraBars
     public class BarItemImageOptions
     {
         public int ImageIndex { get; set; } = -1;
-        public Image Image { get; set; }
     }
 
     /// <summary>Base of menu/toolbar commands.</summary>
@@ -104,13 +87,8 @@ namespace DevExpress.XtraBars
         public void PerformClick()
         {
             if (!enabled) return;
-            OnItemClick();
-        }
-
-        protected virtual void OnItemClick()
-        {
             var h = ItemClick;
-            if (h != null) h((object)Manager ?? this, new ItemClickEventArgs(this));
+            if (h != null) h((object)Manager ?? this, new ItemClickEventArgs());
         }
     }
 
@@ -146,47 +124,16 @@ namespace DevExpress.XtraBars
         public bool BeginGroup { get; private set; }
     }
 
-    public class LinksInfo : IEnumerable<LinkPersistInfo>
+    public class LinksInfo : List<LinkPersistInfo>
     {
-        private readonly List<LinkPersistInfo> links = new List<LinkPersistInfo>();
-
-        public int Count
-        {
-            get { return links.Count; }
-        }
-
-        public LinkPersistInfo this[int index]
-        {
-            get { return links[index]; }
-        }
-
-        public void Add(LinkPersistInfo link)
-        {
-            links.Add(link);
-        }
-
-        public void AddRange(LinkPersistInfo[] range)
-        {
-            links.AddRange(range);
-        }
-
-        public IEnumerator<LinkPersistInfo> GetEnumerator()
-        {
-            return links.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return links.GetEnumerator();
-        }
     }
 
     public class BarOptions
     {
-        public bool AllowQuickCustomization { get; set; } = true;
+        public bool AllowQuickCustomization { get; set; }
         public bool DisableClose { get; set; }
         public bool DisableCustomization { get; set; }
-        public bool DrawDragBorder { get; set; } = true;
+        public bool DrawDragBorder { get; set; }
         public bool MultiLine { get; set; }
         public bool UseWholeRow { get; set; }
     }
@@ -194,124 +141,39 @@ namespace DevExpress.XtraBars
     /// <summary>A menu bar or toolbar.</summary>
     public class Bar
     {
-        public BarManager Manager { get; internal set; }
         public string BarName { get; set; } = string.Empty;
         public string Text { get; set; } = string.Empty;
         public BarDockStyle DockStyle { get; set; } = BarDockStyle.Top;
         public int DockRow { get; set; }
         public int DockCol { get; set; }
-        public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
+        public BarCanDockStyle CanDockStyle { get; set; }
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
         public BarOptions OptionsBar { get; } = new BarOptions();
     }
 
-    public class Bars : IEnumerable<Bar>
+    public class Bars : List<Bar>
     {
-        private readonly BarManager owner;
-        private readonly List<Bar> bars = new List<Bar>();
-
-        internal Bars(BarManager owner)
-        {
-            this.owner = owner;
-        }
-
-        public int Count
-        {
-            get { return bars.Count; }
-        }
-
-        public Bar this[int index]
-        {
-            get { return bars[index]; }
-        }
-
-        public void Add(Bar bar)
-        {
-            bar.Manager = owner;
-            bars.Add(bar);
-        }
-
-        public void AddRange(Bar[] range)
-        {
-            foreach (var b in range) Add(b);
-        }
-
-        public IEnumerator<Bar> GetEnumerator()
-        {
-            return bars.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return bars.GetEnumerator();
-        }
     }
 
-    public class BarItems : IEnumerable<BarItem>
+    /// <summary>Gives each added item its Manager (the sender of ItemClick).</summary>
+    public class BarItems : ItemCollection<BarItem>
     {
         private readonly BarManager owner;
-        private readonly List<BarItem> items = new List<BarItem>();
 
         internal BarItems(BarManager owner)
         {
             this.owner = owner;
         }
 
-        public int Count
-        {
-            get { return items.Count; }
-        }
-
-        public BarItem this[int index]
-        {
-            get { return items[index]; }
-        }
-
-        public void Add(BarItem item)
+        protected override void InsertItem(int index, BarItem item)
         {
             item.Manager = owner;
-            items.Add(item);
-        }
-
-        public void AddRange(BarItem[] range)
-        {
-            foreach (var i in range) Add(i);
-        }
-
-        public IEnumerator<BarItem> GetEnumerator()
-        {
-            return items.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return items.GetEnumerator();
+            base.InsertItem(index, item);
         }
     }
 
-    public class BarDockControls : IEnumerable<BarDockControl>
+    public class BarDockControls : List<BarDockControl>
     {
-        private readonly List<BarDockControl> controls = new List<BarDockControl>();
-
-        public int Count
-        {
-            get { return controls.Count; }
-        }
-
-        public void Add(BarDockControl control)
-        {
-            controls.Add(control);
-        }
-
-        public IEnumerator<BarDockControl> GetEnumerator()
-        {
-            return controls.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return controls.GetEnumerator();
-        }
     }
 
     /// <summary>Docking area of the bars. Layout only: the real strips are docked on the form, so this stays hidden.</summary>
@@ -328,20 +190,16 @@ namespace DevExpress.XtraBars
 
     public class BarControllerProperties
     {
-        public bool AllowLinkLighting { get; set; } = true;
+        public bool AllowLinkLighting { get; set; }
     }
 
     public class BarAndDockingController : Component, ISupportInitialize
     {
         public BarControllerProperties PropertiesBar { get; } = new BarControllerProperties();
 
-        void ISupportInitialize.BeginInit()
-        {
-        }
+        void ISupportInitialize.BeginInit() { }
 
-        void ISupportInitialize.EndInit()
-        {
-        }
+        void ISupportInitialize.EndInit() { }
     }
 
     /// <summary>Owns the bars and items and turns them into a MenuStrip / ToolStrips on Form.</summary>
@@ -353,24 +211,23 @@ namespace DevExpress.XtraBars
 
         public BarManager()
         {
-            Bars = new Bars(this);
             Items = new BarItems(this);
         }
 
-        public Bars Bars { get; private set; }
-        public BarItems Items { get; private set; }
+        public Bars Bars { get; } = new Bars();
+        public BarItems Items { get; }
         public BarDockControls DockControls { get; } = new BarDockControls();
         public Bar MainMenu { get; set; }
         public object Images { get; set; }
         public BarAndDockingController Controller { get; set; }
         public int MaxItemId { get; set; }
 
-        public bool AllowMoveBarOnToolbar { get; set; } = true;
-        public bool AllowQuickCustomization { get; set; } = true;
-        public bool AllowShowToolbarsPopup { get; set; } = true;
-        public bool CloseButtonAffectAllTabs { get; set; } = true;
+        public bool AllowMoveBarOnToolbar { get; set; }
+        public bool AllowQuickCustomization { get; set; }
+        public bool AllowShowToolbarsPopup { get; set; }
+        public bool CloseButtonAffectAllTabs { get; set; }
         public bool ShowFullMenus { get; set; }
-        public bool UseF10KeyForMenu { get; set; } = true;
+        public bool UseF10KeyForMenu { get; set; }
 
         public Control Form
         {
@@ -521,7 +378,6 @@ namespace DevExpress.XtraBars
 
         private Image GetImage(BarItem item)
         {
-            if (item.ImageOptions.Image != null) return item.ImageOptions.Image;
             int index = item.ImageOptions.ImageIndex;
             var list = Images as ImageList;
             if (list == null || index < 0) return null;

@@ -4,7 +4,6 @@
 // LabelControl = Label, SimpleButton = Button, PictureEdit = PictureBox, GroupControl = GroupBox,
 // PanelControl = Panel. XtraMessageBox goes through a public static Handler so tests can answer it.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -22,8 +21,6 @@ namespace DevExpress.XtraEditors
     public class FormIconOptions
     {
         private readonly Form owner;
-        private Icon icon;
-        private bool showIcon = true;
 
         internal FormIconOptions(Form owner)
         {
@@ -32,22 +29,14 @@ namespace DevExpress.XtraEditors
 
         public Icon Icon
         {
-            get { return icon; }
-            set
-            {
-                icon = value;
-                if (value != null) owner.Icon = value;
-            }
+            get { return owner.Icon; }
+            set { if (value != null) owner.Icon = value; }
         }
 
         public bool ShowIcon
         {
-            get { return showIcon; }
-            set
-            {
-                showIcon = value;
-                owner.ShowIcon = value;
-            }
+            get { return owner.ShowIcon; }
+            set { owner.ShowIcon = value; }
         }
     }
 
@@ -58,7 +47,7 @@ namespace DevExpress.XtraEditors
             IconOptions = new FormIconOptions(this);
         }
 
-        public FormIconOptions IconOptions { get; private set; }
+        public FormIconOptions IconOptions { get; }
 
         /// <summary>Cosmetic (the designer sets Appearance.Options.UseFont).</summary>
         public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -214,7 +203,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+    public enum LabelAutoSizeMode { Default, None }
 
     /// <summary>A Label; Appearance.Font / ForeColor are applied.</summary>
     public class LabelControl : Label
@@ -300,32 +289,24 @@ namespace DevExpress.XtraEditors
     {
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
-        public bool UseDisabledStatePainter { get; set; } = true;
+        public bool UseDisabledStatePainter { get; set; }
 
-        void ISupportInitialize.BeginInit()
-        {
-        }
+        void ISupportInitialize.BeginInit() { }
 
-        void ISupportInitialize.EndInit()
-        {
-        }
+        void ISupportInitialize.EndInit() { }
     }
 
     public class PanelControl : Panel, ISupportInitialize
     {
-        void ISupportInitialize.BeginInit()
-        {
-        }
+        void ISupportInitialize.BeginInit() { }
 
-        void ISupportInitialize.EndInit()
-        {
-        }
+        void ISupportInitialize.EndInit() { }
     }
 }
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, Numeric, DateTime, RegEx, Simple, Regular, Custom }
+    public enum MaskType { None, Numeric }
 
     public class MaskProperties
     {
@@ -346,8 +327,8 @@ namespace DevExpress.XtraEditors.Repository
         private EventHandler click;
         private EventHandler leave;
 
-        public string Name { get; set; } = string.Empty;
-        public bool AutoHeight { get; set; } = true;
+        public string Name { get; set; }
+        public bool AutoHeight { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
         public event EventHandler Click
@@ -382,13 +363,9 @@ namespace DevExpress.XtraEditors.Repository
             return false;
         }
 
-        void ISupportInitialize.BeginInit()
-        {
-        }
+        void ISupportInitialize.BeginInit() { }
 
-        void ISupportInitialize.EndInit()
-        {
-        }
+        void ISupportInitialize.EndInit() { }
     }
 
     public class RepositoryItemTextEdit : RepositoryItem
@@ -398,107 +375,62 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>Raised by the mouse wheel in an in-place editor; nothing spins either way.</summary>
         public event SpinEventHandler Spin;
 
-        internal bool RaiseSpin(object editor, bool up)
+        internal void RaiseSpin(object editor)
         {
-            var e = new SpinEventArgs(up);
             var h = Spin;
-            if (h != null) h(editor, e);
-            return e.Handled;
+            if (h != null) h(editor, new SpinEventArgs());
         }
     }
 
     public class RepositoryItemRadioGroup : RepositoryItem
     {
         public RadioGroupItemCollection Items { get; } = new RadioGroupItemCollection();
-        public BorderStyles BorderStyle { get; set; } = BorderStyles.Default;
+        public BorderStyles BorderStyle { get; set; }
     }
 
     public class RepositoryItemPictureEdit : RepositoryItem
     {
-        public bool AllowFocused { get; set; } = true;
-        public bool ShowMenu { get; set; } = true;
+        public bool AllowFocused { get; set; }
+        public bool ShowMenu { get; set; }
     }
 }
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+    public enum BorderStyles { NoBorder }
 
+    /// <summary>A radio button's caption (the value is not kept: nothing reads it).</summary>
     public class RadioGroupItem
     {
-        public RadioGroupItem()
-        {
-        }
-
         public RadioGroupItem(object value, string description)
         {
-            Value = value;
             Description = description;
         }
 
-        public object Value { get; set; }
-        public string Description { get; set; }
+        public string Description { get; private set; }
     }
 
-    public class RadioGroupItemCollection : IEnumerable<RadioGroupItem>
+    /// <summary>Raises Changed for each added item (the RadioGroup rebuilds its buttons).</summary>
+    public class RadioGroupItemCollection : ItemCollection<RadioGroupItem>
     {
-        private readonly List<RadioGroupItem> items = new List<RadioGroupItem>();
-
         internal event EventHandler Changed;
 
-        public int Count
+        protected override void InsertItem(int index, RadioGroupItem item)
         {
-            get { return items.Count; }
-        }
-
-        public RadioGroupItem this[int index]
-        {
-            get { return items[index]; }
-        }
-
-        public void Add(RadioGroupItem item)
-        {
-            items.Add(item);
-            OnChanged();
-        }
-
-        public void AddRange(RadioGroupItem[] range)
-        {
-            items.AddRange(range);
-            OnChanged();
-        }
-
-        private void OnChanged()
-        {
+            base.InsertItem(index, item);
             var h = Changed;
             if (h != null) h(this, EventArgs.Empty);
-        }
-
-        public IEnumerator<RadioGroupItem> GetEnumerator()
-        {
-            return items.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return items.GetEnumerator();
         }
     }
 
     public class SpinEventArgs : EventArgs
     {
-        public SpinEventArgs(bool isSpinUp)
-        {
-            IsSpinUp = isSpinUp;
-        }
-
-        public bool IsSpinUp { get; private set; }
         public bool Handled { get; set; }
     }
 
     public delegate void SpinEventHandler(object sender, SpinEventArgs e);
 
-    /// <summary>Raised before an edited value is written; a handler may change Value or set Valid = false.</summary>
+    /// <summary>Raised before an edited value is written; a handler may change Value.</summary>
     public class BaseContainerValidateEditorEventArgs : EventArgs
     {
         public BaseContainerValidateEditorEventArgs(object value)
@@ -507,15 +439,12 @@ namespace DevExpress.XtraEditors.Controls
         }
 
         public object Value { get; set; }
-        public bool Valid { get; set; } = true;
-        public string ErrorText { get; set; } = string.Empty;
     }
 
     public delegate void BaseContainerValidateEditorEventHandler(object sender, BaseContainerValidateEditorEventArgs e);
 
     public enum StringId
     {
-        MessageBoxOkButtonText,
         MessageBoxYesButtonText,
         MessageBoxNoButtonText,
         MessageBoxCancelButtonText,
@@ -530,18 +459,12 @@ namespace DevExpress.XtraEditors.Controls
     /// <summary>Editor strings. Accepted and kept; the WinForms controls keep their own texts.</summary>
     public class Localizer : XtraLocalizer<StringId>
     {
-        private static Localizer active = new Localizer();
-
-        public static Localizer Active
-        {
-            get { return active; }
-            set { active = value ?? new Localizer(); }
-        }
+        public static Localizer Active { get; set; }
     }
 }
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
     /// <summary>Placeholder so that `using DevExpress.XtraEditors.DXErrorProvider;` resolves.</summary>
-    public enum ErrorType { None, Default, Information, Warning, Critical }
+    public enum ErrorType { }
 }

@@ -61,7 +61,7 @@ namespace DevExpress.XtraGrid
 
         public ViewCollection ViewCollection { get; private set; }
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
-        public bool UseDisabledStatePainter { get; set; } = true;
+        public bool UseDisabledStatePainter { get; set; }
 
         public BaseView MainView
         {
@@ -72,7 +72,7 @@ namespace DevExpress.XtraGrid
                 mainView = value;
                 if (value != null)
                 {
-                    if (!ViewCollection.Contains(value)) ViewCollection.Add(value);
+                    ViewCollection.Add(value);
                     if (value.GridControl != this) value.GridControl = this;
                 }
             }
@@ -116,9 +116,7 @@ namespace DevExpress.XtraGrid
             if (h != null) h(this, e);
         }
 
-        void ISupportInitialize.BeginInit()
-        {
-        }
+        void ISupportInitialize.BeginInit() { }
 
         void ISupportInitialize.EndInit()
         {
@@ -126,87 +124,26 @@ namespace DevExpress.XtraGrid
         }
     }
 
-    public class ViewCollection : IEnumerable<BaseView>
+    /// <summary>Attaches each added view to the GridControl; a view already in it is not added again.</summary>
+    public class ViewCollection : ItemCollection<BaseView>
     {
         private readonly GridControl owner;
-        private readonly List<BaseView> views = new List<BaseView>();
 
         internal ViewCollection(GridControl owner)
         {
             this.owner = owner;
         }
 
-        public int Count
+        protected override void InsertItem(int index, BaseView view)
         {
-            get { return views.Count; }
-        }
-
-        public BaseView this[int index]
-        {
-            get { return views[index]; }
-        }
-
-        public bool Contains(BaseView view)
-        {
-            return views.Contains(view);
-        }
-
-        public void Add(BaseView view)
-        {
-            if (view == null || views.Contains(view)) return;
-            views.Add(view);
+            if (view == null || Contains(view)) return;
+            base.InsertItem(index, view);
             if (view.GridControl != owner) view.GridControl = owner;
-        }
-
-        public void AddRange(BaseView[] range)
-        {
-            foreach (var v in range) Add(v);
-        }
-
-        public IEnumerator<BaseView> GetEnumerator()
-        {
-            return views.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return views.GetEnumerator();
         }
     }
 
-    public class RepositoryItemCollection : IEnumerable<RepositoryItem>
+    public class RepositoryItemCollection : List<RepositoryItem>
     {
-        private readonly List<RepositoryItem> items = new List<RepositoryItem>();
-
-        public int Count
-        {
-            get { return items.Count; }
-        }
-
-        public RepositoryItem this[int index]
-        {
-            get { return items[index]; }
-        }
-
-        public void Add(RepositoryItem item)
-        {
-            items.Add(item);
-        }
-
-        public void AddRange(RepositoryItem[] range)
-        {
-            items.AddRange(range);
-        }
-
-        public IEnumerator<RepositoryItem> GetEnumerator()
-        {
-            return items.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return items.GetEnumerator();
-        }
     }
 
     /// <summary>Conditional style. Accepted, not evaluated (the program only sets a font).</summary>
@@ -216,34 +153,8 @@ namespace DevExpress.XtraGrid
         public bool ApplyToRow { get; set; }
     }
 
-    public class StyleFormatConditionCollection : IEnumerable<StyleFormatCondition>
+    public class StyleFormatConditionCollection : List<StyleFormatCondition>
     {
-        private readonly List<StyleFormatCondition> items = new List<StyleFormatCondition>();
-
-        public int Count
-        {
-            get { return items.Count; }
-        }
-
-        public void Add(StyleFormatCondition condition)
-        {
-            items.Add(condition);
-        }
-
-        public void AddRange(StyleFormatCondition[] range)
-        {
-            items.AddRange(range);
-        }
-
-        public IEnumerator<StyleFormatCondition> GetEnumerator()
-        {
-            return items.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return items.GetEnumerator();
-        }
     }
 
     /// <summary>The DataGridView behind a GridView; key handling is forwarded to the view.</summary>
@@ -482,7 +393,7 @@ namespace DevExpress.XtraGrid
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             var item = View != null ? View.ActiveItem as RepositoryItemTextEdit : null;
-            if (item != null) item.RaiseSpin(this, e.Delta > 0);
+            if (item != null) item.RaiseSpin(this);
             base.OnMouseWheel(e);
         }
     }
@@ -494,7 +405,7 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         private GridControl gridControl;
 
-        public string Name { get; set; } = string.Empty;
+        public string Name { get; set; }
 
         public GridControl GridControl
         {
@@ -512,21 +423,13 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        internal virtual void OnGridControlAttached()
-        {
-        }
+        internal virtual void OnGridControlAttached() { }
 
-        internal virtual void RefreshData()
-        {
-        }
+        internal virtual void RefreshData() { }
 
-        public virtual void BeginInit()
-        {
-        }
+        public void BeginInit() { }
 
-        public virtual void EndInit()
-        {
-        }
+        public virtual void EndInit() { }
     }
 
     public class RowCellCustomDrawEventArgs : EventArgs
@@ -544,34 +447,23 @@ namespace DevExpress.XtraGrid.Views.Base
         public object CellValue { get; private set; }
         public string DisplayText { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public bool Handled { get; set; }
     }
 
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
-        {
-            PrevFocusedRowHandle = prevFocusedRowHandle;
-            FocusedRowHandle = focusedRowHandle;
-        }
-
-        public int PrevFocusedRowHandle { get; private set; }
-        public int FocusedRowHandle { get; private set; }
     }
 
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 
     public class FocusedColumnChangedEventArgs : EventArgs
     {
-        public FocusedColumnChangedEventArgs(GridColumn prevFocusedColumn, GridColumn focusedColumn)
+        public FocusedColumnChangedEventArgs(GridColumn focusedColumn)
         {
-            PrevFocusedColumn = prevFocusedColumn;
             FocusedColumn = focusedColumn;
         }
 
-        public GridColumn PrevFocusedColumn { get; private set; }
         public GridColumn FocusedColumn { get; private set; }
     }
 
@@ -579,15 +471,13 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class CellValueChangedEventArgs : EventArgs
     {
-        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value)
+        public CellValueChangedEventArgs(int rowHandle, object value)
         {
             RowHandle = rowHandle;
-            Column = column;
             Value = value;
         }
 
         public int RowHandle { get; private set; }
-        public GridColumn Column { get; private set; }
         public object Value { get; private set; }
     }
 
@@ -596,7 +486,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public enum GridBestFitMode { Default, Fast, Full }
+    public enum GridBestFitMode { Full }
 
     public enum RowVisibleState { Hidden, Visible, Partially }
 
@@ -610,7 +500,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public int RowHandle { get; private set; }
         public RowIndicatorInfo Info { get; private set; }
-        public bool Handled { get; set; }
     }
 
     public delegate void RowIndicatorCustomDrawEventHandler(object sender, RowIndicatorCustomDrawEventArgs e);
@@ -626,7 +515,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public int RowHandle { get; private set; }
         public GridColumn Column { get; private set; }
-        public RepositoryItem RepositoryItem { get; set; }
+        public RepositoryItem RepositoryItem { get; private set; }
     }
 
     public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
@@ -665,24 +554,24 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridOptionsBehavior
     {
-        public EditorShowMode EditorShowMode { get; set; } = EditorShowMode.Default;
+        public EditorShowMode EditorShowMode { get; set; }
     }
 
     public class GridOptionsCustomization
     {
-        public bool AllowFilter { get; set; } = true;
-        public bool AllowGroup { get; set; } = true;
-        public bool AllowSort { get; set; } = true;
+        public bool AllowFilter { get; set; }
+        public bool AllowGroup { get; set; }
+        public bool AllowSort { get; set; }
     }
 
     public class GridOptionsFind
     {
-        public bool AllowFindPanel { get; set; } = true;
+        public bool AllowFindPanel { get; set; }
     }
 
     public class OptionsColumnLayout
     {
-        public bool AddNewColumns { get; set; } = true;
+        public bool AddNewColumns { get; set; }
     }
 
     public class GridOptionsLayout
@@ -692,25 +581,25 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridOptionsMenu
     {
-        public bool EnableColumnMenu { get; set; } = true;
-        public bool EnableFooterMenu { get; set; } = true;
-        public bool EnableGroupPanelMenu { get; set; } = true;
+        public bool EnableColumnMenu { get; set; }
+        public bool EnableFooterMenu { get; set; }
+        public bool EnableGroupPanelMenu { get; set; }
     }
 
     public class GridOptionsNavigation
     {
-        public bool UseOfficePageNavigation { get; set; } = true;
+        public bool UseOfficePageNavigation { get; set; }
     }
 
     public class GridOptionsSelection
     {
-        public bool EnableAppearanceFocusedRow { get; set; } = true;
+        public bool EnableAppearanceFocusedRow { get; set; }
     }
 
     public class GridOptionsView
     {
-        public GridBestFitMode BestFitMode { get; set; } = GridBestFitMode.Default;
-        public bool ShowGroupPanel { get; set; } = true;
+        public GridBestFitMode BestFitMode { get; set; }
+        public bool ShowGroupPanel { get; set; }
     }
 
     /// <summary>The table view. See the header of this file for how its events are raised.</summary>
@@ -873,32 +762,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             return list[rowHandle];
         }
 
-        public object GetRowCellValue(int rowHandle, GridColumn column)
-        {
-            return GetValue(GetRow(rowHandle), column);
-        }
-
         /// <summary>The text the cell shows (after CustomDrawCell).</summary>
         public string GetRowCellDisplayText(int rowHandle, GridColumn column)
         {
             var row = GetRow(rowHandle);
             if (row == null || column == null) return string.Empty;
             return Draw(rowHandle, column, row).DisplayText ?? string.Empty;
-        }
-
-        /// <summary>
-        /// Posts a value as the in-place editor would: ValidatingEditor, then the row object's property
-        /// is written, then CellValueChanged.
-        /// </summary>
-        public void SetRowCellValue(int rowHandle, GridColumn column, object value)
-        {
-            var row = GetRow(rowHandle);
-            if (row == null || column == null) return;
-            var args = new BaseContainerValidateEditorEventArgs(value);
-            var h = ValidatingEditor;
-            if (h != null) h(this, args);
-            if (!args.Valid) return;
-            WriteValue(rowHandle, column, args.Value);
         }
 
         public int GetVisibleIndex(int rowHandle)
@@ -966,7 +835,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             DropStaleEditor();
             if (grid == null || !editorOpen) return;
-            if (!ValidateEditor()) return;
+            ValidateEditor();
             try
             {
                 grid.EndEdit();
@@ -998,8 +867,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             editorModified = false;
             validated = true;
             hasPending = false;
-            var cell = grid.CurrentCell;
-            if (cell != null) cell.ErrorText = string.Empty;
             try
             {
                 grid.EndEdit();
@@ -1225,7 +1092,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 }
             }
             var h = CellValueChanged;
-            if (h != null) h(this, new CellValueChangedEventArgs(rowHandle, column, value));
+            if (h != null) h(this, new CellValueChangedEventArgs(rowHandle, value));
         }
 
         private static object ConvertTo(object value, Type type)
@@ -1357,17 +1224,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (c != null) focusedColumn = c;
             if (r != lastRow)
             {
-                int prev = lastRow;
                 lastRow = r;
                 var h = FocusedRowChanged;
-                if (h != null) h(this, new FocusedRowChangedEventArgs(prev, r));
+                if (h != null) h(this, new FocusedRowChangedEventArgs());
             }
             if (c != null && c != lastColumn)
             {
-                var prev = lastColumn;
                 lastColumn = c;
                 var h = FocusedColumnChanged;
-                if (h != null) h(this, new FocusedColumnChangedEventArgs(prev, c));
+                if (h != null) h(this, new FocusedColumnChangedEventArgs(c));
             }
         }
 
@@ -1435,7 +1300,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var args = new CustomRowCellEditEventArgs(e.RowIndex, col, item);
             var h = CustomRowCellEdit;
             if (h != null) h(this, args);
-            ActiveItem = args.RepositoryItem ?? item;
+            ActiveItem = item;
             editorOpen = true;
             editorModified = false;
             validated = false;
@@ -1478,27 +1343,18 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.NotifyCurrentCellDirty(true);
         }
 
-        /// <summary>ValidatingEditor for a modified editor; keeps the value to post. False = invalid.</summary>
-        private bool ValidateEditor()
+        /// <summary>ValidatingEditor for a modified editor; keeps the value to post.</summary>
+        private void ValidateEditor()
         {
-            if (!editorOpen || validated) return true;
+            if (!editorOpen || validated) return;
             validated = true;
             hasPending = false;
-            if (!editorModified || activeEditor == null) return true;
+            if (!editorModified || activeEditor == null) return;
             var args = new BaseContainerValidateEditorEventArgs(EditorValue(activeEditor.Text));
             var h = ValidatingEditor;
             if (h != null) h(this, args);
-            var cell = grid.CurrentCell;
-            if (!args.Valid)
-            {
-                validated = false;
-                if (cell != null) cell.ErrorText = string.IsNullOrEmpty(args.ErrorText) ? "Invalid value" : args.ErrorText;
-                return false;
-            }
-            if (cell != null) cell.ErrorText = string.Empty;
             pendingValue = args.Value;
             hasPending = true;
-            return true;
         }
 
         /// <summary>Editor text -> value; a numeric mask drops group separators and normalises the number.</summary>
@@ -1516,8 +1372,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void OnCellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            if (!editorOpen || updating > 0) return;
-            if (!ValidateEditor()) e.Cancel = true;
+            if (editorOpen && updating == 0) ValidateEditor();
         }
 
         private void OnCellParsing(object sender, DataGridViewCellParsingEventArgs e)
@@ -1585,16 +1440,16 @@ namespace DevExpress.XtraGrid.Columns
             }
         }
 
-        public DefaultBoolean AllowGroup { get; set; } = DefaultBoolean.Default;
-        public DefaultBoolean AllowMerge { get; set; } = DefaultBoolean.Default;
-        public DefaultBoolean AllowSort { get; set; } = DefaultBoolean.Default;
-        public bool AllowIncrementalSearch { get; set; } = true;
-        public bool AllowMove { get; set; } = true;
+        public DefaultBoolean AllowGroup { get; set; }
+        public DefaultBoolean AllowMerge { get; set; }
+        public DefaultBoolean AllowSort { get; set; }
+        public bool AllowIncrementalSearch { get; set; }
+        public bool AllowMove { get; set; }
     }
 
     public class GridColumnImageOptions
     {
-        public StringAlignment Alignment { get; set; } = StringAlignment.Near;
+        public StringAlignment Alignment { get; set; }
     }
 
     public class GridColumn : Component
@@ -1622,7 +1477,7 @@ namespace DevExpress.XtraGrid.Columns
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public GridColumnImageOptions ImageOptions { get; } = new GridColumnImageOptions();
-        public UnboundColumnType UnboundType { get; set; } = UnboundColumnType.Bound;
+        public UnboundColumnType UnboundType { get; set; }
 
         public string Caption
         {
@@ -1687,24 +1542,14 @@ namespace DevExpress.XtraGrid.Columns
         }
     }
 
-    public class GridColumnCollection : IEnumerable<GridColumn>
+    /// <summary>Gives each added column its View; a column already in it is not added again.</summary>
+    public class GridColumnCollection : ItemCollection<GridColumn>
     {
         private readonly GridView view;
-        private readonly List<GridColumn> columns = new List<GridColumn>();
 
         internal GridColumnCollection(GridView view)
         {
             this.view = view;
-        }
-
-        public int Count
-        {
-            get { return columns.Count; }
-        }
-
-        public GridColumn this[int index]
-        {
-            get { return columns[index]; }
         }
 
         /// <summary>Column by FieldName (then by Name); null if there is none.</summary>
@@ -1712,48 +1557,23 @@ namespace DevExpress.XtraGrid.Columns
         {
             get
             {
-                return columns.FirstOrDefault(c => c.FieldName == fieldName)
-                    ?? columns.FirstOrDefault(c => c.Name == fieldName);
+                return this.FirstOrDefault(c => c.FieldName == fieldName)
+                    ?? this.FirstOrDefault(c => c.Name == fieldName);
             }
         }
 
-        public void Add(GridColumn column)
+        protected override void InsertItem(int index, GridColumn column)
         {
-            if (column == null || columns.Contains(column)) return;
+            if (column == null || Contains(column)) return;
             column.View = view;
-            columns.Add(column);
+            base.InsertItem(index, column);
             view.OnColumnsChanged();
         }
-
-        public void AddRange(GridColumn[] range)
-        {
-            foreach (var c in range) Add(c);
-        }
-
-        public IEnumerator<GridColumn> GetEnumerator()
-        {
-            return columns.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return columns.GetEnumerator();
-        }
-    }
-}
-
-namespace DevExpress.XtraGrid.Views.Layout
-{
-    /// <summary>Placeholder so that `using DevExpress.XtraGrid.Views.Layout;` resolves (no card view here).</summary>
-    public class LayoutView : BaseView
-    {
     }
 }
 
 namespace DevExpress.XtraGrid.Views.Layout.ViewInfo
 {
-    /// <summary>Placeholder so that `using DevExpress.XtraGrid.Views.Layout.ViewInfo;` resolves.</summary>
-    public class LayoutViewHitInfo
-    {
-    }
+    /// <summary>Placeholder so that `using DevExpress.XtraGrid.Views.Layout(.ViewInfo);` resolves (no card view here).</summary>
+    public class LayoutViewHitInfo { }
 }

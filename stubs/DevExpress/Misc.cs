@@ -1,20 +1,31 @@
 // Stand-in for DevExpress, written from this program's calls (001 AppSkin + 015 KoujihiUchiwakeEdit).
 // Misc: DevExpress.Utils (+ .Localization, .Menu, .Drawing), DevExpress.Skins, DevExpress.LookAndFeel,
-// DevExpress.Data. Everything here is cosmetic: it only has to compile and not throw.
+// DevExpress.Data. Cosmetic (it only has to compile and not throw) but for AppearanceObject.Changed and
+// ItemCollection<T>, the base of the collections that hand each added item to its owner.
 using System;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { True, False, Default }
+    public enum DefaultBoolean { False }
 
     public enum HorzAlignment { Default, Near, Center, Far }
 
-    public enum FormatType { None, Numeric, DateTime, Custom }
+    public enum FormatType { None, Numeric }
 
-    public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused }
+    public enum EditorShowMode { Click }
+
+    /// <summary>A Collection with the AddRange the designer calls; subclasses override InsertItem to wire items to their owner.</summary>
+    public class ItemCollection<T> : Collection<T>
+    {
+        public void AddRange(T[] items)
+        {
+            foreach (var item in items) Add(item);
+        }
+    }
 
     /// <summary>Display format of a grid column (FormatType.Numeric + FormatString is applied).</summary>
     public class FormatInfo
@@ -89,10 +100,7 @@ namespace DevExpress.Utils.Localization
 namespace DevExpress.Utils.Menu
 {
     /// <summary>Placeholder so that `using DevExpress.Utils.Menu;` resolves (nothing in the program uses it).</summary>
-    public class DXMenuItem
-    {
-        public string Caption { get; set; }
-    }
+    public class DXMenuItem { }
 }
 
 namespace DevExpress.Utils.Drawing
@@ -100,7 +108,7 @@ namespace DevExpress.Utils.Drawing
     /// <summary>What CustomDrawRowIndicator hands out as e.Info: text shown in the row header.</summary>
     public class RowIndicatorInfo
     {
-        public bool IsRowIndicator { get; internal set; } = true;
+        public bool IsRowIndicator { get; } = true;
         public string DisplayText { get; set; } = string.Empty;
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
@@ -118,13 +126,9 @@ namespace DevExpress.Skins
             get { return defaultManager; }
         }
 
-        public static void EnableFormSkins()
-        {
-        }
+        public static void EnableFormSkins() { }
 
-        public void RegisterAssembly(Assembly assembly)
-        {
-        }
+        public void RegisterAssembly(Assembly assembly) { }
     }
 }
 
@@ -132,11 +136,11 @@ namespace DevExpress.LookAndFeel
 {
     public class UserLookAndFeel
     {
-        public string SkinName { get; set; } = string.Empty;
+        public string SkinName { get; set; }
 
         public void SetSkinStyle(string skinName)
         {
-            SkinName = skinName ?? string.Empty;
+            SkinName = skinName;
         }
     }
 
@@ -148,5 +152,5 @@ namespace DevExpress.LookAndFeel
 
 namespace DevExpress.Data
 {
-    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+    public enum UnboundColumnType { Decimal }
 }
