@@ -18,9 +18,7 @@ namespace DevExpress.XtraBars
     [Flags]
     public enum BarCanDockStyle { Left = 1, Top = 2, Right = 4, Bottom = 8 }
 
-    public class ItemClickEventArgs : EventArgs
-    {
-    }
+    public class ItemClickEventArgs : EventArgs { }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
@@ -92,13 +90,9 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class BarButtonItem : BarItem
-    {
-    }
+    public class BarButtonItem : BarItem { }
 
-    public class BarStaticItem : BarItem
-    {
-    }
+    public class BarStaticItem : BarItem { }
 
     /// <summary>A drop-down holding other items (a top-level menu).</summary>
     public class BarSubItem : BarItem
@@ -110,9 +104,7 @@ namespace DevExpress.XtraBars
     public class LinkPersistInfo
     {
         public LinkPersistInfo(BarItem item)
-            : this(item, false)
-        {
-        }
+            : this(item, false) { }
 
         public LinkPersistInfo(BarItem item, bool beginGroup)
         {
@@ -124,9 +116,7 @@ namespace DevExpress.XtraBars
         public bool BeginGroup { get; private set; }
     }
 
-    public class LinksInfo : List<LinkPersistInfo>
-    {
-    }
+    public class LinksInfo : List<LinkPersistInfo> { }
 
     public class BarOptions
     {
@@ -151,9 +141,7 @@ namespace DevExpress.XtraBars
         public BarOptions OptionsBar { get; } = new BarOptions();
     }
 
-    public class Bars : List<Bar>
-    {
-    }
+    public class Bars : List<Bar> { }
 
     /// <summary>Gives each added item its Manager (the sender of ItemClick).</summary>
     public class BarItems : ItemCollection<BarItem>
@@ -172,9 +160,7 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class BarDockControls : List<BarDockControl>
-    {
-    }
+    public class BarDockControls : List<BarDockControl> { }
 
     /// <summary>Docking area of the bars. Layout only: the real strips are docked on the form, so this stays hidden.</summary>
     public class BarDockControl : Control

@@ -10,7 +10,7 @@
 //   CustomRowCellEdit     <- an in-place editor opening (click on the focused cell, typing, F2, ShowEditor)
 //   ValidatingEditor      <- the editor closing with a changed text (Enter, Tab, moving, CloseEditor)
 //   CellValueChanged      <- after the validated value was written to the row object
-//   RepositoryItem.Leave  <- the editor closed;  RepositoryItem.Click <- click that opens / clicks in the editor
+//   RepositoryItem.Leave  <- the editor closed (Escape: without posting);  RepositoryItem.Click <- click that opens / clicks in the editor
 //   GridControl.EditorKeyDown / EditorKeyPress <- keys in the in-place editor (KeyChar '\0' or Handled rejects)
 //   KeyPress              <- keys on the grid while no editor is open (Enter arrives as '\r')
 //   DoubleClick           <- DataGridView.CellDoubleClick
@@ -142,9 +142,7 @@ namespace DevExpress.XtraGrid
         }
     }
 
-    public class RepositoryItemCollection : List<RepositoryItem>
-    {
-    }
+    public class RepositoryItemCollection : List<RepositoryItem> { }
 
     /// <summary>Conditional style. Accepted, not evaluated (the program only sets a font).</summary>
     public class StyleFormatCondition
@@ -153,9 +151,7 @@ namespace DevExpress.XtraGrid
         public bool ApplyToRow { get; set; }
     }
 
-    public class StyleFormatConditionCollection : List<StyleFormatCondition>
-    {
-    }
+    public class StyleFormatConditionCollection : List<StyleFormatCondition> { }
 
     /// <summary>The DataGridView behind a GridView; key handling is forwarded to the view.</summary>
     internal class GridDataView : DataGridView
@@ -451,9 +447,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
 
-    public class FocusedRowChangedEventArgs : EventArgs
-    {
-    }
+    public class FocusedRowChangedEventArgs : EventArgs { }
 
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 
@@ -871,9 +865,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 grid.EndEdit();
             }
-            catch (InvalidOperationException)
-            {
-            }
+            catch (InvalidOperationException) { }
             if (editorOpen && !grid.IsCurrentCellInEditMode) FinishEdit();
         }
 
@@ -1154,9 +1146,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     return formattable.ToString(f.FormatString, CultureInfo.CurrentCulture);
                 }
-                catch (FormatException)
-                {
-                }
+                catch (FormatException) { }
             }
             return Convert.ToString(raw, CultureInfo.CurrentCulture);
         }
