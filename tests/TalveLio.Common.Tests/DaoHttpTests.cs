@@ -78,6 +78,7 @@ namespace TalveLio.Common.Tests
         public void ParametersNonQueryAndReader()
         {
             string table = NewTable("http_plain");
+            Assert.True(Ctrl.IsTable(table));
             var cmd = Ctrl.Command("INSERT INTO " + table + " VALUES (" + P + "Id, " + P + "N, " + P + "L, " + P + "Amount, "
                 + P + "Name, " + P + "Ymd, " + P + "D, " + P + "B)");
             Ctrl.AddParam(cmd, P + "Id", (short)1);
@@ -109,6 +110,7 @@ namespace TalveLio.Common.Tests
             Assert.Equal("two", dt.Rows[1]["Name"]);
             Assert.Equal(1, Ctrl.GetRecordCount(table, "N = 7"));
             Ctrl.ExecuteDDL(Ctrl.Command("DROP TABLE " + table));
+            Assert.False(Ctrl.IsTable(table));
         }
 
         [Fact]
@@ -117,15 +119,6 @@ namespace TalveLio.Common.Tests
             var cmd = Ctrl.Command("SELECT " + P + "N * 2");
             Ctrl.AddParam(cmd, P + "N", 21);
             Assert.Equal("42", Ctrl.ExecuteScalar(cmd));     // the HTTP command answers every scalar as a string
-        }
-
-        [Fact]
-        public void DdlCreatesAndDropsATable()
-        {
-            string table = NewTable("http_ddl");
-            Assert.True(Ctrl.IsTable(table));
-            Ctrl.ExecuteDDL(Ctrl.Command("DROP TABLE " + table));
-            Assert.False(Ctrl.IsTable(table));
         }
 
         /// <summary>A new table, a transaction begun and two inserts queued in it (Ids 1 and <paramref name="second"/>).</summary>

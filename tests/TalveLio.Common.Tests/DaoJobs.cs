@@ -148,23 +148,6 @@ namespace TalveLio.Common.Tests
         }
 
         [Fact]
-        public void DuplicateKeyIsDataDuplicateException()
-        {
-            string table = NewTable("dao_dup");
-            Insert(table, 1, "one");
-            var e = Assert.Throws<DataDuplicateException>(() => Insert(table, 1, "again"));
-            Assert.Equal("ADP_0003", e.ErrorCode);
-            Assert.Equal(1, Ctrl.GetRecordCount(table));
-        }
-
-        [Fact]
-        public void MissingTableIsAdp00001()
-        {
-            var e = Assert.Throws<DaoBaseException>(() => Ctrl.ExecuteNonQuery(Ctrl.Command("DELETE FROM " + SysSchema + ".dao_none")));
-            Assert.Equal("ADP_00001", e.ErrorCode);
-        }
-
-        [Fact]
         public void TableMappingThroughTableBase()
         {
             var area = OpenArea();
@@ -175,7 +158,7 @@ namespace TalveLio.Common.Tests
                 tbl.Create();
                 Assert.True(tbl.IsTable);
                 foreach (short id in new short[] { 1, 2, 3 }) Assert.Equal(1, tbl.Insert(Rec(id, "01", "b" + id)));
-                Assert.Throws<DataDuplicateException>(() => tbl.Insert(Rec(1, "01", "dup")));
+                Assert.Equal("ADP_0003", Assert.Throws<DataDuplicateException>(() => tbl.Insert(Rec(1, "01", "dup"))).ErrorCode);
 
                 var rec = new CTL_DataBaseKanriRec2 { ＩＤ = 2 };
                 Assert.Equal(1, tbl.Read(rec));
@@ -256,7 +239,7 @@ namespace TalveLio.Common.Tests
                 var cmd = Ctrl.Command("SELECT @Mark AS " + mark);
                 Ctrl.AddParam(cmd, "@Mark", mark + "_value");
                 Assert.Equal(mark + "_value", Ctrl.ExecuteScalar(cmd));
-                Assert.Throws<DaoBaseException>(() => Ctrl.ExecuteNonQuery(Ctrl.Command("DELETE FROM " + mark)));
+                Assert.Equal("ADP_00001", Assert.Throws<DaoBaseException>(() => Ctrl.ExecuteNonQuery(Ctrl.Command("DELETE FROM " + mark))).ErrorCode);
                 Mgr.Log.TraceFlush();
             }
             finally
