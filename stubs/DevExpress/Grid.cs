@@ -1389,6 +1389,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             validated = false;
             hasPending = false;
             pendingValue = null;
+            if (!grid.Visible) return;   // the form is closing: its data may be gone, no more editor events
             if (post && col != null) WriteValue(row, col, value);
             else if (col != null && col.DgvColumn != null && row >= 0 && row < grid.Rows.Count)
             {
