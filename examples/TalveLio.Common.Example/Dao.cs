@@ -48,9 +48,7 @@ namespace TalveLio.Common.Example
             Console.WriteLine(years + ": " + ctrl.GetRecordCount(years) + " rows, NendoView years " + string.Join(", ", NendoView.GetInstance().UseYear));
 
             // table mapping: the database-management table 715
-            var tbl = new CTL_DataBaseKanriTable2(area);
-            if (tbl.IsTable) tbl.Drop();
-            tbl.Create();
+            var tbl = NewTable715(area);
             tbl.Insert(new CTL_DataBaseKanriRec2 { ＩＤ = 2, 局コード = "01", 事業所コード = "001", 支所コード = "01", サーバタイプ = "1", 備考 = "two" });
             try { tbl.Insert(new CTL_DataBaseKanriRec2 { ＩＤ = 2 }); }
             catch (DataDuplicateException e) { Console.WriteLine("second insert of Id 2: DataDuplicateException " + e.ErrorCode); }
@@ -69,6 +67,15 @@ namespace TalveLio.Common.Example
             Console.WriteLine("SQL trace: " + SQLog.LogPath + "sql_traceL2.sql");
             area.Close();
             DbManager.End();
+        }
+
+        /// <summary>The database-management table 715 of the area, made anew.</summary>
+        internal static CTL_DataBaseKanriTable2 NewTable715(Area area)
+        {
+            var tbl = new CTL_DataBaseKanriTable2(area);
+            if (tbl.IsTable) tbl.Drop();
+            tbl.Create();
+            return tbl;
         }
     }
 }

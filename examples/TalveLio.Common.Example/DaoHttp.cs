@@ -57,9 +57,7 @@ namespace TalveLio.Common.Example
                 // table mapping: the database-management table 715 of area 1 (保存領域)
                 var area = new Area("1") { NonDbKyoten = true, NewFlag = true };
                 area.Open(2024);
-                var tbl = new CTL_DataBaseKanriTable2(area);
-                if (tbl.IsTable) tbl.Drop();
-                tbl.Create();
+                var tbl = Dao.NewTable715(area);
                 tbl.Insert(new CTL_DataBaseKanriRec2 { ＩＤ = 2, 局コード = "01", 事業所コード = "001", 支所コード = "01", サーバタイプ = "1", 備考 = "two" });
                 var rec = new CTL_DataBaseKanriRec2 { ＩＤ = 2 };
                 tbl.Read(rec);

@@ -41,9 +41,7 @@ namespace TalveLio.Common.Example
             // text DAO: table 715 written to CTL_DataBaseKanri.bdt (zipped) and read back
             var area = new Area("1") { NonDbKyoten = true, NewFlag = true };
             area.Open(2024);
-            var tbl = new CTL_DataBaseKanriTable2(area);
-            if (tbl.IsTable) tbl.Drop();
-            tbl.Create();
+            var tbl = Dao.NewTable715(area);
             tbl.Insert(new CTL_DataBaseKanriRec2 { ＩＤ = 1, 局コード = "01", 事業所コード = "001", 支所コード = "01", サーバタイプ = "1", 備考 = "一" });
             tbl.Insert(new CTL_DataBaseKanriRec2 { ＩＤ = 2, 局コード = "02", 事業所コード = "002", 支所コード = "02", サーバタイプ = "2", 備考 = "二" });
             var txt = new DaoText(ConstData.GetTempExportFolder("example"));
