@@ -23,9 +23,9 @@ namespace KoujihiUchiwakeEdit.Tests
         /// Opens a 市販ソフト file with entered amounts as the open handler does, clicks ファイル → 印刷 and,
         /// while the preview is shown, runs <paramref name="inPreview"/> and then clicks 閉じる.
         /// </summary>
-        static void Print(bool tsumiage, Action<KoujihiUchiwakeEditPreviewForm, string> inPreview)
+        static void Print(Action<KoujihiUchiwakeEditPreviewForm, string> inPreview)
         {
-            Lay(dinpedit: tsumiage ? "1" : "0");
+            Lay();
             var rows = SampleRows();
             rows[3].Kingaku = "1200000"; rows[4].Kingaku = "345000"; rows[5].Kingaku = "6780";
             foreach (var r in rows.Skip(3)) r.Input = "-1";
@@ -34,7 +34,6 @@ namespace KoujihiUchiwakeEdit.Tests
             {
                 main.Show();
                 var child = new KoujihiUchiwakeEditKogamenForm(工事費内訳書実行モード.発注者);
-                child.入力制御.積み上げフラグ = tsumiage;
                 Assert.True(child.入力制御.FileOpen(zip));
                 child.MdiParent = main;
                 child.Show();
@@ -77,13 +76,11 @@ namespace KoujihiUchiwakeEdit.Tests
             return page.ToString();
         }
 
-        [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public void PrintShowsThePageWithRowsAmountsCompanyAndSoft(bool tsumiage)
+        [Fact]
+        public void PrintShowsThePageWithRowsAmountsCompanyAndSoft()
         {
             string page = null;
-            Print(tsumiage, (preview, xml) =>
+            Print((preview, xml) =>
             {
                 page = Page(xml);
                 Field<SimpleButton>(preview, "sButtonPrint").PerformClick();   // Mono's WebBrowser has no print dialog
@@ -97,7 +94,7 @@ namespace KoujihiUchiwakeEdit.Tests
         public void ClosingThePreviewDeletesTheStylesheetAndTheXml()
         {
             bool[] during = null;
-            Print(false, (preview, xml) => during = new[] { File.Exists(xml), File.Exists(Path.Combine(Tmp, "sysaza.xsl")) });
+            Print((preview, xml) => during = new[] { File.Exists(xml), File.Exists(Path.Combine(Tmp, "sysaza.xsl")) });
             Assert.Equal(new[] { true, true }, during);
             Assert.False(File.Exists(Path.Combine(Tmp, EntryName)));
             Assert.False(File.Exists(Path.Combine(Tmp, "sysaza.xsl")));

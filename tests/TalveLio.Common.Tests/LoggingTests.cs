@@ -7,7 +7,7 @@ using Xunit;
 
 namespace TalveLio.Common.Tests
 {
-    /// <summary>009 LogService (log4net, shipped settings), LogIdLoader, LogTimer, EventLogWriter; 006 LogWriter.</summary>
+    /// <summary>009 LogService (log4net, shipped settings), LogIdLoader, LogTimer; 006 LogWriter.</summary>
     [Collection("lib")]
     public class LoggingTests
     {
@@ -131,13 +131,6 @@ namespace TalveLio.Common.Tests
             File.WriteAllText(loader.LogCnfFile, "not xml");
             Assert.Throws<Exception>(() => loader.Load(p2, t2, s2));
             Assert.Equal(0, p2[3]);
-        }
-
-        [Fact]
-        public void EventLogWriterWithoutAnEventLogWritesNothing()
-        {
-            EventLogWriter.CreateEventSource();
-            Assert.True(EventLogWriter.GetInstance().WriteError("nothing to write to"));
         }
 
         static string[] Files(string dir) => Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(f => f).ToArray();

@@ -849,9 +849,9 @@ namespace TalveLio.Common.DaoBase
                 this.KeySet(rec);
                 MapBuff.GetMapCtrl().DelKey(name);
                 CommandAdapterCheck();
-                CommandAdapter cmd = null;  // not DeleteCmd: each keeps its own WHERE
+                CommandAdapter cmd = null;  // DeleteCmdは使わない（WHERE句が異なる）
                 int ret = TableCtrl.Exec(this.MapBuff, Ctrl.CtrlBuff.SQLStdDelete, ref cmd);
-                if (cmd != null) cmd.Dispose();
+                if (cmd != null) { cmd.Dispose(); }
                 return ret;
             }
             catch (Exception e)

@@ -2154,7 +2154,7 @@ namespace TalveLio.Common.DaoBase
                     else if (debuStr.IndexOf("SQLITE_UNLOCKONLY") >= 0)
                         con.LockType = LockType.UnLockOnly;
                     con.NoLock = mNoLock;
-                    con.DbSystem = (short)mDbSystem;  // the SQL trace names it
+                    con.DbSystem = (short)mDbSystem;  // SQLトレースに出力するＤＢシステム
 
                     // Npgsqlのコマンドログ出力のセット
                     if (debuStr.IndexOf("NPGSQL_DEBUG") >= 0)

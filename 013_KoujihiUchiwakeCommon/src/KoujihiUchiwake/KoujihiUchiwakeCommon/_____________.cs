@@ -63,13 +63,13 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeCommon
         /// 空行
         /// </summary>
         空行            = 12,
+        //Ver.2.7.13.0 2012.10.01 Add End
 
         なし = -1,
         消費税 = 6,
         積上げ = 積上,
         数量単価による計上 = 明細計上,
         空白行 = 空行, スペーサー = 空行, 行調整 = 空行,
-        //Ver.2.7.13.0 2012.10.01 Add End
 
     }
 

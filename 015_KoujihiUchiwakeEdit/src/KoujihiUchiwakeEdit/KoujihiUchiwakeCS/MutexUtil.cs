@@ -28,7 +28,14 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
             {
                 bool add;
                 MutexSecurity mSec = null;
-                try { mSec = CreateMutexSecurity(); } catch (System.Security.Principal.IdentityNotMappedException) { }
+                try
+                {
+                    mSec = CreateMutexSecurity();
+                }
+                catch (System.Security.Principal.IdentityNotMappedException)
+                {
+                    // アカウントが見つからない場合はセキュリティなしで作成する
+                }
                 mutex = new Mutex(false, "Global\\" + key, out add, mSec);
 
                 if (mutex.WaitOne(0, false))

@@ -79,7 +79,11 @@ namespace TalveLio.Common.DaoAdapter
                 if (stream.Read(bytes, 0, bytes.Length) == bytes.Length)
                 {
                     str = this.mAscii.GetString(bytes);
-                    if (str == PELVOTIA_SQLITE_VER.Substring(0, this.BYTELEN)) str = PELVOTIA_SQLITE_VER;  // the marker holds the header's BYTELEN bytes
+                    // ロック印はヘッダのBYTELENバイト分
+                    if (str == PELVOTIA_SQLITE_VER.Substring(0, this.BYTELEN))
+                    {
+                        str = PELVOTIA_SQLITE_VER;
+                    }
                 }
                 return str;
             }

@@ -706,7 +706,7 @@ namespace TalveLio.Common.DaoBase
         /// </summary>
         public string Check(bool onLine)
         {
-            Tanmatu myObj = this;       // the settings checked are this object's (not the process's instance)
+            Tanmatu myObj = this;       // チェックするのはこのインスタンスの設定
             bool isCheck;               // サーバの情報のチェック
             switch (myObj.MachineType)
             {

@@ -510,7 +510,7 @@ namespace TalveLio.Common.DaoBase
             if (this.UseMenuId != menuId)
             {
                 this.UseMenuId = menuId;
-                this.UseSubsystemInfo = null;   // a menu not found leaves none (not the one used before)
+                this.UseSubsystemInfo = null;   // 見つからない場合は前のメニューの情報を残さない
                 foreach (SubsystemInfo wk in mSubSystemItems)
                 {
                     if (wk.MenuId == this.UseMenuId)
