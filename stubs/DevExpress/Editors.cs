@@ -3,6 +3,7 @@
 // WinForms controls: XtraForm = Form, TextEdit = TextBox, RadioGroup = panel of RadioButtons,
 // LabelControl = Label, SimpleButton = Button, PictureEdit = PictureBox, GroupControl = GroupBox,
 // PanelControl = Panel. XtraMessageBox goes through a public static Handler so tests can answer it.
+// With Localizer.Active set, the message box's buttons and TextEdit's right-click menu take its texts.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -55,7 +56,7 @@ namespace DevExpress.XtraEditors
 
     /// <summary>
     /// Message box. Tests set <see cref="Handler"/> to record the message and return an answer;
-    /// when it is null the real MessageBox is shown.
+    /// when it is null, a box with the localizer's button texts is shown (the real MessageBox without one).
     /// </summary>
     public static class XtraMessageBox
     {
@@ -65,7 +66,56 @@ namespace DevExpress.XtraEditors
         {
             var h = Handler;
             if (h != null) return h(text, caption, buttons, icon);
-            return MessageBox.Show(text, caption, buttons, icon);
+            var localizer = Localizer.Active;
+            if (localizer == null || (buttons != MessageBoxButtons.OK && buttons != MessageBoxButtons.YesNo && buttons != MessageBoxButtons.YesNoCancel))
+                return MessageBox.Show(text, caption, buttons, icon);
+            using (var box = new MessageBoxForm(text, caption, buttons, icon, localizer)) return box.ShowDialog();
+        }
+    }
+
+    /// <summary>The message box: icon, text and the buttons (OK; Yes, No[, Cancel] with the localizer's texts).</summary>
+    internal class MessageBoxForm : Form
+    {
+        public MessageBoxForm(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, Localizer localizer)
+        {
+            Text = caption;
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterScreen;
+            MinimizeBox = MaximizeBox = ShowInTaskbar = false;
+            ControlBox = buttons != MessageBoxButtons.YesNo;
+            Icon image = icon == MessageBoxIcon.Error ? SystemIcons.Error : icon == MessageBoxIcon.Question ? SystemIcons.Question
+                : icon == MessageBoxIcon.Warning ? SystemIcons.Warning : icon == MessageBoxIcon.Information ? SystemIcons.Information : null;
+            int left = 12;
+            if (image != null)
+            {
+                Controls.Add(new PictureBox { Image = image.ToBitmap(), Bounds = new Rectangle(12, 12, 32, 32) });
+                left = 56;
+            }
+            var size = TextRenderer.MeasureText(text, Font, new Size(480, 0), TextFormatFlags.WordBreak);
+            var label = new Label { Text = text, Bounds = new Rectangle(new Point(left, 18), size + new Size(4, 4)) };
+            Controls.Add(label);
+
+            var answers = new List<Button>();
+            if (buttons == MessageBoxButtons.OK)
+            {
+                answers.Add(new Button { Text = "OK", DialogResult = DialogResult.OK });
+            }
+            else
+            {
+                answers.Add(new Button { Text = localizer.GetLocalizedString(StringId.MessageBoxYesButtonText), DialogResult = DialogResult.Yes });
+                answers.Add(new Button { Text = localizer.GetLocalizedString(StringId.MessageBoxNoButtonText), DialogResult = DialogResult.No });
+                if (buttons == MessageBoxButtons.YesNoCancel)
+                    answers.Add(new Button { Text = localizer.GetLocalizedString(StringId.MessageBoxCancelButtonText), DialogResult = DialogResult.Cancel });
+            }
+            int top = Math.Max(label.Bottom, image != null ? 44 : 0) + 16, width = answers.Count * 96 - 8;
+            ClientSize = new Size(Math.Max(label.Right + 12, width + 24), top + 26 + 12);
+            for (int i = 0; i < answers.Count; i++)
+            {
+                answers[i].SetBounds(ClientSize.Width - 12 - width + i * 96, top, 88, 26);
+                Controls.Add(answers[i]);
+            }
+            AcceptButton = answers[0];
+            if (buttons != MessageBoxButtons.YesNo) CancelButton = answers[answers.Count - 1];
         }
     }
 
@@ -75,6 +125,21 @@ namespace DevExpress.XtraEditors
         private RepositoryItemTextEdit properties;
 
         public event EventHandler EditValueChanged;
+
+        /// <summary>With a localizer set, the right-click menu takes its texts (the TextBox's own menu otherwise).</summary>
+        public TextEdit()
+        {
+            var localizer = Localizer.Active;
+            if (localizer == null) return;
+            ContextMenu = new ContextMenu();
+            Action<StringId, Action> add = (id, action) => ContextMenu.MenuItems.Add(localizer.GetLocalizedString(id), (s, e) => action());
+            add(StringId.DXMenuUndo, Undo);
+            add(StringId.DXMenuCut, Cut);
+            add(StringId.DXMenuCopy, Copy);
+            add(StringId.DXMenuPaste, Paste);
+            add(StringId.DXMenuDelete, () => SelectedText = string.Empty);
+            add(StringId.DXMenuSelectAll, SelectAll);
+        }
 
         public RepositoryItemTextEdit Properties
         {
@@ -456,7 +521,7 @@ namespace DevExpress.XtraEditors.Controls
         DXMenuSelectAll,
     }
 
-    /// <summary>Editor strings. Accepted and kept; the WinForms controls keep their own texts.</summary>
+    /// <summary>Editor strings: XtraMessageBox's button texts and TextEdit's right-click menu.</summary>
     public class Localizer : XtraLocalizer<StringId>
     {
         public static Localizer Active { get; set; }

@@ -1,6 +1,6 @@
 // Stand-in for DevExpress, written from this program's calls (001 AppSkin + 015 KoujihiUchiwakeEdit).
 // Misc: DevExpress.Utils (+ .Localization, .Menu, .Drawing), DevExpress.Skins, DevExpress.LookAndFeel,
-// DevExpress.Data. Cosmetic (it only has to compile and not throw) but for AppearanceObject.Changed and
+// DevExpress.Data. Cosmetic (it only has to compile and not throw) but for XtraLocalizer, AppearanceObject.Changed and
 // ItemCollection<T>, the base of the collections that hand each added item to its owner.
 using System;
 using System.Collections.ObjectModel;

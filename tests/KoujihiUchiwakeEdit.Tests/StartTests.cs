@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using TalveLio.KoujihiUchiwake.KoujihiUchiwakeCommon;
 using TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit;
 using Xunit;
@@ -82,6 +83,46 @@ namespace KoujihiUchiwakeEdit.Tests
                 Field<SimpleButton>(version, "sButtonOK").PerformClick();
                 Pump();
                 Assert.False(version.Visible);
+            }
+        }
+
+        [Fact]
+        public void MyLocalizerGivesTheMessageBoxAndTheTextEditorsMenuTheirJapaneseTexts()
+        {
+            Lay();
+            XtraMessageBox.Handler = null;   // the shown box itself
+            var before = Localizer.Active;
+            Localizer.Active = new MyLocalizer();   // as Program.Main sets it
+            try
+            {
+                string[] texts = null;
+                EventHandler idle = null;
+                idle = (s, e) =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "工事費内訳書作成" && f.Visible);
+                    if (box == null) return;
+                    Application.Idle -= idle;
+                    var buttons = box.Controls.OfType<Button>().ToArray();
+                    texts = buttons.Select(b => b.Text).ToArray();
+                    buttons[1].PerformClick();
+                };
+                Application.Idle += idle;
+                var answer = XtraMessageBox.Show("保存しますか？", "工事費内訳書作成", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                Assert.Equal(new[] { "はい", "いいえ", "キャンセル" }, texts);
+                Assert.Equal(DialogResult.No, answer);
+
+                using (var edit = new TextEdit { Text = "12345" })
+                {
+                    var items = edit.ContextMenu.MenuItems.Cast<MenuItem>().ToArray();
+                    Assert.Equal(new[] { "取り消し", "切り取り", "コピー", "貼り付け", "削除", "全て選択" }, items.Select(m => m.Text));
+                    items[5].PerformClick();   // 全て選択
+                    items[4].PerformClick();   // 削除
+                    Assert.Equal("", edit.Text);
+                }
+            }
+            finally
+            {
+                Localizer.Active = before;
             }
         }
     }
