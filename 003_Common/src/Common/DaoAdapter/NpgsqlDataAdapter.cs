@@ -143,7 +143,7 @@ namespace TalveLio.Common.DaoAdapter
         /// <summary>
         /// データのセットに対して SELECT コマンドを取得または設定します。
         /// </summary>
-        public override CommandAdapter SelectCommand { get { return mSelectCmd; } set { mSelectCmd=(NpgsqlCmdAdapter)value; } }
+        public override CommandAdapter SelectCommand { get { return mSelectCmd; } set { mSelectCmd=(NpgsqlCmdAdapter)value; mDataAdapter.SelectCommand = mSelectCmd == null ? null : mSelectCmd.Command; } }
         #endregion
     }
 }
