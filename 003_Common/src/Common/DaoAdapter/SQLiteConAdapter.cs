@@ -79,7 +79,7 @@ namespace TalveLio.Common.DaoAdapter
                 if (!IsDbFile)
                 {
                     int a = dbConnectString.ToUpper().IndexOf(DATA_SOURCE);
-                    int b = dbConnectString.ToUpper().LastIndexOf(";");
+                    int b = a < 0 ? -1 : dbConnectString.ToUpper().IndexOf(";", a);
                     int c = b - a - DATA_SOURCE.Length;
                     if (a < 0 && b < 0 || c < 1)
                     {
@@ -226,7 +226,6 @@ namespace TalveLio.Common.DaoAdapter
                 
                 con.Open();
                 DbFile = filename;
-                dbConnectString = con.ConnectionString;
             }
             catch (AdpEnvironmentException)
             {
