@@ -139,8 +139,11 @@ namespace TalveLio.Common.DaoAdapter.DaoHttp
         {
             try
             {
-                var t = new DataSet();
-                t.Tables.Add(table);
+                var t = table.DataSet ?? new DataSet();
+                if (t.Tables.IndexOf(table) == -1)
+                {
+                    t.Tables.Add(table);
+                }
                 return Fill(t, table.TableName);
             }
             catch (Exception e)
@@ -170,6 +173,7 @@ namespace TalveLio.Common.DaoAdapter.DaoHttp
                 }
 
                 //カラム名を合わせる
+                int[] ordinals = new int[reader.FieldCount];
                 for (int i = 0; i < reader.FieldCount; i++)
                 {
                     //カラムを作る
@@ -177,13 +181,17 @@ namespace TalveLio.Common.DaoAdapter.DaoHttp
 
                     //同じ名前があったら
                     int judgecnt = 1;
-                    while (destTable.Columns.Contains(fieldcellname) == true)
+                    while (destTable.Columns.Contains(fieldcellname) == true && Array.IndexOf(ordinals, destTable.Columns.IndexOf(fieldcellname), 0, i) >= 0)
                     {
                         fieldcellname = String.Format("{0}{1}", reader.FieldNames[i], judgecnt);
                         judgecnt++;
                     }
 
-                    destTable.Columns.Add(fieldcellname, Type.GetType(reader.FieldTypes[i]));
+                    if (destTable.Columns.Contains(fieldcellname) == false)
+                    {
+                        destTable.Columns.Add(fieldcellname, Type.GetType(reader.FieldTypes[i]));
+                    }
+                    ordinals[i] = destTable.Columns.IndexOf(fieldcellname);
                 }
 
                 //行を追加しつつ値を埋める
@@ -197,7 +205,7 @@ namespace TalveLio.Common.DaoAdapter.DaoHttp
                     for (int i = 0; i < reader.FieldCount; i++)
                     {
                         //データテーブルにデータを染み出す
-                        row[i] = GetValue(reader[i], reader.FieldTypes[i]);
+                        row[ordinals[i]] = GetValue(reader[i], reader.FieldTypes[i]);
                     }
 
                     //データテーブルに追加
