@@ -39,7 +39,14 @@ namespace TalveLio.Common.DaoAdapter
             builder.Append("pg_class a,pg_attribute b,pg_type c,pg_namespace n\n");
             builder.Append("where\n");
             builder.Append("a.relname = '").Append(str2.Replace("'", "''")).Append("' and\n");
-            builder.Append("n.nspname = '").Append(str.Replace("'", "''")).Append("' and\n");
+            if (str.Length > 0)
+            {
+                builder.Append("n.nspname = '").Append(str.Replace("'", "''")).Append("' and\n");
+            }
+            else
+            {
+                builder.Append("( n.nspname = 'public' OR n.nspname like 'pg_temp%' ) and\n");
+            }
             builder.Append("a.relnamespace = n.oid and\n");
             builder.Append("a.oid = b.attrelid and\n");
             builder.Append("b.atttypid = c.oid and\n");
@@ -199,6 +206,10 @@ namespace TalveLio.Common.DaoAdapter
                             break;
 
                         case "name":
+                            type = ColType.UNKNOWN;
+                            break;
+
+                        default:
                             type = ColType.UNKNOWN;
                             break;
                     }
