@@ -91,6 +91,7 @@ namespace TalveLio.Common.DaoAdapter
         /// </summary>
         public SQLiteCmdAdapter()
         {
+            cmd = new SQLiteCommand();
         }
 
         /// <summary>
