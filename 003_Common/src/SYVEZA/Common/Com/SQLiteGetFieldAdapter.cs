@@ -3,6 +3,7 @@ using System.Text;
 using System.Data;
 using System.Data.SQLite;
 using System.Reflection;
+using System.Globalization;
 
 using TalveLio.Common.DaoAdapter.Properties;
 using TalveLio.Common.Exceptions;
@@ -155,7 +156,7 @@ namespace TalveLio.Common.DaoAdapter
             {
                 this.mRdr = (SQLiteDataReader)(object)Rdr;
 
-                return (mRdr.IsDBNull(id)) ? 0 : Convert.ToDecimal(mRdr.GetValue(id).ToString());
+                return (mRdr.IsDBNull(id)) ? 0 : decimal.Parse(mRdr.GetValue(id).ToString(), NumberStyles.Number | NumberStyles.AllowExponent);
             }
             catch (Exception e)
             {
