@@ -25,7 +25,7 @@ namespace TalveLio.Common.DaoAdapter
 
             string er = "ADP_00031";
         
-            switch (e.HResult.ToString())
+            switch (GetState(e))
             {
                 case TABLE_NOT_FOUND:
                     er = "ADP_00001";
@@ -63,7 +63,7 @@ namespace TalveLio.Common.DaoAdapter
         {
             string er = Resources.SQL_STATEMENT_FAILURE;
         
-            switch (e.HResult.ToString())
+            switch (GetState(e))
             {
                 case TABLE_NOT_FOUND:
                     er = Resources.TABLE_NOT_FOUND;
@@ -90,6 +90,13 @@ namespace TalveLio.Common.DaoAdapter
                     break;
             }
             return string.Format(er, e.Message);
+        }
+
+        private static string GetState(Exception e)
+        {
+            var p = e.GetType().GetProperty("SqlState");
+            var v = p != null ? p.GetValue(e) as string : null;
+            return v ?? e.HResult.ToString();
         }
     }
 }
