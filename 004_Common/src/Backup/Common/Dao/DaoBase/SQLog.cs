@@ -636,7 +636,7 @@ namespace TalveLio.Common.DaoBase
                 //  ここからログ出力のメイン処理
                 Write(ERR
                     , EXT_LOG
-                    , CreateErrorLog("", sqlmsg, String.Empty));
+                    , CreateErrorLog("", sqlmsg, (err != null) ? err.Message : String.Empty));
 
                 if (sqlValMsg.Length != 0)
                 {
