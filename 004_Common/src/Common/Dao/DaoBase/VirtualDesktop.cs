@@ -106,9 +106,11 @@ namespace TalveLio.Common.DaoBase
             //  インスタンス化
             VirtualDesktop clone = new VirtualDesktop();
             clone.Initialize();
+            VirtualDesktop myObj = this;       // コピー元はこのインスタンスの設定
 
             clone.InOperation = myObj.InOperation;
             clone.DriveName = myObj.DriveName;
+            clone.SysazaRoot = myObj.SysazaRoot;
 
             return clone;
         }
