@@ -18,15 +18,17 @@ namespace TalveLio.Common.DaoBase
         {
             get
             {
-                if (mTableDic == null)
+                Dictionary<short, TableInfo> dic = mTableDic;
+                if (dic == null)
                 {
-                    mTableDic = new Dictionary<short, TableInfo>();
+                    dic = new Dictionary<short, TableInfo>();
                     //テーブル情報マスタの取得
                     DbManager dbm = DbManager.GetInstance();
                     short[] arr = { 1, 2, 10, 16, 15, 4, 3, 7, 6, 5 };
-                    dbm.GetTableIdDic(mTableDic, arr, DbServer.Server);
+                    dbm.GetTableIdDic(dic, arr, DbServer.Server);
+                    mTableDic = dic;
                 }
-                return mTableDic;
+                return dic;
             }
         }
         public static void Init()
