@@ -226,6 +226,7 @@ namespace TalveLio.Common.DaoBase
 			{
 				String tableName = TableName; // SetTablePatamMethodを使用したいので先に取得しておく
 
+				if (mInfo == null || mInfo.TableId <= 0) mInfo = Area.GetTableInfo(TableId);
 				return mInfo.TableName;
 			}
 		}
@@ -288,6 +289,7 @@ namespace TalveLio.Common.DaoBase
 			{
 				String tableName = TableName; // SetTablePatamMethodを使用したいので先に取得しておく
 
+				if (mInfo == null || mInfo.TableId <= 0) mInfo = Area.GetTableInfo(TableId);
 				return mInfo.DspName;
 			}
 		}
