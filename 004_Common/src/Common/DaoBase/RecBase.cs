@@ -39,7 +39,9 @@ namespace TalveLio.Common.DaoBase
 		/// </summary>
 		public RecBase Clone()
 		{
-			return (RecBase)this.MemberwiseClone();
+			RecBase rec = (RecBase)this.MemberwiseClone();
+			rec.mAddValue = new List<Object>(mAddValue);
+			return rec;
 		}
 
 
