@@ -565,6 +565,7 @@ namespace TalveLio.Common.DaoBase
             }
             catch (Exception e)
             {
+                Ctrl.CtrlBuff.SQLStdCreate.Option = "";
                 String errcode = GetErrCode(e);
                 if (ErrNoLog == false)
                 {
