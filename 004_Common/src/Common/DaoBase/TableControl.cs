@@ -745,10 +745,11 @@ namespace TalveLio.Common.DaoBase
 					{
 						string err = "出力テーブル[" + GetTableMsg(outTable) +
 								  "]は、リモート接続されています。テーブル構造の自動更新はできません。";
+						throw new Exception(err);
 					}
 					if ( outTable.Ctrl.DbServer == DbServer.Server )
 					{
-						if (outTable.Ctrl.DbServer == DbServer.Local || outTable.Ctrl.DbServer == DbServer.SysazaLocal)
+						if (inTable.Ctrl.DbServer == DbServer.Local || inTable.Ctrl.DbServer == DbServer.SysazaLocal)
 							throw new Exception("出力テーブル[" + GetTableMsg(outTable) +
 							  "]は、サーバ側のテーブルです。テーブル構造の自動更新はできません。");
 					}
