@@ -253,7 +253,7 @@ namespace TalveLio.Common.DaoBase
             string upGrpName = grpName.ToUpper();        // 大文字に変換
             short groupId = 0;                            // グループID
             // グループ数分チェック
-            for (short i = 1; i <= ConstGroup.GroupId_Max; i++)
+            for (short i = 1; i <= ConstGroup.R3データ; i++)
             {
                 groupId = ConstGroup.GetId(i);
                 if (upGrpName.Equals(ConstGroup.GetName(groupId)))
