@@ -89,7 +89,8 @@ namespace TalveLio.Common.DaoBase
         {
             try
             {
-                return GetFieldString(value, name).ToCharArray()[0];
+                string str = value == null ? "" : GetFieldString(value, name);
+                return str.Length == 0 ? '\0' : str[0];
             }
             catch (System.Exception ex)
             {
