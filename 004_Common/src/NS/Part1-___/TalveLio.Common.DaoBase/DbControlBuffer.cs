@@ -149,7 +149,7 @@ namespace TalveLio.Common.DaoBase
         /// <returns></returns>
         public StringBuilder SQLBufClear()
         {
-            if (mSQLBuf.Length != 0)
+            if (SQLBuf.Length != 0)
             {
                 mSQLBuf.Remove(0, mSQLBuf.Length);
             }
@@ -158,7 +158,7 @@ namespace TalveLio.Common.DaoBase
 
         public string SQL
         {
-            get { return mSQLBuf.ToString(); }
+            get { return SQLBuf.ToString(); }
         }
     }
 }
