@@ -49,6 +49,7 @@ namespace TalveLio.Common.DaoBase
                 {
                     switch (this.mDbSystem)
                     {
+                        case DbSystem.PgSql:
                         case DbSystem.Npgsql:
                             m_CreateAdp = new NpgsqlCreateTable();
                             break;
@@ -262,7 +263,12 @@ namespace TalveLio.Common.DaoBase
                 }
 
                 bool first = true;
-                sBuf.Append("CREATE INDEX ");
+                sBuf.Append("CREATE ");
+                if (unique != null && unique.Length != 0)
+                {
+                    sBuf.Append(unique).Append(" ");
+                }
+                sBuf.Append("INDEX ");
 
                 sBuf.Append(tName);
                 sBuf.Append("_FKEY").Append(no);
@@ -272,7 +278,6 @@ namespace TalveLio.Common.DaoBase
                 // UNIQUEINDEXくらい
                 if (unique != null && unique.Length != 0)
                 {
-                    sBuf.Append(" ").Append(unique);
                     sBuf.Append(" (");
                 }
                 else
