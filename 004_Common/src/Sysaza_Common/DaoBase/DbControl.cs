@@ -1059,7 +1059,11 @@ namespace TalveLio.Common.DaoBase
             {
                 if (IsTimeOut())
                 {
-                    mTran = null;
+                    if (mTran != null)
+                    {
+                        mTran = null;
+                        throw new DaoBaseException("DAO_00002", "接続が切断されたため、トランザクションをCOMMITできませんでした。");
+                    }
                 }
                 else
                 {
@@ -1075,7 +1079,7 @@ namespace TalveLio.Common.DaoBase
             catch (System.Exception ex)
             {
                 string message = "COMMIT ERR Con HASH=" + mCon.GetHashCode().ToString() +
-                            ",TRAN HASH=" + mTran.GetHashCode().ToString() + " " + ex.Message;
+                            ",TRAN HASH=" + (mTran == null ? "" : mTran.GetHashCode().ToString()) + " " + ex.Message;
                 logger.Error(GetType().Name, MethodBase.GetCurrentMethod().Name, "DAO_00002", message);
                 if (mTran != null)
                 {
@@ -2453,7 +2457,7 @@ namespace TalveLio.Common.DaoBase
             {
                 // 文字数で切れた場合にはOKとする
                 if ((Encoding.GetEncoding("Shift_JIS").GetByteCount(after) > 42)
-                    && (String.Compare(after, 0, fieldName, 0, fieldName.Length) == 0))
+                    && (String.Compare(after, 0, fieldName, 0, fieldName.Length, true) == 0))
                 {
                     return false;
                 }
