@@ -652,6 +652,7 @@ namespace TalveLio.Common.DaoBase
             // 新たに生成する。初期化処理で初期化する
             Tanmatu newInstance = new Tanmatu();
             newInstance.Initialize();
+            Tanmatu myObj = this;       // コピー元はこのインスタンスの設定
 
             newInstance.CacheEnvCount = myObj.CacheEnvCount;
             newInstance.CacheKjnCount = myObj.CacheKjnCount;
@@ -678,7 +679,7 @@ namespace TalveLio.Common.DaoBase
             newInstance.SockPort = myObj.SockPort;
             newInstance.TerminalFlag = myObj.TerminalFlag;
             newInstance.WordPath = myObj.WordPath;
-            newInstance.SetNendoParam(myObj.UseYearList);
+            newInstance.SetNendoParam(new List<string>(myObj.UseYearList));
             newInstance.DbServerIp = myObj.DbServerIp;
             newInstance.DbServerName = myObj.DbServerName;
             newInstance.ServerName = myObj.ServerName;
@@ -888,7 +889,7 @@ namespace TalveLio.Common.DaoBase
         public Tanmatu Reload()
         {
             Dispose();      // 一度破棄する。
-            myObj = Load(mFilePath);
+            myObj = Load(mFilePath ?? XMLFile);
             return myObj;
         }
 
