@@ -204,9 +204,9 @@ namespace TalveLio.Common.DaoLog
                     System.IO.FileInfo fi = new System.IO.FileInfo(file2);
                     Wr.WriteLine("$ROLLING$ 保存最大値を超えたファイルを削除した。(" + fi.Name + ")");
                     System.Exception lastEx = null;
-                    for (int i = 10; ; i++)
+                    for (int i = Math.Max(10, RollBackups + 1); ; i++)
                     {
-                        if (i > 100)
+                        if (i > Math.Max(100, RollBackups + 91))
                         {
                             throw new Exception(lastEx.Message, lastEx);
                         }
