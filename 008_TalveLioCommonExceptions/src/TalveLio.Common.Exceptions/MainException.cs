@@ -200,7 +200,7 @@ namespace TalveLio.Common.Exceptions
                 {
                     for (int index = 0; index < args.Length; index++)
                     {
-                        this.Data.Add(index, args[index].ToString());
+                        this.Data.Add(index, Convert.ToString(args[index]));
                     }
                 }
             }
@@ -227,7 +227,7 @@ namespace TalveLio.Common.Exceptions
                         {
                             for (int index = 0; index < args.Length; index++)
                             {
-                                this.Data.Add(index, args[index].ToString());
+                                this.Data.Add(index, Convert.ToString(args[index]));
                             }
                         }
                     }
@@ -240,7 +240,7 @@ namespace TalveLio.Common.Exceptions
                     {
                         for (int index = 0; index < args.Length; index++)
                         {
-                            this.Data.Add(index, args[index].ToString());
+                            this.Data.Add(index, Convert.ToString(args[index]));
                         }
                     }
                 }
@@ -260,7 +260,7 @@ namespace TalveLio.Common.Exceptions
                 {
                     for (int index = 0; index < args.Length; index++)
                     {
-                        this.Data.Add(index, args[index].ToString());
+                        this.Data.Add(index, Convert.ToString(args[index]));
                     }
                 }
             }
@@ -287,7 +287,7 @@ namespace TalveLio.Common.Exceptions
                         {
                             for (int index = 0; index < args.Length; index++)
                             {
-                                this.Data.Add(index, args[index].ToString());
+                                this.Data.Add(index, Convert.ToString(args[index]));
                             }
                         }
                     }
@@ -300,7 +300,7 @@ namespace TalveLio.Common.Exceptions
                     {
                         for (int index = 0; index < args.Length; index++)
                         {
-                            this.Data.Add(index, args[index].ToString());
+                            this.Data.Add(index, Convert.ToString(args[index]));
                         }
                     }
                 }
