@@ -43,7 +43,10 @@ namespace TalveLio.Common.Util
 
 				strresult = strresult + SEP + strcutCrLf;
 			}
-			strresult = strresult.Substring(1);
+			if (strresult.Length > 0)
+			{
+				strresult = strresult.Substring(1);
+			}
 
 			return strresult;
 		}
@@ -91,7 +94,10 @@ namespace TalveLio.Common.Util
 				}
 				strresult = strresult + SEP + strline;
 			}
-			strresult = strresult.Substring(1);
+			if (strresult.Length > 0)
+			{
+				strresult = strresult.Substring(1);
+			}
 
 			return strresult;
 		}
@@ -189,12 +195,12 @@ namespace TalveLio.Common.Util
                     no++;
 
                     linedata = linedata.TrimEnd(null);
-                    if (linedata.Substring(0, 1) == DQ.ToString())
+                    if (linedata.StartsWith(DQ.ToString(), System.StringComparison.Ordinal))
                     {
                         linedata = linedata.Substring(1, linedata.Length - 1);
                     }
 
-                    if (linedata.Substring(linedata.Length - 1, 1) == DQ.ToString())
+                    if (linedata.EndsWith(DQ.ToString(), System.StringComparison.Ordinal))
                     {
                         linedata = linedata.Substring(0, linedata.Length - 1);
                     }
