@@ -80,9 +80,22 @@ namespace TalveLio.Common.Util
 			}
 			if (zk != 0)
 			{
-				if (ret.Length > zk)
+				int dp = ret.IndexOfAny(sep);
+				string ip = (dp < 0) ? ret : ret.Substring(0, dp);
+				string fp = (dp < 0) ? "" : ret.Substring(dp);
+				string sign = ip.StartsWith("-") ? "-" : "";
+				string digits = ip.Substring(sign.Length);
+				int cnt = 0;
+				int pos = digits.Length;
+				while (pos > 0 && cnt < zk)
 				{
-					ret = ret.Substring(ret.Length - zk);
+					pos--;
+					if (Char.IsDigit(digits[pos]))
+						cnt++;
+				}
+				if (pos > 0)
+				{
+					ret = sign + digits.Substring(pos) + fp;
 				}
 			}
 			return ret;
