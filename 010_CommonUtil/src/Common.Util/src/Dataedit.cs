@@ -164,7 +164,7 @@ namespace TalveLio.Common.Util
                 {
                     /* 復旧するファイル名と同じファイルがあった場合は削除 */
                     FileUtil.DeleteFile(strFilepath, true);
-                    FileList.Sort();
+                    FileList.Sort(CompareDivFile);
 #if (DEBUG)
                     foreach (string file in FileList)
                     {
@@ -231,6 +231,17 @@ namespace TalveLio.Common.Util
             {
                 if (fsOutput != null) fsOutput.Close();
             }
+        }
+
+        /// <summary>分割ファイル名を、元ファイル名、分割番号の桁数、分割番号の順で比較します。</summary>
+        private static int CompareDivFile(string a, string b)
+        {
+            string ea = Path.GetExtension(a);
+            string eb = Path.GetExtension(b);
+            int c = string.Compare(a.Substring(0, a.Length - ea.Length), b.Substring(0, b.Length - eb.Length));
+            if (c != 0) return c;
+            c = ea.Length.CompareTo(eb.Length);
+            return c != 0 ? c : string.Compare(ea, eb);
         }
 
         /// <summary>出力フォルダ名</summary>
