@@ -108,7 +108,7 @@ namespace TalveLio.Common.Util
 
 			try
 			{
-				mute = CreateMutex(@"Global\" + key);
+				mute = CreateMutex(key);
 
 				if (mute != null)
 				{
