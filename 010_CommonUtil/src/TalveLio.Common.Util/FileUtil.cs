@@ -37,6 +37,12 @@ namespace TalveLio.Common.Util {
                 if (!Directory.Exists(dir)) {
                     return;
                 }
+                var d =  dir;
+                if (!d.EndsWith("\\")) d += "\\";
+                //Rootフォルダは削除不可
+                if (Directory.GetDirectoryRoot(d) == d) {
+                    return ; 
+                }
                 DirectoryInfo dInfo = new DirectoryInfo(dir);
                 // 読取専用属性解除
                 for (int i = 1; i <= RETRY_COUNT; i++) {
@@ -75,12 +81,6 @@ namespace TalveLio.Common.Util {
                     catch (Exception e) {
                         throw e;
                     }
-                }
-                var d =  dir;
-                if (!d.EndsWith("\\")) d += "\\";
-                //Rootフォルダは削除不可
-                if (Directory.GetDirectoryRoot(d) == d) {
-                    return ; 
                 }
                 if (err != null) {
                     throw err;
@@ -280,12 +280,11 @@ namespace TalveLio.Common.Util {
                 try {
                     if (FileUtil.RenameDirectory(dir, d1, false, false)) {
                         isActive = false;
-                        try {
-                            FileUtil.RenameDirectory(d1, dir, false , false);
-                        }
-                        catch {
-                        }
+                        FileUtil.RenameDirectory(d1, dir, true , true);
                     }
+                }
+                catch (MainException) {
+                    throw;
                 }
                 catch {
                 }
