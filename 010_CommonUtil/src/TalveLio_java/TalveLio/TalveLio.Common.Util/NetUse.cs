@@ -309,7 +309,7 @@ namespace TalveLio.Common.Util
         /// <param name="remoteName">リモートパス</param>
         public static int MapDisk(string drive, string remoteName)
         {
-            return NetUse.MapDisk(drive, remoteName, "", "");
+            return NetUse.MapDisk(drive, remoteName, null, null);
         }
         public static int MapDisk(string drive,string remoteName,string user,string pass)
         {
@@ -475,7 +475,7 @@ namespace TalveLio.Common.Util
             {
                 System.Security.Principal.WindowsIdentity wind = System.Security.Principal.WindowsIdentity.GetCurrent();
                 System.DirectoryServices.DirectoryEntry domain = new System.DirectoryServices.DirectoryEntry(@"WinNT://" + wind.Name.Replace("\\", "/"));
-                user = domain.Properties["FullName"].Value.ToString();
+                user = Convert.ToString(domain.Properties["FullName"].Value);
                 user = domain.Name;
             }
             return user;
