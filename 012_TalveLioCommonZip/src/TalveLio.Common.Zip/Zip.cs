@@ -493,6 +493,7 @@ namespace TalveLio.Common.Zip
                     String firstFileName = "";
 
                     zipI = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(fI);
+                    zipI.Password = msパスワード;
                     ICSharpCode.SharpZipLib.Zip.ZipEntry thisEntry;
                     while ((thisEntry = zipI.GetNextEntry()) != null)
                     {
@@ -584,6 +585,7 @@ namespace TalveLio.Common.Zip
 				try
 				{
 					zipI = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(fI);
+					zipI.Password = msパスワード;
 					ICSharpCode.SharpZipLib.Zip.ZipEntry thisEntry;
 					while ((thisEntry = zipI.GetNextEntry()) != null)
 					{
