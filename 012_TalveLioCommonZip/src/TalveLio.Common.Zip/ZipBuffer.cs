@@ -41,7 +41,7 @@ namespace TalveLio.Common.Zip
         /// </summary>
         public virtual void Initialize()
         {
-            buf.Initialize();
+            System.Array.Clear(buf, 0, buf.Length);
         }
         /// <summary>
         /// バッファサイズの変更
