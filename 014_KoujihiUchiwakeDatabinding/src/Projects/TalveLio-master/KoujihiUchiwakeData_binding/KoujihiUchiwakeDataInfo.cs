@@ -429,7 +429,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeData {
 						case 工事費内訳ツリーレベル.細目:
 							return info;
 						default:
-							info = GetMeisaiInfoByIndex(info.親インデックス);
+							info = (info.親インデックス == info.インデックス) ? null : GetMeisaiInfoByIndex(info.親インデックス);
 							break;
 					}
 				}
