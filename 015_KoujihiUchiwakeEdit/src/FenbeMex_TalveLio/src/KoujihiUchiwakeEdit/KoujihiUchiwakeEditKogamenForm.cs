@@ -546,12 +546,12 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
                 Color color = Color.Black;
                 Color bgColor = Color.Empty;
                 KoujihiUchiwakeMeisaiInfo uchiwakeInfo = (KoujihiUchiwakeMeisaiInfo)this.viewUchiwake.GetRow(e.RowHandle);
-                KoujihiUchiwakeMeisaiInfo nextInfo = this.m入力制御.工事費内訳書.GetNextInfoByIndex(uchiwakeInfo.インデックス);
 
                 if (uchiwakeInfo == null)
                 {
                     return;
                 }
+                KoujihiUchiwakeMeisaiInfo nextInfo = this.m入力制御.工事費内訳書.GetNextInfoByIndex(uchiwakeInfo.インデックス);
 
                 //積算方法が積み上げの場合
                 if (this.CanInputKingaku(uchiwakeInfo) && this.m入力制御.積み上げフラグ == true)
@@ -565,7 +565,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
                     if (uchiwakeInfo.レベル == 工事費内訳ツリーレベル.レベル９
                         && uchiwakeInfo.体系種別 == 工事費内訳積算体系種別.数量情報体系)
                     {
-                        if (Convert.ToDecimal(uchiwakeInfo.表示金額) <= 0)
+                        if (uchiwakeInfo.表示金額 == "" || Convert.ToDecimal(uchiwakeInfo.表示金額) <= 0)
                         {
                             color = Color.Red;
                         }
@@ -574,14 +574,14 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
                     {
                         if(uchiwakeInfo.体系種別 == 工事費内訳積算体系種別.金額情報体系)
                         {
-                            if (Convert.ToDecimal(uchiwakeInfo.表示金額) <= 0)
+                            if (uchiwakeInfo.表示金額 == "" || Convert.ToDecimal(uchiwakeInfo.表示金額) <= 0)
                             {
                                 color = Color.Red;
                             }
                         }
                         else
                         {
-                            if(Convert.ToDecimal(uchiwakeInfo.表示金額) <= 0)
+                            if(uchiwakeInfo.表示金額 == "" || Convert.ToDecimal(uchiwakeInfo.表示金額) <= 0)
                             {
                                 color = Color.ForestGreen;
                             }
@@ -590,14 +590,14 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
                     else if (uchiwakeInfo.レベル == 工事費内訳ツリーレベル.レベル１１
                         && uchiwakeInfo.体系種別 == 工事費内訳積算体系種別.金額情報体系)
                     {
-                        if(Convert.ToDecimal(uchiwakeInfo.表示金額) <= 0)
+                        if(uchiwakeInfo.表示金額 == "" || Convert.ToDecimal(uchiwakeInfo.表示金額) <= 0)
                         {
                             color = Color.ForestGreen;
                         }
                     }
                     else if (nextInfo == null)
                     {
-                        if (Convert.ToDecimal(uchiwakeInfo.表示金額) <= 0)
+                        if (uchiwakeInfo.表示金額 == "" || Convert.ToDecimal(uchiwakeInfo.表示金額) <= 0)
                         {
                             color = Color.Red;
                         }
@@ -605,7 +605,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
                     else if (uchiwakeInfo.レベル >= nextInfo.レベル
                         && uchiwakeInfo.計算方法 != 工事費内訳費目金額計算方法.行調整)
                     {
-                        if (Convert.ToDecimal(uchiwakeInfo.表示金額) <= 0)
+                        if (uchiwakeInfo.表示金額 == "" || Convert.ToDecimal(uchiwakeInfo.表示金額) <= 0)
                         {
                             color = Color.Red;
                         }
@@ -1470,9 +1470,11 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
                     if (this.CanInputKingaku((KoujihiUchiwakeMeisaiInfo)this.viewUchiwake.GetRow(e.RowHandle)))
                     {
                         //金額（カスタムレイアウト列）のリポジトリアイテムのクリックイベントを追加する
+                        e.RepositoryItem.Click -= this.repositoryItemText_Click;
                         e.RepositoryItem.Click += this.repositoryItemText_Click;
 
                         //金額（カスタムレイアウト列）のリポジトリアイテムのフォーカスアウトイベントを追加する
+                        e.RepositoryItem.Leave -= this.repositoryItemText_Leave;
                         e.RepositoryItem.Leave += this.repositoryItemText_Leave;
                     }
                 }
