@@ -171,6 +171,9 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
                 if (zipFileNameList.Count != 1) return false;
                 // 拡張子が.xmlでない場合終了
                 if (Convert.ToString(Path.GetExtension(zipFileNameList[0]).ToUpper()) != ".XML".ToUpper()) return false;
+                // 解凍先フォルダ外を指すファイル名の場合終了
+                string 解凍先フォルダ = Path.GetFullPath(Path.GetDirectoryName(Application.StartupPath) + "\\TMP");
+                if (!Path.GetFullPath(Path.Combine(解凍先フォルダ, zipFileNameList[0])).StartsWith(解凍先フォルダ + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase)) return false;
 
                 // TMPフォルダ作成
                 this.m解凍先パス = Path.GetDirectoryName(Application.StartupPath) + "\\TMP";
@@ -264,7 +267,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
                 string Version_kari_ = FileVersion.GetSupportFileVersion().Replace(".", ""); //プログラムから取得したファイルバージョン
 
                 //バージョン以内に対応しているかチェック
-                if (Convert.ToInt32(Version_kari_zip) <= Convert.ToInt32(Version_kari_))
+                if (CompareVersion(this.m工事費内訳書.基本情報.ファイルバージョン, FileVersion.GetSupportFileVersion()) <= 0)
                 {
                     return true;
                 }
@@ -278,6 +281,22 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
                 this.mログサービス.Error(this.GetType().Name, MethodBase.GetCurrentMethod().Name, String.Empty, ex.Message);
                 throw new MainException(ex.Message, ex);
             }
+        }
+
+        /// <summary>
+        /// バージョン文字列を区切りごとに数値として比較します。
+        /// </summary>
+        private static int CompareVersion(string a, string b)
+        {
+            string[] x = a.Split('.');
+            string[] y = b.Split('.');
+            for (int i = 0; i < Math.Max(x.Length, y.Length); i++)
+            {
+                int p = i < x.Length ? Convert.ToInt32(x[i]) : 0;
+                int q = i < y.Length ? Convert.ToInt32(y[i]) : 0;
+                if (p != q) return p.CompareTo(q);
+            }
+            return 0;
         }
 
         /// <summary>
@@ -432,7 +451,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
                 this.mログサービス.Debug(this.GetType().Name, MethodBase.GetCurrentMethod().Name, string.Empty);
 
                 //コントロールの破棄
-                工事費内訳書.Dispose();
+                工事費内訳書?.Dispose();
             }
             catch (Exception ex)
             {
