@@ -52,7 +52,8 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit {
 
                 System.Windows.Forms.Application.Run(new KoujihiUchiwakeEditMainForm(GetInstallKubun()));
                 return;
-            } catch {
+            } catch (Exception ex) {
+                Application_ThreadException(null, new ThreadExceptionEventArgs(ex));
                 return;
             } finally {
                 if (ownMutex != null) {
