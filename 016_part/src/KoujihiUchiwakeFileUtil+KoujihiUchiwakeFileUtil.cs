@@ -183,9 +183,14 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                         else
                         {
                             string filename = Path.GetFileName(theEntry.Name);
-                            string namesakifolder =
+                            string namesakifolder = Path.GetFullPath(
                                 Path.Combine(destinationfolder,
-                                Path.GetDirectoryName(theEntry.Name));
+                                Path.GetDirectoryName(theEntry.Name)));
+                            string destroot = Path.GetFullPath(destinationfolder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                            if (!(namesakifolder + Path.DirectorySeparatorChar).StartsWith(destroot, StringComparison.OrdinalIgnoreCase))
+                            {
+                                throw new Exception("展開先フォルダ外のエントリ名です。(" + theEntry.Name + ")");
+                            }
 
                             //解凍対象のフォルダがなかったらフォルダを作る
                             Directory.CreateDirectory(namesakifolder);
@@ -356,8 +361,6 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                     return;
                 }
 
-                // 上書き
-                OverWrite(filePath);
 
                 // メソッド名
                 string methodName = System.Reflection.MethodBase.GetCurrentMethod().Name;
@@ -382,6 +385,16 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                         if (fileInfo.IsReadOnly)
                         {
                             File.SetAttributes(filePath, FileAttributes.Normal);
+                        }
+
+                        // 上書き
+                        try
+                        {
+                            OverWrite(filePath);
+                        }
+                        catch (Exception oe)
+                        {
+                            throw new System.IO.IOException(oe.Message);
                         }
 
                         System.IO.File.Delete(filePath);
