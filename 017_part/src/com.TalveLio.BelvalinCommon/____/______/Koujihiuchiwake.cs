@@ -821,7 +821,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeXMLUtil
                         break;
 
                     case XMLタグ種類.データ:
-                        tag = indentSpace + "<" + tagName + ">" + paramator + "</" + tagName + ">";
+                        tag = indentSpace + "<" + tagName + ">" + (paramator ?? string.Empty).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;") + "</" + tagName + ">";
                         break;
                 }
                 this.mXmlList.Add(tag);
@@ -880,7 +880,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeXMLUtil
                 string tagStr = "<" + tag + ">";
                 string endTag = "</" + tag + ">";
 
-                return displayStr.Replace("\t", "").Replace(tagStr, "").Replace(endTag, "");
+                return displayStr.Replace("\t", "").Replace(tagStr, "").Replace(endTag, "").Replace("&lt;", "<").Replace("&gt;", ">").Replace("&amp;", "&");
             }
             catch (Exception ex)
             {
