@@ -41,6 +41,7 @@ namespace TalveLio.Common.DaoAdapter
             set 
             { 
                 this.mSelectCmd = (HttpCmdAdapter)value;                
+                mDataAdapter.SelectCommand = (mSelectCmd == null) ? null : mSelectCmd.Command;
             }
         }
 

@@ -50,6 +50,7 @@ namespace TalveLio.Common.DaoAdapter
             set
             {
                 this.mSelectCmd = (SQLiteCmdAdapter)(object)value;
+                mDataAdapter.SelectCommand = (mSelectCmd == null) ? null : mSelectCmd.Command;
             }
         }
 
