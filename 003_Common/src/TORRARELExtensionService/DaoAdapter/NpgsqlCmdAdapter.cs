@@ -97,6 +97,7 @@ namespace TalveLio.Common.DaoAdapter
         /// </summary>
         public NpgsqlCmdAdapter() : base()
         {
+            cmd = new NpgsqlCommand();
         }
 
         /// <summary>
