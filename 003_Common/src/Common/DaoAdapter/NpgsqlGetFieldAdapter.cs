@@ -159,7 +159,7 @@ namespace TalveLio.Common.DaoAdapter
             try
             {
                 mrdr = (NpgsqlDataReader)rdr;
-                return mrdr.IsDBNull(id) ? 0 : (decimal)mrdr.GetValue(id);
+                return mrdr.IsDBNull(id) ? 0 : Convert.ToDecimal(mrdr.GetValue(id));
             }
             catch (Exception ex)
             {

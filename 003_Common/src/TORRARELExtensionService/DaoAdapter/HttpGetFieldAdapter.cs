@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Globalization;
 using TalveLio.Common.DaoAdapter.DaoHttp;
 using TalveLio.Common.DaoAdapter.Properties;
 
@@ -184,7 +185,7 @@ namespace TalveLio.Common.DaoAdapter
             try
             {
                 this.mrdr = (HttpDataReader)rdr;
-                return (this.mrdr.IsDBNull(id)) ? 0 : decimal.Parse(this.mrdr.GetValue(id).ToString());
+                return (this.mrdr.IsDBNull(id)) ? 0 : decimal.Parse(this.mrdr.GetValue(id).ToString(), NumberStyles.Number | NumberStyles.AllowExponent);
             }
             catch (Exception ex)
             {
