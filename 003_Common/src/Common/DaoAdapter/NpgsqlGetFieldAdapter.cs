@@ -117,7 +117,7 @@ namespace TalveLio.Common.DaoAdapter
                 mrdr = (NpgsqlDataReader)rdr;
                 if (mrdr.IsDBNull(id)) { return ' '; }
                 string flg = (string)mrdr.GetValue(id);
-                return (flg)[0];
+                return (flg.Length == 0) ? ' ' : flg[0];
             }
             catch (Exception ex)
             {

@@ -145,7 +145,7 @@ namespace TalveLio.Common.DaoAdapter
             {
                 this.mrdr = (HttpDataReader)rdr;
                 string s = (string)this.mrdr.GetValue(id);						//フィールド値を取得する。
-                return (this.mrdr.IsDBNull(id)) ? ' ' : s[0];
+                return (this.mrdr.IsDBNull(id) || s.Length == 0) ? ' ' : s[0];
             }
             catch (Exception ex)
             {

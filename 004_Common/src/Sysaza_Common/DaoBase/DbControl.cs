@@ -2617,7 +2617,8 @@ namespace TalveLio.Common.DaoBase
             {
                 if (ChkField(id, name))
                 {
-                    return getSReader(id, " ").ToCharArray(0, 1)[0];
+                    string str = getSReader(id, " ");
+                    return (str.Length == 0) ? ' ' : str[0];
                 }
                 return mGetField.GetFieldChar(DReader, id);
             }
