@@ -1041,7 +1041,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
                     entryInfo = parInfo;
 
                     //親行のIDを親行へセット
-                    parInfo = this.GetParInfo(entryInfo.親インデックス, ref parId);
+                    parInfo = (entryInfo.親インデックス == entryInfo.インデックス) ? null : this.GetParInfo(entryInfo.親インデックス, ref parId);
                 }
             }
             catch (MainException)
