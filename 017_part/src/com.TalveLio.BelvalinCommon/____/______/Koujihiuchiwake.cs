@@ -46,8 +46,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeXMLUtil
                         string.Empty);
 
                 bool isVersion2 = false;
-                if (Convert.ToInt32(manage.基本情報.ファイルバージョン.Replace(".", "")) >=
-                    Convert.ToInt32(FileVersion.GetSupportFileVersion().Replace(".", "")))
+                if (new Version(manage.基本情報.ファイルバージョン) >= new Version(FileVersion.GetSupportFileVersion()))
                 {
                     isVersion2 = true;
                 }
@@ -628,8 +627,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeXMLUtil
                                     if (xmlUtilValue != string.Empty)
                                     {
                                         manage.基本情報.ファイルバージョン = xmlUtilValue;
-                                        if (Convert.ToInt32(manage.基本情報.ファイルバージョン.Replace(".", "")) >=
-                                            Convert.ToInt32(FileVersion.GetSupportFileVersion().Replace(".", "")))
+                                        if (new Version(manage.基本情報.ファイルバージョン) >= new Version(FileVersion.GetSupportFileVersion()))
                                         {
                                             isVersion2 = true;
                                         }
