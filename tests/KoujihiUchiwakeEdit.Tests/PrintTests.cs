@@ -23,13 +23,13 @@ namespace KoujihiUchiwakeEdit.Tests
         /// Opens a 市販ソフト file with entered amounts as the open handler does, clicks ファイル → 印刷 and,
         /// while the preview is shown, runs <paramref name="inPreview"/> and then clicks 閉じる.
         /// </summary>
-        static void Print(Action<KoujihiUchiwakeEditPreviewForm, string> inPreview)
+        static void Print(Action<KoujihiUchiwakeEditPreviewForm, string> inPreview, string company = "テスト建設")
         {
             Lay();
             var rows = SampleRows();
             rows[3].Kingaku = "1200000"; rows[4].Kingaku = "345000"; rows[5].Kingaku = "6780";
             foreach (var r in rows.Skip(3)) r.Input = "-1";
-            var zip = Zip(EntryName, Aes(Xml(rows, company: "テスト建設", pattern: 1, soft: "テスト積算ソフト")));
+            var zip = Zip(EntryName, Aes(Xml(rows, company: company, pattern: 1, soft: "テスト積算ソフト")));
             using (var main = new KoujihiUchiwakeEditMainForm(工事費内訳書実行モード.発注者))
             {
                 main.Show();
@@ -88,6 +88,14 @@ namespace KoujihiUchiwakeEdit.Tests
             foreach (var text in new[] { "テスト全体工事", "直接工事費", "土工", "舗装工", "排水構造物工", "1200000", "345000", "6780", "テスト建設", "テスト積算ソフト" })
                 Assert.Contains(text, page);
             Assert.Equal(new[] { "「印刷」ボタンクリックイベント処理でエラーが発生しました。" }, Messages);
+        }
+
+        [Fact]
+        public void CompanyWithAnAmpersandPrints()
+        {
+            string page = null;
+            Print((preview, xml) => page = Page(xml), "A&B建設");
+            Assert.Contains("A&amp;B建設", page);
         }
 
         [Fact]

@@ -192,6 +192,11 @@ namespace TalveLio.Common.Tests
                 Assert.Contains("biko", tbl.Ctrl.GetTableStruct(tbl.TableName).ColName.Select(c => c.ToLower()));
                 Assert.Equal(1, tbl.Insert(Rec(6, "06", "six")));
 
+                // a table named before any lookup still has its base and display names
+                var named = new CTL_DataBaseKanriTable2(area);
+                named.MapBuff.SetTableName(tbl.TableName);
+                Assert.Equal(new[] { tbl.TableNameBase, tbl.DspName }, new[] { named.TableNameBase, named.DspName });
+
                 tbl.Drop();
                 Assert.False(tbl.IsTable);
             }

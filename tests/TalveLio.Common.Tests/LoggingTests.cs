@@ -154,6 +154,19 @@ namespace TalveLio.Common.Tests
         }
 
         [Fact]
+        public void LogWriterKeepsMoreThanTenBackups()
+        {
+            string dir = TestDir.Fresh("rolling12");
+            using (var w = new LogWriter(dir) { MaxSize1 = 1, RollBackups = 12 })
+            {
+                w.Open("sql.log");
+                for (int i = 0; i < 11 * 13; i++) w.WriteLine(new string('x', 98));
+                w.Close();
+            }
+            Assert.Equal(new[] { "sql.log" }.Concat(Enumerable.Range(1, 12).Select(n => "sql.log" + n)).OrderBy(f => f), Files(dir));
+        }
+
+        [Fact]
         public void LogWriterFlushesAfterFlushCountLines()
         {
             using (var w = new LogWriter(TestDir.Fresh("flush")) { FlushCount = 3 })

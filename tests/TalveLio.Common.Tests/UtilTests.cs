@@ -121,6 +121,20 @@ namespace TalveLio.Common.Tests
         }
 
         [Fact]
+        public void DataeditJoinsMoreThan999PartsInOrder()
+        {
+            var data = Enumerable.Range(0, 1001).Select(i => (byte)i).ToArray();
+            string file = Path.Combine(dir, "many.bin");
+            File.WriteAllBytes(file, data);
+            var edit = new Dataedit { OutPath = Path.Combine(dir, "many") };
+            Directory.CreateDirectory(edit.OutPath);
+            Assert.Equal(1001, edit.DivisionFile(file, new BufferProperty(16, 1)).Count);
+            string joined = Path.Combine(dir, "many.joined");
+            Assert.True(edit.UnionFile(edit.OutPath, joined, DateTime.MaxValue, data.Length));
+            Assert.Equal(data, File.ReadAllBytes(joined));
+        }
+
+        [Fact]
         public void DataeditCopiesAFileSmallerThanOnePart()
         {
             string file = Path.Combine(dir, "small.txt");
