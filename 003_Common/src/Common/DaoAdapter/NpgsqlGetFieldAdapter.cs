@@ -117,7 +117,7 @@ namespace TalveLio.Common.DaoAdapter
                 mrdr = (NpgsqlDataReader)rdr;
                 if (mrdr.IsDBNull(id)) { return ' '; }
                 string flg = (string)mrdr.GetValue(id);
-                return (flg)[0];
+                return (flg.Length == 0) ? ' ' : flg[0];
             }
             catch (Exception ex)
             {
@@ -159,7 +159,7 @@ namespace TalveLio.Common.DaoAdapter
             try
             {
                 mrdr = (NpgsqlDataReader)rdr;
-                return mrdr.IsDBNull(id) ? 0 : (decimal)mrdr.GetValue(id);
+                return mrdr.IsDBNull(id) ? 0 : Convert.ToDecimal(mrdr.GetValue(id));
             }
             catch (Exception ex)
             {

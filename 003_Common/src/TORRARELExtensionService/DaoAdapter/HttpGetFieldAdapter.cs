@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Globalization;
 using TalveLio.Common.DaoAdapter.DaoHttp;
 using TalveLio.Common.DaoAdapter.Properties;
 
@@ -144,7 +145,7 @@ namespace TalveLio.Common.DaoAdapter
             {
                 this.mrdr = (HttpDataReader)rdr;
                 string s = (string)this.mrdr.GetValue(id);						//フィールド値を取得する。
-                return (this.mrdr.IsDBNull(id)) ? ' ' : s[0];
+                return (this.mrdr.IsDBNull(id) || s.Length == 0) ? ' ' : s[0];
             }
             catch (Exception ex)
             {
@@ -184,7 +185,7 @@ namespace TalveLio.Common.DaoAdapter
             try
             {
                 this.mrdr = (HttpDataReader)rdr;
-                return (this.mrdr.IsDBNull(id)) ? 0 : decimal.Parse(this.mrdr.GetValue(id).ToString());
+                return (this.mrdr.IsDBNull(id)) ? 0 : decimal.Parse(this.mrdr.GetValue(id).ToString(), NumberStyles.Number | NumberStyles.AllowExponent);
             }
             catch (Exception ex)
             {

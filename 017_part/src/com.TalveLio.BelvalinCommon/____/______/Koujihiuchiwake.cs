@@ -46,8 +46,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeXMLUtil
                         string.Empty);
 
                 bool isVersion2 = false;
-                if (Convert.ToInt32(manage.基本情報.ファイルバージョン.Replace(".", "")) >=
-                    Convert.ToInt32(FileVersion.GetSupportFileVersion().Replace(".", "")))
+                if (new Version(manage.基本情報.ファイルバージョン) >= new Version(FileVersion.GetSupportFileVersion()))
                 {
                     isVersion2 = true;
                 }
@@ -628,8 +627,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeXMLUtil
                                     if (xmlUtilValue != string.Empty)
                                     {
                                         manage.基本情報.ファイルバージョン = xmlUtilValue;
-                                        if (Convert.ToInt32(manage.基本情報.ファイルバージョン.Replace(".", "")) >=
-                                            Convert.ToInt32(FileVersion.GetSupportFileVersion().Replace(".", "")))
+                                        if (new Version(manage.基本情報.ファイルバージョン) >= new Version(FileVersion.GetSupportFileVersion()))
                                         {
                                             isVersion2 = true;
                                         }
@@ -821,7 +819,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeXMLUtil
                         break;
 
                     case XMLタグ種類.データ:
-                        tag = indentSpace + "<" + tagName + ">" + paramator + "</" + tagName + ">";
+                        tag = indentSpace + "<" + tagName + ">" + (paramator ?? string.Empty).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;") + "</" + tagName + ">";
                         break;
                 }
                 this.mXmlList.Add(tag);
@@ -880,7 +878,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeXMLUtil
                 string tagStr = "<" + tag + ">";
                 string endTag = "</" + tag + ">";
 
-                return displayStr.Replace("\t", "").Replace(tagStr, "").Replace(endTag, "");
+                return displayStr.Replace("\t", "").Replace(tagStr, "").Replace(endTag, "").Replace("&lt;", "<").Replace("&gt;", ">").Replace("&amp;", "&");
             }
             catch (Exception ex)
             {
