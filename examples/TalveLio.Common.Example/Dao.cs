@@ -6,7 +6,7 @@ using TalveLio.Common.DaoBase;
 namespace TalveLio.Common.Example
 {
     /// <summary>
-    /// The DAO layer (003, 004, 005, 007) on the shipped environment (README "DAO environment"): all-server on
+    /// The DAO layer (DaoAdapter, DaoBase, DaoColType) on the shipped environment (README "DAO environment"): all-server on
     /// the PostgreSQL the setup starts, then all-local on SQLite files (ApplicationType.DevInit).
     /// </summary>
     static class Dao

@@ -42,7 +42,7 @@ namespace TalveLio.Common.Example
 
         static void Logging()
         {
-            Console.WriteLine("\n== Logging (009)");
+            Console.WriteLine("\n== Logging");
             LogService log = LogService.GetInstance();
             var loader = new LogIdLoader();
             LogIdInfo info = loader.Load(log.LogId, log.TimerLogId, new short[LogService.LOGID_MAX + 1]);
@@ -74,7 +74,7 @@ namespace TalveLio.Common.Example
 
         static void RollingLog()
         {
-            Console.WriteLine("\n== Rolling log (006)");
+            Console.WriteLine("\n== Rolling log (DaoLog)");
             using (var writer = new LogWriter(Path.Combine(work, "SQLLOG")) { FlushCount = 10, MaxSize1 = 1, MaxSize2 = 1, RollBackups = 3 })
             {
                 writer.Open("sql.log");
@@ -88,7 +88,7 @@ namespace TalveLio.Common.Example
 
         static void ZipAndCrypt()
         {
-            Console.WriteLine("\n== Zip (012, 010 Compression) and Crypt (011, 010, 004 UtilDao)");
+            Console.WriteLine("\n== Zip (Zip, Util Compression) and Crypt (UtilBase, Util, DaoBase UtilDao)");
             string file = Make("zipin/a.txt", "あいうえお " + new string('z', 500));
             Make("zipin/sub/b.txt", "second file");
             Compression.パスワード = "secret";
@@ -122,7 +122,7 @@ namespace TalveLio.Common.Example
 
         static void Utilities()
         {
-            Console.WriteLine("\n== Utilities (010, 002)");
+            Console.WriteLine("\n== Utilities (Util, Const)");
             var csv = new CSV(true);
             string line = csv.CreateCsvString(new List<object> { "a,b", "say \"hi\"", 12, 3.5m });
             Console.WriteLine("CSV line: " + line + " -> split: " + string.Join(" | ", csv.SplitCsvString(line)));
@@ -153,7 +153,7 @@ namespace TalveLio.Common.Example
                 string.Join(", ", Directory.GetFiles(dir + "2", "*", SearchOption.AllDirectories).Select(f => f.Substring(dir.Length + 2)).OrderBy(f => f)) +
                 "; files exists: " + FileUtil.IsExistDirectory(dir));
 
-            Console.WriteLine("002 names: MenuId.GetName(701) " + MenuId.GetName(701) + ", トレースログＩＤ.GetName(5) " + トレースログＩＤ.GetName(5) +
+            Console.WriteLine("Const names: MenuId.GetName(701) " + MenuId.GetName(701) + ", トレースログＩＤ.GetName(5) " + トレースログＩＤ.GetName(5) +
                 ", 領域区分.領域名称(\"A\") " + 領域区分.領域名称("A") + ", 改訂区分.GetName(\"2\") " + 改訂区分.GetName("2"));
         }
 

@@ -1,5 +1,5 @@
 // Stand-in for the remote HTTP DAO web service (see Program.cs): its endpoints, written from what the client sends
-// and reads (003 Dao_HttpAdapter HttpCommand, HttpConnection). Every answer is
+// and reads (DaoAdapter.DaoHttp HttpCommand, HttpConnection). Every answer is
 // JSON in the client's response classes; a failure is a non-200 status with {status: "NG", msg}.
 // - every request: hashValue = lower-case hex SHA-256 of databaseKyokuCd + sysazaKyokuCd + sysazaUserId + hashkey
 //   (else 401); sqlCommand(s) = Zip.DoZip(JSON), i.e. Base64 of gzipped UTF-8.

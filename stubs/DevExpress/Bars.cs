@@ -1,4 +1,4 @@
-// Stand-in for DevExpress, written from this program's calls (015 KoujihiUchiwakeEdit main form).
+// Stand-in for DevExpress, written from this program's calls (KoujihiUchiwakeEdit main form).
 // Bars: DevExpress.XtraBars. BarManager builds plain WinForms UI on its Form when EndInit runs
 // (or when Form is set outside BeginInit/EndInit): the MainMenu bar becomes a MenuStrip (the form's
 // MainMenuStrip), every other bar a ToolStrip. Clicking a created item, or BarItem.PerformClick(),

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress, written from this program's calls (015 KoujihiUchiwakeEdit).
+// Stand-in for DevExpress, written from this program's calls (KoujihiUchiwakeEdit).
 // Editors: DevExpress.XtraEditors (+ .Controls, .Repository, .Mask, .DXErrorProvider) mapped onto plain
 // WinForms controls: XtraForm = Form, TextEdit = TextBox, RadioGroup = panel of RadioButtons,
 // LabelControl = Label, SimpleButton = Button, PictureEdit = PictureBox, GroupControl = GroupBox,

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress, written from this program's calls (015 KoujihiUchiwakeEdit editor form).
+// Stand-in for DevExpress, written from this program's calls (KoujihiUchiwakeEdit editor form).
 // Grid: DevExpress.XtraGrid (+ .Columns, .Views.Base, .Views.Grid, .Views.Layout(.ViewInfo)) over a
 // plain DataGridView in unbound mode. The DataSource is an IList; row handle == index in that list.
 // GridColumn.FieldName names the property of the row object shown in the column.

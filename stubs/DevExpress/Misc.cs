@@ -1,4 +1,4 @@
-// Stand-in for DevExpress, written from this program's calls (001 AppSkin + 015 KoujihiUchiwakeEdit).
+// Stand-in for DevExpress, written from this program's calls (DevExpress.UserSkins AppSkin + KoujihiUchiwakeEdit).
 // Misc: DevExpress.Utils (+ .Localization, .Menu, .Drawing), DevExpress.Skins, DevExpress.LookAndFeel,
 // DevExpress.Data. Cosmetic (it only has to compile and not throw) but for XtraLocalizer, AppearanceObject.Changed and
 // ItemCollection<T>, the base of the collections that hand each added item to its owner.

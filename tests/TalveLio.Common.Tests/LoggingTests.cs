@@ -7,7 +7,7 @@ using Xunit;
 
 namespace TalveLio.Common.Tests
 {
-    /// <summary>009 LogService (log4net, shipped settings), LogIdLoader, LogTimer; 006 LogWriter.</summary>
+    /// <summary>Logging LogService (log4net, shipped settings), LogIdLoader, LogTimer; DaoLog LogWriter.</summary>
     [Collection("lib")]
     public class LoggingTests
     {

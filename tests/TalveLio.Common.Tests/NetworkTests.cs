@@ -6,7 +6,7 @@ using Xunit;
 
 namespace TalveLio.Common.Tests
 {
-    /// <summary>010 Network, NetUse and WindowUtil: their Windows DLL calls fail under Mono the way their code handles it.</summary>
+    /// <summary>Util Network, NetUse and WindowUtil: their Windows DLL calls fail under Mono the way their code handles it.</summary>
     [Collection("lib")]
     public class NetworkTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace TalveLio.Common.Tests
 {
-    /// <summary>010 CSV, Currency, DateConvert, StringUtil, Dataedit, FileUtil; 002 name lookups.</summary>
+    /// <summary>Util CSV, Currency, DateConvert, StringUtil, Dataedit, FileUtil; Const name lookups.</summary>
     [Collection("lib")]
     public class UtilTests
     {

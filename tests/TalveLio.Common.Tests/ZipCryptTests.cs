@@ -12,7 +12,7 @@ using Xunit;
 
 namespace TalveLio.Common.Tests
 {
-    /// <summary>012 ZipEx through 010 Compression and BufferProperty; 011 CryptBase through 010 Crypt and 004 UtilDao.</summary>
+    /// <summary>Zip ZipEx through Util Compression and BufferProperty; UtilBase CryptBase through Util Crypt and DaoBase UtilDao.</summary>
     [Collection("lib")]
     public class ZipCryptTests : IDisposable
     {
