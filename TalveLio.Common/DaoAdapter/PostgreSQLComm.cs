@@ -15,17 +15,17 @@ namespace TalveLio.Common.DaoAdapter
 
         public string GetSystemCatalogSQL(string tableName)
         {
-            string[] strArray = tableName.ToLower().Split(new char[] { '.' });
-            string str = "";
-            string str2 = "";
-            if (strArray.Length > 1)
+            string[] parts = tableName.ToLower().Split(new char[] { '.' });
+            string schema = "";
+            string table = "";
+            if (parts.Length > 1)
             {
-                str = strArray[0];
-                str2 = strArray[1];
+                schema = parts[0];
+                table = parts[1];
             }
             else
             {
-                str2 = tableName.ToLower();
+                table = tableName.ToLower();
             }
             StringBuilder builder = new StringBuilder(30);
             builder.Append("select\n");
@@ -38,10 +38,10 @@ namespace TalveLio.Common.DaoAdapter
             builder.Append("from \n");
             builder.Append("pg_class a,pg_attribute b,pg_type c,pg_namespace n\n");
             builder.Append("where\n");
-            builder.Append("a.relname = '").Append(str2.Replace("'", "''")).Append("' and\n");
-            if (str.Length > 0)
+            builder.Append("a.relname = '").Append(table.Replace("'", "''")).Append("' and\n");
+            if (schema.Length > 0)
             {
-                builder.Append("n.nspname = '").Append(str.Replace("'", "''")).Append("' and\n");
+                builder.Append("n.nspname = '").Append(schema.Replace("'", "''")).Append("' and\n");
             }
             else
             {
@@ -57,31 +57,31 @@ namespace TalveLio.Common.DaoAdapter
 
         public string IsSchemaSQL(string schemaName)
         {
-            string str = schemaName.ToLower();
+            string schema = schemaName.ToLower();
             StringBuilder builder = new StringBuilder(30);
             builder.Append("select \n");
             builder.Append("nspname\n");
             builder.Append("from ").Append("pg_namespace \n");
             builder.Append("where \n");
-            builder.Append("nspname = '").Append(str.Replace("'", "''")).Append("'");
+            builder.Append("nspname = '").Append(schema.Replace("'", "''")).Append("'");
             return builder.ToString();
         }
 
         public string IsTableSQL(string tableName)
         {
-            string[] strArray = tableName.ToLower().Split(new char[] { '.' });
-            string str = "";
-            string str2 = "";
-            bool flag = false;
-            if (strArray.Length > 1)
+            string[] parts = tableName.ToLower().Split(new char[] { '.' });
+            string schema = "";
+            string table = "";
+            bool noSchema = false;
+            if (parts.Length > 1)
             {
-                str = strArray[0];
-                str2 = strArray[1];
+                schema = parts[0];
+                table = parts[1];
             }
             else
             {
-                str2 = tableName.ToLower();
-                flag = true;
+                table = tableName.ToLower();
+                noSchema = true;
             }
             StringBuilder builder = new StringBuilder(30);
             builder.Append("SELECT\n");
@@ -90,8 +90,8 @@ namespace TalveLio.Common.DaoAdapter
             builder.Append("FROM \n");
             builder.Append("pg_class a,pg_namespace n\n");
             builder.Append("WHERE\n");
-            builder.Append("a.relname = '").Append(str2.Replace("'", "''")).Append("' AND\n");
-            if (flag)
+            builder.Append("a.relname = '").Append(table.Replace("'", "''")).Append("' AND\n");
+            if (noSchema)
             {
                 builder.Append("( ");
                 builder.Append("n.nspname = 'public' OR ");
@@ -100,62 +100,62 @@ namespace TalveLio.Common.DaoAdapter
             }
             else
             {
-                builder.Append("n.nspname = '").Append(str.Replace("'", "''")).Append("' AND\n");
+                builder.Append("n.nspname = '").Append(schema.Replace("'", "''")).Append("' AND\n");
             }
             builder.Append("a.relnamespace = n.oid\n");
             return builder.ToString();
         }
 
-        internal string[] Errmsg(string code, string str)
+        internal string[] Errmsg(string code, string message)
         {
-            string[] strArray = new string[] { "", string.Format(Properties.Resources.CONNECTION_OPEN_FAILURE, code + ":" + str) };
+            string[] err = new string[] { "", string.Format(Properties.Resources.CONNECTION_OPEN_FAILURE, code + ":" + message) };
             switch (code ?? "")
             {
                 case SERVER_CONNECT_REFUSE:
-                    strArray[0] = "ADP_00060";
+                    err[0] = "ADP_00060";
                     break;
 
                 case DATABASE_NOT_FOUND:
-                    strArray[0] = "ADP_00061";
+                    err[0] = "ADP_00061";
                     break;
 
                 case AUTH_FAILURE:
-                    strArray[0] = "ADP_00062";
+                    err[0] = "ADP_00062";
                     break;
 
                 case "":
-                    if (str.IndexOf(AUTH_FAILURE_STRING) > 0)
+                    if (message.IndexOf(AUTH_FAILURE_STRING) > 0)
                     {
-                        strArray[0] = "ADP_00062";
+                        err[0] = "ADP_00062";
                         break;
                     }
-                    strArray[0] = "ADP_00031";
+                    err[0] = "ADP_00031";
                     break;
 
                 default:
-                    strArray[0] = "ADP_00031";
+                    err[0] = "ADP_00031";
                     break;
             }
-            return strArray;
+            return err;
         }
 
         internal TableStruct GetTableStruct(IDataReader rd)
         {
-            TableStruct struct2 = new TableStruct();
-            string str = "";
+            TableStruct tableStruct = new TableStruct();
+            string typeName = "";
             ColType type = ColType.UNKNOWN;
-            int num = 0;
-            int num2 = 0;
-            int num3 = 0;
-            string item = "";
+            int len = 0;
+            int precision = 0;
+            int scale = 0;
+            string colName = "";
             try
             {
                 while (rd.Read())
                 {
-                    item = rd.GetString(3);
-                    str = rd.GetString(4);
-                    num = rd.GetInt32(5);
-                    switch (str)
+                    colName = rd.GetString(3);
+                    typeName = rd.GetString(4);
+                    len = rd.GetInt32(5);
+                    switch (typeName)
                     {
                         case "int2":
                             type = ColType.H;
@@ -213,31 +213,31 @@ namespace TalveLio.Common.DaoAdapter
                             type = ColType.UNKNOWN;
                             break;
                     }
-                    struct2.ColName.Add(item);
-                    struct2.ColType.Add(type);
-                    struct2.ColOrgType.Add(str);
-                    if (num < 0)
+                    tableStruct.ColName.Add(colName);
+                    tableStruct.ColType.Add(type);
+                    tableStruct.ColOrgType.Add(typeName);
+                    if (len < 0)
                     {
-                        struct2.ColLen.Add(0);
+                        tableStruct.ColLen.Add(0);
                     }
                     else
                     {
-                        num -= 4;
-                        if (str.Equals("numeric"))
+                        len -= 4;
+                        if (typeName.Equals("numeric"))
                         {
-                            num2 = num / 0x10000;
-                            num3 = num - (num2 * 0x10000);
-                            num = (num2 * 100) + num3;
+                            precision = len / 0x10000;
+                            scale = len - (precision * 0x10000);
+                            len = (precision * 100) + scale;
                         }
                         else
                         {
-                            num *= 100;
+                            len *= 100;
                         }
-                        struct2.ColLen.Add(num);
+                        tableStruct.ColLen.Add(len);
                     }
                 }
                 rd.Dispose();
-                return struct2;
+                return tableStruct;
             }
             catch (Exception exception)
             {

@@ -70,7 +70,7 @@ namespace TalveLio.Common.DaoAdapter
 
         private string DbRead(string dbFile)
         {
-            string str = "";
+            string ver = "";
             FileStream stream = null;
             try
             {
@@ -78,14 +78,14 @@ namespace TalveLio.Common.DaoAdapter
                 byte[] bytes = new byte[this.BYTELEN];
                 if (stream.Read(bytes, 0, bytes.Length) == bytes.Length)
                 {
-                    str = this.mAscii.GetString(bytes);
+                    ver = this.mAscii.GetString(bytes);
                     // ロック印はヘッダのBYTELENバイト分
-                    if (str == PELVOTIA_SQLITE_VER.Substring(0, this.BYTELEN))
+                    if (ver == PELVOTIA_SQLITE_VER.Substring(0, this.BYTELEN))
                     {
-                        str = PELVOTIA_SQLITE_VER;
+                        ver = PELVOTIA_SQLITE_VER;
                     }
                 }
-                return str;
+                return ver;
             }
             catch (Exception exception)
             {
@@ -184,10 +184,10 @@ namespace TalveLio.Common.DaoAdapter
                     {
                         if (this.mVer.Equals("PELVOTIA FORMAT 1.7") || this.mVer.Equals("SQLite format 3"))
                         {
-                            long num = fs.Seek(0L, SeekOrigin.Begin);
-                            if (num != 0L)
+                            long position = fs.Seek(0L, SeekOrigin.Begin);
+                            if (position != 0L)
                             {
-                                string str2 = "レコード位置を0に移動するのに失敗しました。現在位置=" + num.ToString();
+                                string str2 = "レコード位置を0に移動するのに失敗しました。現在位置=" + position.ToString();
                                 throw new DaoAdapterException("ADP_00050", str2);
                             }
                             if ((lockMode == LockMode.Lock) && this.mVer.Equals("SQLite format 3"))

@@ -62,15 +62,15 @@ namespace TalveLio.Common.DaoAdapter.http
             {
                 return false;
             }
-            string host = new Uri(this._ConnectionSetup.domain_pro).Host;
-            string str2 = new Uri(this._ConnectionSetup.domain_test).Host;
-            string str3 = new Uri(this._ConnectionSetup.domain_dev).Host;
-            string str4 = new Uri(this._ConnectionSetup.domain_local).Host;
-            string str5 = new Uri(this._ConnectionSetup.domain_hpro).Host;
-            string str6 = new Uri(this._ConnectionSetup.domain_hlgwan).Host;
-            string str7 = new Uri(this._ConnectionSetup.domain_hlgwanrev).Host;
-            string str8 = new Uri(this._ConnectionSetup.domain_htest).Host;
-            return (host.Equals(requestMessage.RequestUri.Host) || (str5.Equals(requestMessage.RequestUri.Host) || (str6.Equals(requestMessage.RequestUri.Host) || (str7.Equals(requestMessage.RequestUri.Host) || (str2.Equals(requestMessage.RequestUri.Host) || (str3.Equals(requestMessage.RequestUri.Host) || (str4.Equals(requestMessage.RequestUri.Host) || str8.Equals(requestMessage.RequestUri.Host))))))));
+            string proHost = new Uri(this._ConnectionSetup.domain_pro).Host;
+            string testHost = new Uri(this._ConnectionSetup.domain_test).Host;
+            string devHost = new Uri(this._ConnectionSetup.domain_dev).Host;
+            string localHost = new Uri(this._ConnectionSetup.domain_local).Host;
+            string hproHost = new Uri(this._ConnectionSetup.domain_hpro).Host;
+            string hlgwanHost = new Uri(this._ConnectionSetup.domain_hlgwan).Host;
+            string hlgwanrevHost = new Uri(this._ConnectionSetup.domain_hlgwanrev).Host;
+            string htestHost = new Uri(this._ConnectionSetup.domain_htest).Host;
+            return (proHost.Equals(requestMessage.RequestUri.Host) || (hproHost.Equals(requestMessage.RequestUri.Host) || (hlgwanHost.Equals(requestMessage.RequestUri.Host) || (hlgwanrevHost.Equals(requestMessage.RequestUri.Host) || (testHost.Equals(requestMessage.RequestUri.Host) || (devHost.Equals(requestMessage.RequestUri.Host) || (localHost.Equals(requestMessage.RequestUri.Host) || htestHost.Equals(requestMessage.RequestUri.Host))))))));
         }
 
         public HttpClient Client { get; private set; }
