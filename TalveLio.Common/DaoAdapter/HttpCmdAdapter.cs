@@ -222,15 +222,15 @@ namespace TalveLio.Common.DaoAdapter
         /// <param name="value"></param>
         public override void AddParameterXml(string name, string value)
         {
-            var name2 = name.Replace("XMLPARSE(DOCUMENT " , "");
-            name2 = name2.Replace(")", "");
+            var paramname = name.Replace("XMLPARSE(DOCUMENT " , "");
+            paramname = paramname.Replace(")", "");
             // 先頭に":" が付いている場合は削除する
-            if (name2.Substring(0, 1) == ":")
+            if (paramname.Substring(0, 1) == ":")
             {
-                name2 = name2.Substring(1, name2.Length - 1);
+                paramname = paramname.Substring(1, paramname.Length - 1);
             }
 
-            HttpParameter param = new HttpParameter(name2, HttpDbType.Xml);
+            HttpParameter param = new HttpParameter(paramname, HttpDbType.Xml);
             param.Value = value;
             cmd.Parameters.Add(param);
         }

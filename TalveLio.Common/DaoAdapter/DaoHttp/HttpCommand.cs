@@ -255,13 +255,13 @@ namespace TalveLio.Common.DaoAdapter.DaoHttp
                 CommandRequestTList tlist = new CommandRequestTList();
                 tlist.commandText = CommandText;
                 tlist.parameters = SetParameters();
-                var rt = JsonConvert.SerializeObject(tlist);
-                request.sqlCommand = Zip.DoZip(rt);
-                rt = JsonConvert.SerializeObject(request);
+                var json = JsonConvert.SerializeObject(tlist);
+                request.sqlCommand = Zip.DoZip(json);
+                json = JsonConvert.SerializeObject(request);
 
-                HttpContent yy = new StringContent(rt, Encoding.UTF8, "application/json");
+                HttpContent content = new StringContent(json, Encoding.UTF8, "application/json");
                 string uri = this._con.ConSetup.GetUrl(this._con.ConSetup.urlExecuteScalar, this._con.DomainType);
-                var task = HttpCommand._restClient.Client.PostAsync(uri, yy);
+                var task = HttpCommand._restClient.Client.PostAsync(uri, content);
 
                 CommandResponse res = JsonConvert.DeserializeObject<CommandResponse>(task.Result.Content.ReadAsStringAsync().Result);
                 if (task.Result.StatusCode != System.Net.HttpStatusCode.OK)
@@ -407,22 +407,22 @@ namespace TalveLio.Common.DaoAdapter.DaoHttp
                 string value = "";
 
                 var retlist = new List<Parameter>();
-                foreach (var nouse in this.Parameters.OrderByDescending(p => p.ParameterName.Length))
+                foreach (var param in this.Parameters.OrderByDescending(p => p.ParameterName.Length))
                 {
-                    type = nouse.Value.GetType().ToString();
-                    name = nouse.ParameterName;
-                    if (nouse.Value.GetType() == typeof(byte[]))
+                    type = param.Value.GetType().ToString();
+                    name = param.ParameterName;
+                    if (param.Value.GetType() == typeof(byte[]))
                     {
-                        var tmp = (byte[])nouse.Value;
+                        var tmp = (byte[])param.Value;
                         value = Convert.ToBase64String(tmp);
                     }
-                    else if(nouse.Value.GetType() == typeof(DateTime))
+                    else if(param.Value.GetType() == typeof(DateTime))
                     {
-                        value = ((DateTime)nouse.Value).ToString("yyyy-MM-dd HH:mm:ss");
+                        value = ((DateTime)param.Value).ToString("yyyy-MM-dd HH:mm:ss");
                     }
                     else
                     {
-                        value = nouse.Value.ToString();
+                        value = param.Value.ToString();
                     }
                     retlist.Add(new Parameter { type = type, name = name, value = value });
                 }

@@ -225,9 +225,9 @@ namespace TalveLio.Common.DaoAdapter.DaoHttp
                 var tjson = JsonConvert.SerializeObject(t);
                 request.sqlCommand = Zip.DoZip(tjson);
                 string json = JsonConvert.SerializeObject(request);
-                HttpContent yy = new StringContent(json, Encoding.UTF8, "application/json");
+                HttpContent content = new StringContent(json, Encoding.UTF8, "application/json");
                 string uri = this._consetup.GetUrl(this._consetup.urlExecuteReaderZ, this.DomainType);
-                var task = _restClient.Client.PostAsync(uri, yy);
+                var task = _restClient.Client.PostAsync(uri, content);
 
                 // 接続できなければエラー
                 if (task.Result == null)
@@ -327,9 +327,9 @@ namespace TalveLio.Common.DaoAdapter.DaoHttp
                 request.sqlCommands = Zip.DoZip(_tListJson);
 
                 string json = JsonConvert.SerializeObject(request);
-                HttpContent yy = new StringContent(json, Encoding.UTF8, "application/json");
+                HttpContent content = new StringContent(json, Encoding.UTF8, "application/json");
                 string uri = this.ConSetup.GetUrl(this.ConSetup.urlExecuteNonQueryT, this.DomainType);
-                var task = _restClient.Client.PostAsync(uri, yy);
+                var task = _restClient.Client.PostAsync(uri, content);
 
                 // リターン
                 CommandResponseT res = JsonConvert.DeserializeObject<CommandResponseT>(task.Result.Content.ReadAsStringAsync().Result);
@@ -364,7 +364,7 @@ namespace TalveLio.Common.DaoAdapter.DaoHttp
 
         private bool WaitTransaction(string transactionid)
         {
-            string _tListJson = "";
+            string json = "";
             try
             {
                 CommandRequestTransApi request = new CommandRequestTransApi();
@@ -373,14 +373,14 @@ namespace TalveLio.Common.DaoAdapter.DaoHttp
                 request.sysazaUserId = this.UserID;
                 request.transactionId = transactionid;
                 request.hashValue = this.CalHashValue(this.DbKyokuCd, this.UserKyokuCd, this.UserID);
-                _tListJson = JsonConvert.SerializeObject(request);
+                json = JsonConvert.SerializeObject(request);
 
                 string uri = this.ConSetup.GetUrl(this.ConSetup.urlTransRef, this.DomainType);
                 Thread.Sleep(500);
                 for (int i = 0; i < 600; i++)
                 {
-                    HttpContent yy = new StringContent(_tListJson, Encoding.UTF8, "application/json");
-                    var task = _restClient.Client.PostAsync(uri, yy);
+                    HttpContent content = new StringContent(json, Encoding.UTF8, "application/json");
+                    var task = _restClient.Client.PostAsync(uri, content);
 
                     // リターン
                     CommandResponseTransApi res = JsonConvert.DeserializeObject<CommandResponseTransApi>(task.Result.Content.ReadAsStringAsync().Result);
@@ -428,9 +428,9 @@ namespace TalveLio.Common.DaoAdapter.DaoHttp
                 request.sysazaUserId = this.UserID;
                 request.transactionId = transactionid;
                 request.hashValue = this.CalHashValue(this.DbKyokuCd, this.UserKyokuCd, this.UserID);
-                var t_ = JsonConvert.SerializeObject(request);
+                var json = JsonConvert.SerializeObject(request);
 
-                HttpContent c = new StringContent(t_, Encoding.UTF8, "application/json");
+                HttpContent c = new StringContent(json, Encoding.UTF8, "application/json");
                 string uri = this.ConSetup.GetUrl(this.ConSetup.urlTransDel, this.DomainType);
 
                 var task = _restClient.Client.PostAsync(uri, c);
