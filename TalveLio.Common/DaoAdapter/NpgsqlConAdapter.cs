@@ -47,7 +47,7 @@ namespace TalveLio.Common.DaoAdapter
         /// </summary>
         public override IDbConnection Connection
         {
-            get { return (IDbConnection)this.con; }
+            get { return this.con; }
         }
         #endregion
 
@@ -185,13 +185,13 @@ namespace TalveLio.Common.DaoAdapter
             {
                 string[] errmsg = this.errmsg(cnnx);
                 Log.Error(this.GetType().Name, MethodBase.GetCurrentMethod().Name, errmsg[0], errmsg[1]);
-                throw new AdpConnectionException(errmsg[0], errmsg[1], (Exception)cnnx);
+                throw new AdpConnectionException(errmsg[0], errmsg[1], cnnx);
             }
             catch (IOException ioEx)
             {
                 String msg = "通信エラーまたは接続情報が不正です。(" + ioEx.Message + ")";
                 Log.Error(this.GetType().Name, MethodBase.GetCurrentMethod().Name, "ADP_00031", msg);
-                throw new AdpConnectionException("ADP_00031", msg, (Exception)ioEx);
+                throw new AdpConnectionException("ADP_00031", msg, ioEx);
             }
             catch (Exception ex)
             {

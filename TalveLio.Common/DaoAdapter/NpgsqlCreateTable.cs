@@ -34,28 +34,28 @@ namespace TalveLio.Common.DaoAdapter
                     retType = "bigint";
                     break;
                 case ColType.numeric:  //numeric
-                    retType = StringSize("numeric", (int)len2, point);
+                    retType = StringSize("numeric", len2, point);
                     break;
                 case ColType.character:  //char
-                    retType = StringSize("char", (int)len2, 0);
+                    retType = StringSize("char", len2, 0);
                     break;
                 case ColType.varchar:    //varchar
-                    retType = StringSize("varchar", (int)len2, 0);
+                    retType = StringSize("varchar", len2, 0);
                     break;
                 case ColType.text:   //text
-                    retType = StringSize("varchar", (int)len2, 0);
+                    retType = StringSize("varchar", len2, 0);
                     break;
                 case ColType.timestamp:  //timestamp
                     retType = "timestamp";
                     break;
                 case ColType.date:   //date
-                    retType = StringSize("char", (int)len2, 0);
+                    retType = StringSize("char", len2, 0);
                     break;
                 case ColType.time:   //time
-                    retType = StringSize("char", (int)len2, 0);
+                    retType = StringSize("char", len2, 0);
                     break;
                 case ColType.bytea:  //bytea
-                    retType = StringSize("bytea", (int)len2, 0);
+                    retType = StringSize("bytea", len2, 0);
                     break;
             }
 

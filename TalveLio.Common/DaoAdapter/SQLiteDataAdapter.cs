@@ -49,7 +49,7 @@ namespace TalveLio.Common.DaoAdapter
             }
             set
             {
-                this.mSelectCmd = (SQLiteCmdAdapter)(object)value;
+                this.mSelectCmd = (SQLiteCmdAdapter)value;
                 mDataAdapter.SelectCommand = (mSelectCmd == null) ? null : mSelectCmd.Command;
             }
         }
@@ -61,7 +61,7 @@ namespace TalveLio.Common.DaoAdapter
         public SQLiteDataAdapter(CommandAdapter selectCmd)
         {
             mDataAdapter = new System.Data.SQLite.SQLiteDataAdapter();
-            mSelectCmd = (SQLiteCmdAdapter)(object)selectCmd;
+            mSelectCmd = (SQLiteCmdAdapter)selectCmd;
             mDataAdapter.SelectCommand = mSelectCmd.Command;
         }
 
@@ -73,7 +73,7 @@ namespace TalveLio.Common.DaoAdapter
         public SQLiteDataAdapter(String selectSQL, ConnectionAdapter con)
         {
             mDataAdapter = new System.Data.SQLite.SQLiteDataAdapter();
-            mSelectCmd = (SQLiteCmdAdapter)(object)con.CreateCommand();
+            mSelectCmd = (SQLiteCmdAdapter)con.CreateCommand();
             mSelectCmd.CommandText = selectSQL;
             mSelectCmd.Connection = con;
             mDataAdapter.SelectCommand = mSelectCmd.Command;

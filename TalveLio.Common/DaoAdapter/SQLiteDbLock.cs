@@ -44,7 +44,7 @@ namespace TalveLio.Common.DaoAdapter
                         else
                         {
                             FileInfo info = new FileInfo(dbFile);
-                            if (info.Length >= ((long) this.BYTELEN))
+                            if (info.Length >= this.BYTELEN)
                             {
                                 if (info.IsReadOnly)
                                 {

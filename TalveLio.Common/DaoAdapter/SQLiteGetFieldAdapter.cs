@@ -34,7 +34,7 @@ namespace TalveLio.Common.DaoAdapter
         {
             try
             {
-                this.mRdr = (SQLiteDataReader)(object)rdr;
+                this.mRdr = (SQLiteDataReader)rdr;
 
                 return (mRdr.IsDBNull(id)) ? Initvalue(mRdr.GetFieldType(id)) : mRdr.GetValue(id);
             }
@@ -54,7 +54,7 @@ namespace TalveLio.Common.DaoAdapter
         {
             try
             {
-                this.mRdr = (SQLiteDataReader)(object)Rdr;
+                this.mRdr = (SQLiteDataReader)Rdr;
 
                 return (mRdr.IsDBNull(id)) ? string.Empty : mRdr.GetString(id);
             }
@@ -74,7 +74,7 @@ namespace TalveLio.Common.DaoAdapter
         {
             try
             {
-                this.mRdr = (SQLiteDataReader)(object)Rdr;
+                this.mRdr = (SQLiteDataReader)Rdr;
 
                 return (mRdr.IsDBNull(id)) ? 0 : mRdr.GetInt32(id);
             }
@@ -94,7 +94,7 @@ namespace TalveLio.Common.DaoAdapter
         {
             try
             {
-                this.mRdr = (SQLiteDataReader)(object)Rdr;
+                this.mRdr = (SQLiteDataReader)Rdr;
 
                 return (mRdr.IsDBNull(id)) ? (short)0 : mRdr.GetInt16(id);
             }
@@ -114,7 +114,7 @@ namespace TalveLio.Common.DaoAdapter
         {
             try
             {
-                this.mRdr = (SQLiteDataReader)(object)Rdr;
+                this.mRdr = (SQLiteDataReader)Rdr;
 
                 return (mRdr.IsDBNull(id)) ? ' ' : mRdr.GetChar(id);
             }
@@ -134,7 +134,7 @@ namespace TalveLio.Common.DaoAdapter
         {
             try
             {
-                this.mRdr = (SQLiteDataReader)(object)Rdr;
+                this.mRdr = (SQLiteDataReader)Rdr;
 
                 return (mRdr.IsDBNull(id)) ? 0L : mRdr.GetInt64(id);
             }
@@ -154,7 +154,7 @@ namespace TalveLio.Common.DaoAdapter
         {
             try
             {
-                this.mRdr = (SQLiteDataReader)(object)Rdr;
+                this.mRdr = (SQLiteDataReader)Rdr;
 
                 return (mRdr.IsDBNull(id)) ? 0 : decimal.Parse(mRdr.GetValue(id).ToString(), NumberStyles.Number | NumberStyles.AllowExponent);
             }
@@ -194,7 +194,7 @@ namespace TalveLio.Common.DaoAdapter
         {
             try 
             {
-                this.mRdr = (SQLiteDataReader)(object)Rdr;
+                this.mRdr = (SQLiteDataReader)Rdr;
 
                 if (mRdr.IsDBNull(id))
                 {
@@ -228,7 +228,7 @@ namespace TalveLio.Common.DaoAdapter
         {
             try
             {
-                this.mRdr = (SQLiteDataReader)(object)Rdr;
+                this.mRdr = (SQLiteDataReader)Rdr;
                 return mRdr.IsDBNull(id) ? null : (byte[])mRdr.GetValue(id);
             }
             catch (Exception e)
