@@ -216,8 +216,7 @@ namespace TalveLio.Common.DaoAdapter
         {
             try
             {
-                IDataReader rdr = cmd.ExecuteReader();
-                return rdr;
+                return cmd.ExecuteReader();
             }
             catch (SQLiteException e)
             {
@@ -237,8 +236,7 @@ namespace TalveLio.Common.DaoAdapter
         {
             try
             {
-                IDataReader rdr = cmd.ExecuteReader(Behavior);
-                return rdr;
+                return cmd.ExecuteReader(Behavior);
             }
             catch (Exception e)
             {
@@ -255,8 +253,7 @@ namespace TalveLio.Common.DaoAdapter
         {
             try
             {
-                object body = cmd.ExecuteScalar();
-                return body;
+                return cmd.ExecuteScalar();
             }
             catch (SQLiteException e)
             {

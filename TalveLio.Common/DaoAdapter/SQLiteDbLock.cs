@@ -63,8 +63,7 @@ namespace TalveLio.Common.DaoAdapter
                 {
                     eventId = "ADP_00051";
                 }
-                string str3 = "DbLock::DbFile=" + dbFile + " ロック/アンロックでエラー発生:" + exception.Message;
-                throw new DaoAdapterException(eventId, str3, exception);
+                throw new DaoAdapterException(eventId, "DbLock::DbFile=" + dbFile + " ロック/アンロックでエラー発生:" + exception.Message, exception);
             }
         }
 
@@ -187,8 +186,7 @@ namespace TalveLio.Common.DaoAdapter
                             long position = fs.Seek(0L, SeekOrigin.Begin);
                             if (position != 0L)
                             {
-                                string str2 = "レコード位置を0に移動するのに失敗しました。現在位置=" + position.ToString();
-                                throw new DaoAdapterException("ADP_00050", str2);
+                                throw new DaoAdapterException("ADP_00050", "レコード位置を0に移動するのに失敗しました。現在位置=" + position.ToString());
                             }
                             if ((lockMode == LockMode.Lock) && this.mVer.Equals("SQLite format 3"))
                             {

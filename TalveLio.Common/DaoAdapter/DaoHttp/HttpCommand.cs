@@ -413,8 +413,7 @@ namespace TalveLio.Common.DaoAdapter.DaoHttp
                     name = param.ParameterName;
                     if (param.Value.GetType() == typeof(byte[]))
                     {
-                        var tmp = (byte[])param.Value;
-                        value = Convert.ToBase64String(tmp);
+                        value = Convert.ToBase64String((byte[])param.Value);
                     }
                     else if(param.Value.GetType() == typeof(DateTime))
                     {
