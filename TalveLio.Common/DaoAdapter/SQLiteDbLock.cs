@@ -19,8 +19,8 @@ namespace TalveLio.Common.DaoAdapter
 
         public SQLiteDbLock()
         {
-            PELVOTIA_SQLITE_VER_BYTE = this.mAscii.GetBytes("PELVOTIA FORMAT 1.7");
-            STD_SQLITE_VER_BYTE = this.mAscii.GetBytes("SQLite format 3");
+            PELVOTIA_SQLITE_VER_BYTE = this.mAscii.GetBytes(PELVOTIA_SQLITE_VER);
+            STD_SQLITE_VER_BYTE = this.mAscii.GetBytes(STD_SQLITE_VER);
         }
 
         public void DbLock(string dbfile, LockMode lockmode)
@@ -127,29 +127,29 @@ namespace TalveLio.Common.DaoAdapter
                 this.mVer = this.DbRead(dbFile);
                 if (lockMode != LockMode.Query)
                 {
-                    if (this.mVer.Equals("PELVOTIA FORMAT 1.7") || this.mVer.Equals("SQLite format 3"))
+                    if (this.mVer.Equals(PELVOTIA_SQLITE_VER) || this.mVer.Equals(STD_SQLITE_VER))
                     {
-                        if ((lockMode == LockMode.Lock) && this.mVer.Equals("SQLite format 3"))
+                        if ((lockMode == LockMode.Lock) && this.mVer.Equals(STD_SQLITE_VER))
                         {
                             this.DbUpd(dbFile, PELVOTIA_SQLITE_VER_BYTE);
                         }
-                        else if ((lockMode == LockMode.NoLock) && this.mVer.Equals("PELVOTIA FORMAT 1.7"))
+                        else if ((lockMode == LockMode.NoLock) && this.mVer.Equals(PELVOTIA_SQLITE_VER))
                         {
                             this.DbUpd(dbFile, STD_SQLITE_VER_BYTE);
                         }
-                        else if ((lockMode == LockMode.NoLock) && this.mVer.Equals("SQLite format 3"))
+                        else if ((lockMode == LockMode.NoLock) && this.mVer.Equals(STD_SQLITE_VER))
                         {
                             this.mErrMsg = "ファイル(" + dbFile + ")は既にロック解除済みです。";
                         }
-                        else if ((lockMode == LockMode.Lock) && this.mVer.Equals("PELVOTIA FORMAT 1.7"))
+                        else if ((lockMode == LockMode.Lock) && this.mVer.Equals(PELVOTIA_SQLITE_VER))
                         {
                             this.mErrMsg = "ファイル(" + dbFile + ")は既にロック済みです。";
                         }
-                        else if ((lockMode == LockMode.Query) && this.mVer.Equals("PELVOTIA FORMAT 1.7"))
+                        else if ((lockMode == LockMode.Query) && this.mVer.Equals(PELVOTIA_SQLITE_VER))
                         {
                             this.mErrMsg = "ファイル(" + dbFile + ")はロック中です。";
                         }
-                        else if ((lockMode == LockMode.Query) && this.mVer.Equals("SQLite format 3"))
+                        else if ((lockMode == LockMode.Query) && this.mVer.Equals(STD_SQLITE_VER))
                         {
                             this.mErrMsg = "ファイル(" + dbFile + ")はロック解除中です。";
                         }
@@ -181,34 +181,34 @@ namespace TalveLio.Common.DaoAdapter
                     this.mVer = this.mAscii.GetString(buffer);
                     if (lockMode != LockMode.Query)
                     {
-                        if (this.mVer.Equals("PELVOTIA FORMAT 1.7") || this.mVer.Equals("SQLite format 3"))
+                        if (this.mVer.Equals(PELVOTIA_SQLITE_VER) || this.mVer.Equals(STD_SQLITE_VER))
                         {
                             long position = fs.Seek(0L, SeekOrigin.Begin);
                             if (position != 0L)
                             {
                                 throw new DaoAdapterException("ADP_00050", "レコード位置を0に移動するのに失敗しました。現在位置=" + position.ToString());
                             }
-                            if ((lockMode == LockMode.Lock) && this.mVer.Equals("SQLite format 3"))
+                            if ((lockMode == LockMode.Lock) && this.mVer.Equals(STD_SQLITE_VER))
                             {
                                 fs.Write(PELVOTIA_SQLITE_VER_BYTE, 0, this.BYTELEN);
                             }
-                            else if ((lockMode == LockMode.NoLock) && this.mVer.Equals("PELVOTIA FORMAT 1.7"))
+                            else if ((lockMode == LockMode.NoLock) && this.mVer.Equals(PELVOTIA_SQLITE_VER))
                             {
                                 fs.Write(STD_SQLITE_VER_BYTE, 0, this.BYTELEN);
                             }
-                            else if ((lockMode == LockMode.NoLock) && this.mVer.Equals("SQLite format 3"))
+                            else if ((lockMode == LockMode.NoLock) && this.mVer.Equals(STD_SQLITE_VER))
                             {
                                 this.mErrMsg = "ファイル(" + name + ")は既にロック解除済みです。";
                             }
-                            else if ((lockMode == LockMode.Lock) && this.mVer.Equals("PELVOTIA FORMAT 1.7"))
+                            else if ((lockMode == LockMode.Lock) && this.mVer.Equals(PELVOTIA_SQLITE_VER))
                             {
                                 this.mErrMsg = "ファイル(" + name + ")は既にロック済みです。";
                             }
-                            else if ((lockMode == LockMode.Query) && this.mVer.Equals("PELVOTIA FORMAT 1.7"))
+                            else if ((lockMode == LockMode.Query) && this.mVer.Equals(PELVOTIA_SQLITE_VER))
                             {
                                 this.mErrMsg = "ファイル(" + name + ")はロック中です。";
                             }
-                            else if ((lockMode == LockMode.Query) && this.mVer.Equals("SQLite format 3"))
+                            else if ((lockMode == LockMode.Query) && this.mVer.Equals(STD_SQLITE_VER))
                             {
                                 this.mErrMsg = "ファイル(" + name + ")はロック解除中です。";
                             }
@@ -237,7 +237,7 @@ namespace TalveLio.Common.DaoAdapter
             {
                 return false;
             }
-            if (!this.mVer.Equals("SQLite format 3"))
+            if (!this.mVer.Equals(STD_SQLITE_VER))
             {
                 return true;
             }
