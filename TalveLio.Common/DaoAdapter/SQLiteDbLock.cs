@@ -33,7 +33,7 @@ namespace TalveLio.Common.DaoAdapter
             try
             {
                 this.mErrMsg = "";
-                if (this.mLockType != default(LockType))
+                if (this.mLockType != LockType.NoLock)
                 {
                     if ((this.mLockType != LockType.UnLockOnly) || (lockMode != LockMode.Lock))
                     {
