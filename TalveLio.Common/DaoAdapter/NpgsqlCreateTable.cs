@@ -20,9 +20,9 @@ namespace TalveLio.Common.DaoAdapter
         {
             //tablecreatorColTypeに変える（サイズも加味する或る型は。）
             string retType = "";
-            ColType type2 = DbColType.TypeConv(type);
-            short len2 = DbColType.TypeSizeConv(type, (short)len);
-            switch (type2)
+            ColType colType = DbColType.TypeConv(type);
+            short size = DbColType.TypeSizeConv(type, (short)len);
+            switch (colType)
             {
                 case ColType.integer:    //int
                     retType = "smallint";
@@ -34,28 +34,28 @@ namespace TalveLio.Common.DaoAdapter
                     retType = "bigint";
                     break;
                 case ColType.numeric:  //numeric
-                    retType = StringSize("numeric", len2, point);
+                    retType = StringSize("numeric", size, point);
                     break;
                 case ColType.character:  //char
-                    retType = StringSize("char", len2, 0);
+                    retType = StringSize("char", size, 0);
                     break;
                 case ColType.varchar:    //varchar
-                    retType = StringSize("varchar", len2, 0);
+                    retType = StringSize("varchar", size, 0);
                     break;
                 case ColType.text:   //text
-                    retType = StringSize("varchar", len2, 0);
+                    retType = StringSize("varchar", size, 0);
                     break;
                 case ColType.timestamp:  //timestamp
                     retType = "timestamp";
                     break;
                 case ColType.date:   //date
-                    retType = StringSize("char", len2, 0);
+                    retType = StringSize("char", size, 0);
                     break;
                 case ColType.time:   //time
-                    retType = StringSize("char", len2, 0);
+                    retType = StringSize("char", size, 0);
                     break;
                 case ColType.bytea:  //bytea
-                    retType = StringSize("bytea", len2, 0);
+                    retType = StringSize("bytea", size, 0);
                     break;
             }
 
