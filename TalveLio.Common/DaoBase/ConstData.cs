@@ -256,8 +256,7 @@ namespace TalveLio.Common.DaoBase
 					return str.Substring(0, str.Length - 4);
 				default:
 					{
-						string str2 = "基準データのデータIDを使用してください。ID=";
-						throw new Exception(str2 + id);
+						throw new Exception("基準データのデータIDを使用してください。ID=" + id);
 					}
 			}
 		}

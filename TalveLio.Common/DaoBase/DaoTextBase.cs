@@ -47,9 +47,7 @@ namespace TalveLio.Common.DaoBase
 
         protected bool IsNoComp()
         {
-            string str = RunDebug.GetDebugString();
-            bool ret = str.IndexOf("TEXT_NOCOMP") > -1;
-            return ret;
+            return RunDebug.GetDebugString().IndexOf("TEXT_NOCOMP") > -1;
         }
 
         #endregion
@@ -122,8 +120,7 @@ namespace TalveLio.Common.DaoBase
         {
             get
             {
-                string ext = IsNoComp() ? TextExt : ZipExt;
-                return ext;
+                return IsNoComp() ? TextExt : ZipExt;
             }
         }
 
@@ -224,8 +221,7 @@ namespace TalveLio.Common.DaoBase
         {
             string workPath = "DaoBase" + ConstDao.PATH_CHAR
                               + "Compress";
-            WorkFolder work = new WorkFolder(workPath);
-            return work;
+            return new WorkFolder(workPath);
         }
 
         //------

@@ -678,13 +678,11 @@ namespace TalveLio.Common.DaoBase
             }
             catch (AdpConnectionException ex)
             {
-                Exception ex2 = MainExceptionEx(method, ex, okInfo);
-                throw ex2;
+                throw MainExceptionEx(method, ex, okInfo);
             }
             catch (MainException ex)
             {
-                Exception ex2 = MainExceptionEx(method, ex, okInfo);
-                throw ex2;
+                throw MainExceptionEx(method, ex, okInfo);
             }
             catch (System.Exception ex)
             {
