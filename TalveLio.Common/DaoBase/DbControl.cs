@@ -737,7 +737,7 @@ namespace TalveLio.Common.DaoBase
                     // 設定用フォルダセット
                     mCon.CnfFolder = Path.Combine(ConstData.GetBinFolder(), "cnf");
                     // 通信用DB情報
-                    mCon.DomainType = (int)mEnv.Tanmatu.DomainType;
+                    mCon.DomainType = mEnv.Tanmatu.DomainType;
                     mCon.DBKyokuCd = mEnv.Tanmatu.KyokuCd;
                     if (dbkyokucd != "")
                     {
@@ -1907,7 +1907,7 @@ namespace TalveLio.Common.DaoBase
 
         internal void Trace(Int16 level, string method, string msg)
         {
-            logger.Debug((short)1,level, GetType().Name, method, msg);
+            logger.Debug(1,level, GetType().Name, method, msg);
         }
 
 
@@ -2423,7 +2423,7 @@ namespace TalveLio.Common.DaoBase
                     string msg2 = string.Format(Resources.TEXT_READER_COUNT_FAILURE,
                         mSReader.Length, id + 1);
                     // テキストファイルの読み出しオーバー
-                    logger.Debug((short)1, (short)9, GetType().Name, MethodBase.GetCurrentMethod().Name, msg2);
+                    logger.Debug(1, 9, GetType().Name, MethodBase.GetCurrentMethod().Name, msg2);
                 }
                 return true;
             }
