@@ -241,7 +241,7 @@ namespace TalveLio.Common.DaoBase
 		//@@@@@廃止予定@@@@@
 		public static string GetFolderKjn(string root, string ryouiki, short id, short nendo)
 		{
-			string str;
+			string folder;
 			switch (id)
 			{
 				case 施工単価データ:
@@ -252,8 +252,8 @@ namespace TalveLio.Common.DaoBase
 				case 明細ブロック使用手引書:
 				case 工事工種体系データ:
 				case 積算体系データ:
-					str = GetFolder(root, ryouiki, id, nendo);
-					return str.Substring(0, str.Length - 4);
+					folder = GetFolder(root, ryouiki, id, nendo);
+					return folder.Substring(0, folder.Length - 4);
 				default:
 					{
 						throw new Exception("基準データのデータIDを使用してください。ID=" + id);
@@ -479,24 +479,24 @@ namespace TalveLio.Common.DaoBase
 
 		public static short GetCatalogTableId(short tableId)
 		{
-			short n2 = 702;
+			short catalogId = 702;
 			short n = (short)(tableId / 100);
 			switch (n)
 			{
 				case 10:
-					n2 = -1;
+					catalogId = -1;
 					switch (tableId)
 					{
 						case 1042:
 						case 1044:
 						case 1045:
-							n2 = 1041;
+							catalogId = 1041;
 							break;
 
 						case 1032:
 						case 1034:
 						case 1035:
-							n2 = 1031;
+							catalogId = 1031;
 							break;
 					}
 					break;
@@ -504,33 +504,33 @@ namespace TalveLio.Common.DaoBase
 				case 15:
 					if (tableId != 1501)
 					{
-						n2 = 1501;
+						catalogId = 1501;
 					}
 					else
 					{
-						n2 = -1;
+						catalogId = -1;
 					}
 					break;
 
 				case 16:
 					if (tableId != 1051)
 					{
-						n2 = 1051;
+						catalogId = 1051;
 					}
 					else
 					{
-						n2 = -1;
+						catalogId = -1;
 					}
 					break;
 
 				case 6:
 					if (tableId != 601)
 					{
-						n2 = 601;
+						catalogId = 601;
 					}
 					else
 					{
-						n2 = -1;
+						catalogId = -1;
 					}
 					break;
 
@@ -542,20 +542,20 @@ namespace TalveLio.Common.DaoBase
 					break;
 
 				default:
-					n2 = -1;
+					catalogId = -1;
 					break;
 			}
-			return n2;
+			return catalogId;
 		}
 
 		public static bool RootPathCheck()
 		{
-			string str = GetBinFolder().ToString();
+			string binFolder = GetBinFolder().ToString();
 			string root = "";
-			string[] split = str.Split(System.IO.Path.DirectorySeparatorChar);
+			string[] split = binFolder.Split(System.IO.Path.DirectorySeparatorChar);
 			if (split.Length > 1)
 			{
-				root = str.Substring(0, str.Length - split[split.Length - 1].Length - 1);
+				root = binFolder.Substring(0, binFolder.Length - split[split.Length - 1].Length - 1);
 				if (split.Length > 3)
 				{
 					return false;

@@ -514,41 +514,41 @@ namespace TalveLio.Common.DaoBase
 
         public string GetImportFile(TableBase tbl, string file, out string delfile)
         {
-            string file1 = TextPath + ConstDao.PATH_CHAR + file;
+            string importFile = TextPath + ConstDao.PATH_CHAR + file;
             try
             {
                 mDefFile = TextPath + ConstDao.PATH_CHAR + tbl.TableNameBase + Ext;
                 if (file.Length == 0)
                 {
-                    file1 = mDefFile;
+                    importFile = mDefFile;
                 }
 
                 delfile = "";
-                if (!File.Exists(file1))
+                if (!File.Exists(importFile))
                 {
                     logger.Error(GetType().Name, MethodBase.GetCurrentMethod().Name
                                  , "DAO_00011"
-                                 , "インポートファイルが見つかりませんでした。\u3000" + file1);
+                                 , "インポートファイルが見つかりませんでした。\u3000" + importFile);
                     if (NotFileReturn)
                     {
                         return "";
                     }
                     else
                     {
-                        string msg = string.Format(Resources.FILE_NOT_FOUND, file1);
+                        string msg = string.Format(Resources.FILE_NOT_FOUND, importFile);
                         throw new DaoBaseException("DAO_00011", msg);
                     }
                 }
 
                 string f = "";
-                if (Path.GetExtension(file1).ToUpper().Equals(ZipExt.ToUpper()))
+                if (Path.GetExtension(importFile).ToUpper().Equals(ZipExt.ToUpper()))
                 {
-                    f = UnZip(file1);
+                    f = UnZip(importFile);
                     delfile = f;
                 }
                 else
                 {
-                    f = file1;
+                    f = importFile;
                 }
 
                 return f;

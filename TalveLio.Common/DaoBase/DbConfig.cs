@@ -216,8 +216,8 @@ namespace TalveLio.Common.DaoBase
 					}
 					else
 					{
-						XmlSerializer bf = new XmlSerializer(typeof(DbConfig));
-						obj = (DbConfig) (bf.Deserialize(fs));
+						XmlSerializer xs = new XmlSerializer(typeof(DbConfig));
+						obj = (DbConfig) (xs.Deserialize(fs));
 					}
 					fs.Close();
 				}
@@ -250,8 +250,8 @@ namespace TalveLio.Common.DaoBase
 					}
 					else
 					{
-						XmlSerializer bf = new XmlSerializer(typeof(DbConfig));
-						bf.Serialize(fs, obj);
+						XmlSerializer xs = new XmlSerializer(typeof(DbConfig));
+						xs.Serialize(fs, obj);
 					}
 					fs.Close();
 				}

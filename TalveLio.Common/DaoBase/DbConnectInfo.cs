@@ -203,9 +203,9 @@ namespace TalveLio.Common.DaoBase
 							if (File.Exists(srcFile)) {
 								Compile(srcFile, path);
 							} else {
-								String path1 = CONNECT_NORMAL_IN.ToLower();
-								String path2 = path.ToLower();
-								if (!path1.Equals(path2))
+								String lowerInFile = CONNECT_NORMAL_IN.ToLower();
+								String lowerPath = path.ToLower();
+								if (!lowerInFile.Equals(lowerPath))
 								{
 									FileUtil.CopyFile(CONNECT_NORMAL_IN, path);
 								}
@@ -578,9 +578,9 @@ namespace TalveLio.Common.DaoBase
 
 					sb.Append("DEBUG_CONNECT指定あり・・");
 					sb.Append("ﾃﾞﾊﾞｯｸ機能作動：DB名,DBﾎﾟｰﾄ番号は端末設定の内容に書き換えられました。");
-                    string str = tm.DebugDbName;
+                    string dbName = tm.DebugDbName;
                     string port = tm.DebugPort;
-                    sb.Append("DB名=").Append(str);
+                    sb.Append("DB名=").Append(dbName);
                     sb.Append(",DBﾎﾟｰﾄ番号=").Append(port);
 
                     sb.Append(",DBIP=").Append(tm.DebugIp);

@@ -642,16 +642,16 @@ namespace TalveLio.Common.DaoBase
 
                     OpenHashCode = mCon.GetHashCode().ToString().ToUpper();
 
-                    string msg1 = "OPEN SERVER " + okInfo.Ip;
+                    string msg = "OPEN SERVER " + okInfo.Ip;
                     if (DebguConnectLog)
                     {
-                        msg1 = msg1 + ":デバッグモードで接続しました。　" + okInfo.Port + ":" + okInfo.DbName ;
+                        msg = msg + ":デバッグモードで接続しました。　" + okInfo.Port + ":" + okInfo.DbName ;
                     }
                     else
                     {
-                        msg1 += "：通常モードで接続しました。";
+                        msg += "：通常モードで接続しました。";
                     }
-                    Trace(Level.SCHEMA, method, msg1);
+                    Trace(Level.SCHEMA, method, msg);
                 }
                 // 領域指定管理リストへの登録
                 if (similar)
@@ -2065,9 +2065,9 @@ namespace TalveLio.Common.DaoBase
 
                 return sb.ToString();
             }
-            catch (DaoBaseException ex2)
+            catch (DaoBaseException ex)
             {
-                throw ex2;
+                throw ex;
             }
         }
 
@@ -2420,10 +2420,10 @@ namespace TalveLio.Common.DaoBase
             {
                 if (id >= mSReader.Length)
                 {
-                    string msg2 = string.Format(Resources.TEXT_READER_COUNT_FAILURE,
+                    string msg = string.Format(Resources.TEXT_READER_COUNT_FAILURE,
                         mSReader.Length, id + 1);
                     // テキストファイルの読み出しオーバー
-                    logger.Debug(1, 9, GetType().Name, MethodBase.GetCurrentMethod().Name, msg2);
+                    logger.Debug(1, 9, GetType().Name, MethodBase.GetCurrentMethod().Name, msg);
                 }
                 return true;
             }

@@ -1076,10 +1076,10 @@ namespace TalveLio.Common.DaoBase
                         {
                             if (ary[0].ToUpper().Equals("ALL"))
                             {
-                                char flag = ary[1].IndexOf("SERVER") >= 0 ? CST_SERVER_ID : CST_LOCAL_ID;
+                                char allFlag = ary[1].IndexOf("SERVER") >= 0 ? CST_SERVER_ID : CST_LOCAL_ID;
                                 for (int j = 0; j < LocalCon.Length; j++)
                                 {
-                                    LocalCon[j] = flag;
+                                    LocalCon[j] = allFlag;
                                 }
                                 break;
                             }
@@ -1710,15 +1710,15 @@ namespace TalveLio.Common.DaoBase
 
         private short GetKoueiHojyo()
         {
-            short server = 0;
+            short kokueiHojyoKbn = 0;
 
             if (mDbEnv == null)
             {
-                return server;
+                return kokueiHojyoKbn;
             }
             if (mDbEnv.LoginEnv == null)
             {
-                return server;
+                return kokueiHojyoKbn;
             }
             return mDbEnv.LoginEnv.KokueiHojyoKbn;
         }
