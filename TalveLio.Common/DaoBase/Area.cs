@@ -134,9 +134,9 @@ namespace TalveLio.Common.DaoBase
 		{
 			if ( server == DbServer.Local )
 			{
-				return FileUtil.IsExistFile(ConstData.GetFolder(RootPath.Path,ryouiki , 0 , 0) + PATH_CHAR + ConstData.GetDbFile(0)); 
+				return FileUtil.IsExistFile(ConstData.GetFolder(RootPath.Path,ryouiki , ConstData.マスタ系 , 0) + PATH_CHAR + ConstData.GetDbFile(ConstData.マスタ系)); 
 			}
-			string schema = ConstData.GetServerSchema(ryouiki , 0 , 0 ,"");
+			string schema = ConstData.GetServerSchema(ryouiki , ConstData.マスタ系 , 0 ,"");
 			DbControl ctrl = DbManager.GetInstance().GetCtrl(server);
 			if ( ctrl == null )
 			{
@@ -513,11 +513,11 @@ namespace TalveLio.Common.DaoBase
 		{
 			if (DefCtrl.IsLocalDB())
 			{
-				return FileUtil.IsExistFile(GetFolder(15 , nendo) + PATH_CHAR + ConstData.GetDbFile(15)); 
+				return FileUtil.IsExistFile(GetFolder(ConstData.基礎単価 , nendo) + PATH_CHAR + ConstData.GetDbFile(ConstData.基礎単価)); 
 			}
 			else
 			{
-				string schema = ConstData.GetServerSchema(領域区分  ,15, nendo ,"");
+				string schema = ConstData.GetServerSchema(領域区分  ,ConstData.基礎単価, nendo ,"");
 				return DefCtrl.IsSchema(schema); 
 			}
 		}
@@ -588,7 +588,7 @@ namespace TalveLio.Common.DaoBase
 		{
 			get
 			{
-				return GetDbFile(0);
+				return GetDbFile(ConstData.マスタ系);
 			}
 		}
 
@@ -620,7 +620,7 @@ namespace TalveLio.Common.DaoBase
 		{
 			get
 			{
-				return GetLocalSchma(0);
+				return GetLocalSchma(ConstData.マスタ系);
 			}
 		}
 
@@ -631,7 +631,7 @@ namespace TalveLio.Common.DaoBase
 		{
 			get
 			{
-				return GetDbFile(15);
+				return GetDbFile(ConstData.基礎単価);
 			}
 		}
 
@@ -642,7 +642,7 @@ namespace TalveLio.Common.DaoBase
 		{
 			get
 			{
-				return GetLocalSchma(15);
+				return GetLocalSchma(ConstData.基礎単価);
 			}
 		}
 
@@ -653,7 +653,7 @@ namespace TalveLio.Common.DaoBase
 		{
 			get
 			{
-				return GetDbFile(17);
+				return GetDbFile(ConstData.積算書データ);
 			}
 		}	
 
@@ -664,7 +664,7 @@ namespace TalveLio.Common.DaoBase
 		{
 			get
 			{
-				return GetLocalSchma(17);
+				return GetLocalSchma(ConstData.積算書データ);
 			}
 		}
 
@@ -675,7 +675,7 @@ namespace TalveLio.Common.DaoBase
 		{
 			get
 			{
-				return GetDbFile(19);
+				return GetDbFile(ConstData.業務支援);
 			}
 		}
 
@@ -686,7 +686,7 @@ namespace TalveLio.Common.DaoBase
 		{
 			get
 			{
-				return GetLocalSchma(19);
+				return GetLocalSchma(ConstData.業務支援);
 			}
 		}
 
@@ -697,7 +697,7 @@ namespace TalveLio.Common.DaoBase
 		{
 			get
 			{
-				return GetDbFile(40);
+				return GetDbFile(ConstData.外部連動データ);
 			}
 		}
 
@@ -708,7 +708,7 @@ namespace TalveLio.Common.DaoBase
 		{
 			get
 			{
-				return GetLocalSchma(40);
+				return GetLocalSchma(ConstData.外部連動データ);
 			}
 		}
 		#endregion
@@ -878,7 +878,7 @@ namespace TalveLio.Common.DaoBase
 				param.局コード = kyokuCd;
 				if (!GetTableNameKyokuCd(tableId , kyokuCd))
 				{
-					if (GetTableInfo(tableId).GroupId == 15)
+					if (GetTableInfo(tableId).GroupId == ConstGroup.基礎単価)
 					{
 						kyoku = "99";
 					}
@@ -1075,8 +1075,8 @@ namespace TalveLio.Common.DaoBase
 			//年度依存の領域が変わったらデタッチ/アタッチする
 			if (this.mStdyAttch)
 			{
-				this.ReAttch(15 , nendo);
-				this.ReAttch(10 , nendo);
+				this.ReAttch(ConstData.基礎単価 , nendo);
+				this.ReAttch(ConstData.基準データ , nendo);
 			}
 		}
 

@@ -40,9 +40,9 @@ namespace TalveLio.Common.DaoBase
 		{
 			base.Init();
 
-			TableId = 715;
+			TableId = ConstTableId.CTL_データベース管理;
 
-			GroupId = 7;
+			GroupId = ConstGroup.制御データ;
 
 			mVer = 2009001;
 		}

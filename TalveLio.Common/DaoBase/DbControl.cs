@@ -812,28 +812,28 @@ namespace TalveLio.Common.DaoBase
             switch (e.ErrorCode)
             {
                 case "DAO_00054":
-                    errCode = 35805;
+                    errCode = ConstMessage.PINGエラー;
                     value[0] = "ホスト=" + dbInfo.Ip;
                     msg = string.Format(Resources.PING_ERROR, dbInfo.Ip);
                     break;
                 case "ADP_00060":
                 case "ADP_00031":
-                    errCode = 35807;
+                    errCode = ConstMessage.DBアクセス拒否;
                     value[0] = MaskInfo("ポート番号=" + dbInfo.Port) + MaskInfo("，データベース名=" + dbInfo.DbName);
                     msg = Resources.DATABASE_CONNECT_REFUSE + value[0];
                     break;
                 case "ADP_00061":
-                    errCode = 35808;
+                    errCode = ConstMessage.DB名が見つからない;
                     value[0] = MaskInfo("データベース名=" + dbInfo.DbName);
                     msg = Resources.DATABASE_NOT_FOUND + value[0];
                     break;
                 case "ADP_00062":
-                    errCode = 35809;
+                    errCode = ConstMessage.DB認証エラー;
                     value[0] = MaskInfo("ユーザID=" + dbInfo.UserId);
                     msg = Resources.DATABASE_AUTH_FAILURE + value[0];
                     break;
                 default:
-                    errCode = 35806;
+                    errCode = ConstMessage.DB接続エラー;
                     value[0] = MaskInfo("ホスト=" + dbInfo.Ip + " ポート番号=" + dbInfo.Port + " データベース名=" + dbInfo.DbName);
                     msg = Resources.DATABASE_OPEN_FAILURE + value[0] + e.Message;
                     break;
@@ -2013,7 +2013,7 @@ namespace TalveLio.Common.DaoBase
             try
             {
                 StringBuilder sb = new StringBuilder(mEnv.DbConfig.GetConfig(this.mDbServer).ConnectString);
-                if (mDbServer == DbServer.Local || (short)mDbServer == 0 || mDbServer == DbServer.SysazaLocal || mDbServer == DbServer.ViewLocal)
+                if (mDbServer == DbServer.Local || mDbServer == DbServer.Program || mDbServer == DbServer.SysazaLocal || mDbServer == DbServer.ViewLocal)
                 {
                     Replace(sb, "$ROOTPATH", RootPath.Path);
                     if (mEnv.Tanmatu != null)

@@ -86,10 +86,10 @@ namespace TalveLio.Common.DaoBase
 				tblInfo = mArea.GetTableInfo(obj.TableId);
 				TableParam tableParam = this.mArea.Param.NewCopy();
 				tableParam.領域区分 = "1";
-				string KanriTableName = dbmgr.GetPhysicalTableName(tblInfo, tableParam, mArea.DefCtrl.DbSystem, 0);
+				string KanriTableName = dbmgr.GetPhysicalTableName(tblInfo, tableParam, mArea.DefCtrl.DbSystem, DbKyotenType.Normal);
 				obj.MapBuff.SetTableName(KanriTableName);
 
-				mRec.ＩＤ = 1;
+				mRec.ＩＤ = ＩＤ;
 				bool ret = false;
 				try
 				{
@@ -227,11 +227,11 @@ namespace TalveLio.Common.DaoBase
 				obj.MapBuff.SetTableName(KanriTableName);
 
 				// 管理情報取り出し
-				recKanri.ＩＤ = 1;
+				recKanri.ＩＤ = ＩＤ;
 				if (obj.Read(recKanri) == 0)
 				{
 					// 登録 
-					rec.ＩＤ = 1;
+					rec.ＩＤ = ＩＤ;
 					obj.Insert(rec);
 				}
 
@@ -302,7 +302,7 @@ namespace TalveLio.Common.DaoBase
 				}
 
 				// 管理情報取り出し
-				rec.ＩＤ = 1;
+				rec.ＩＤ = ＩＤ;
 				if (obj.Read(rec) == 0)
 				{
 					throw new Exception("データベース管理テーブルアクセス：管理レコードがありません。");

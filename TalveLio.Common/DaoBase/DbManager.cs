@@ -82,7 +82,7 @@ namespace TalveLio.Common.DaoBase
         //
         public static DbManager GetInstance()
         {
-            return GetInstance("",0);
+            return GetInstance("",ApplicationType.Normal);
         }//GetInstance()
 
 
@@ -596,7 +596,7 @@ namespace TalveLio.Common.DaoBase
         //
         public void ReInit()
         {
-            ReInit(0);
+            ReInit(ApplicationType.Normal);
         }
 
         public void ReInit(ApplicationType applType)
@@ -984,7 +984,7 @@ namespace TalveLio.Common.DaoBase
                 TableInfo info = new TableInfo();
                 TableParam tableParam = new TableParam();
                 tableParam.領域区分 = "1";                
-                GetTableInfo(info, -1, 703);
+                GetTableInfo(info, -1, ConstTableId.CTL_年度管理);
                 String table = GetPhysicalTableName(info,tableParam, ctrl.DbSystem, DbKyotenType.Nendo);
                 NendoView.GetInstance(ctrl, tbl: table);
             }
@@ -1054,15 +1054,15 @@ namespace TalveLio.Common.DaoBase
                     return;
                 }
 
-                LocalCon[LocalConnectIdx(2)] = CST_SERVER_ID;
-                LocalCon[LocalConnectIdx(15)] = CST_SERVER_ID;
-                LocalCon[LocalConnectIdx(10)] = CST_SERVER_ID;
-                LocalCon[LocalConnectIdx(11)] = CST_SERVER_ID;
-                LocalCon[LocalConnectIdx(12)] = CST_SERVER_ID;
-                LocalCon[LocalConnectIdx(13)] = CST_SERVER_ID;
-                LocalCon[LocalConnectIdx(14)] = CST_SERVER_ID;
-                LocalCon[LocalConnectIdx(17)] = CST_SERVER_ID;
-                LocalCon[LocalConnectIdx(19)] = CST_SERVER_ID;
+                LocalCon[LocalConnectIdx(ConstGroup.基準マスタ)] = CST_SERVER_ID;
+                LocalCon[LocalConnectIdx(ConstGroup.基礎単価)] = CST_SERVER_ID;
+                LocalCon[LocalConnectIdx(ConstGroup.基準データ)] = CST_SERVER_ID;
+                LocalCon[LocalConnectIdx(ConstGroup.積算体系)] = CST_SERVER_ID;
+                LocalCon[LocalConnectIdx(ConstGroup.工事工種体系)] = CST_SERVER_ID;
+                LocalCon[LocalConnectIdx(ConstGroup.明細ブロック)] = CST_SERVER_ID;
+                LocalCon[LocalConnectIdx(ConstGroup.施工単価)] = CST_SERVER_ID;
+                LocalCon[LocalConnectIdx(ConstGroup.積算書データ)] = CST_SERVER_ID;
+                LocalCon[LocalConnectIdx(ConstGroup.業務支援)] = CST_SERVER_ID;
 
                 List<string> strconnectAry = mDbEnv.Tanmatu.LocalConnect;
                 if (strconnectAry.Count > 0)
@@ -1084,7 +1084,7 @@ namespace TalveLio.Common.DaoBase
                                 break;
                             }
                             groupId = ConstGroup.GetIndex(ary[0]);
-                            if (groupId == 18)
+                            if (groupId == ConstGroup.積算書コンテナ)
                             {
                                 LocalCon[LocalConnectIdx(groupId)] = ary[1].IndexOf("SERVER") >= 0 ? CST_SERVER_ID : CST_LOCAL_ID;
                             }
@@ -1120,12 +1120,12 @@ namespace TalveLio.Common.DaoBase
         //
         private int LocalConnectIdx(short group)
         {
-            if (group == 18)
+            if (group == ConstGroup.積算書コンテナ)
             { //丸め込み　Idxは20
                 return 20;
             }
 
-            if (group < 1 || group >= 21)
+            if (group < 1 || group >= ConstGroup.GroupId_Max)
             { //定義エラー
                 string msg = string.Format(Properties.Resources.GROUP_ID_FAILURE,group);
                 logger.Error(className: GetType().Name, methodName: MethodBase.GetCurrentMethod().Name, "DAO_00032", msg);
@@ -1150,9 +1150,9 @@ namespace TalveLio.Common.DaoBase
                 if (ApplicationType.Batch == mApplType)
 #pragma warning restore CS0618 // 型またはメンバーが旧型式です
                 {
-                    return ConstData.GetDbFile(501);
+                    return ConstData.GetDbFile(ConstData.実行データBACK);
                 }
-                return ConstData.GetDbFile(8);
+                return ConstData.GetDbFile(ConstData.実行データ);
             }
         }//BinFile
 
@@ -1168,7 +1168,7 @@ namespace TalveLio.Common.DaoBase
         {
             get
             {
-                return ConstData.GetDbFile(0);
+                return ConstData.GetDbFile(ConstData.マスタ系);
             }
         }//SysFile
 
@@ -1176,7 +1176,7 @@ namespace TalveLio.Common.DaoBase
         {
             get
             {
-                return ConstData.GetFolder(RootPath.Path, "1", 0, 0);
+                return ConstData.GetFolder(RootPath.Path, "1", ConstData.マスタ系, 0);
             }
         }//SysPath
 
@@ -1184,7 +1184,7 @@ namespace TalveLio.Common.DaoBase
         {
             get
             {
-                return ConstData.GetLocalSchema(0, 0, "1", 0);
+                return ConstData.GetLocalSchema(ConstData.マスタ系, 0, "1", 0);
             }
         }//SysScema
 
@@ -1239,7 +1239,7 @@ namespace TalveLio.Common.DaoBase
                 RtnServer = DbServer.Local;
             }
 
-            if ((short)mDbEnv.LoginEnv.OnLine == 0)
+            if (mDbEnv.LoginEnv.OnLine == OnLineMode.Off)
             {
                 RtnServer = DbServer.Local;
             }
@@ -1274,12 +1274,12 @@ namespace TalveLio.Common.DaoBase
                 {//接続情報のメニュー制御より送信可能の場合
                     switch (group)
                     {
-                        case 10:
-                        case 11:
-                        case 12:
-                        case 13:
-                        case 14:
-                        case 15:
+                        case ConstGroup.基準データ:
+                        case ConstGroup.積算体系:
+                        case ConstGroup.工事工種体系:
+                        case ConstGroup.明細ブロック:
+                        case ConstGroup.施工単価:
+                        case ConstGroup.基礎単価:
 
                             if (nendo > 0)
                             {//作業年度がセットされた場合は取込年度を調整する。
@@ -1303,7 +1303,7 @@ namespace TalveLio.Common.DaoBase
                 }
             }
             // メニュー　工事から稼動時　工事別の業務は、サーバが存在しない　ローカルのみ
-            if(RtnServer == DbServer.Local && group== 18)
+            if(RtnServer == DbServer.Local && group== ConstGroup.積算書コンテナ)
             {
                 RtnServer=DbServer.SysazaLocal;
             }
@@ -1383,13 +1383,13 @@ namespace TalveLio.Common.DaoBase
             String asmblyInfo = "";
             switch (group)
             {
-                case 18:
+                case ConstGroup.積算書コンテナ:
                     asmblyInfo = "Skc";
                     break;
-                case 19:
+                case ConstGroup.業務支援:
                     asmblyInfo = "Gmt";
                     break;
-                case 20:
+                case ConstGroup.業務支援２層:
                     asmblyInfo = "Gmt";
                     break;
                 default:
@@ -1620,8 +1620,8 @@ namespace TalveLio.Common.DaoBase
                     //ローカルファイルはサーバに連結しない
                     if (isLocal &&
                         (IsFileDB(info.TableId)
-                        || group == 19
-                        || group == 20))
+                        || group == ConstGroup.業務支援
+                        || group == ConstGroup.業務支援２層))
                     {
                         continue;
                     }
@@ -1842,7 +1842,7 @@ namespace TalveLio.Common.DaoBase
                         continue;
                     }
                     //ローカルファイルはサーバに連結しない　ただし、ローカルＤＢはＤＬ対象
-                    if (isLocal && (IsFileDB(info.TableId) || info.GroupId == 19))
+                    if (isLocal && (IsFileDB(info.TableId) || info.GroupId == ConstGroup.業務支援))
                     {
                         continue;
                     }
@@ -1903,7 +1903,7 @@ namespace TalveLio.Common.DaoBase
                 for (int i = 0; i < groupAry.Length; i++)
                 {
                     //丸め込みはローカルでは不要
-                    if (isLocal && groupAry[i] == 19)
+                    if (isLocal && groupAry[i] == ConstGroup.業務支援)
                     {
                         continue;
                     }
@@ -2076,7 +2076,7 @@ namespace TalveLio.Common.DaoBase
                 short localKoujiSeq = 0;
                 if (dbSystem == DbSystem.SQLite)
                 {
-                    if (group == 18 
+                    if (group == ConstGroup.積算書コンテナ 
                         && tableName.Substring(0,4).ToUpper() != "SKSZ")//審査基準表は除くd
                     {
                         localKoujiSeq = tableParam.工事別工事連番;
@@ -2093,7 +2093,7 @@ namespace TalveLio.Common.DaoBase
                 else
                 {
                     short nendo = tableParam.年度;
-                    if (info.GroupId == 17)
+                    if (info.GroupId == ConstGroup.積算書データ)
                     {//マスタ情報様固定　基礎情報にのみ道府県共在するため
                         if (info.TableId == 2001 || info.TableId == 2002)
                         {
@@ -2123,10 +2123,10 @@ namespace TalveLio.Common.DaoBase
                             }
                             switch (info.GroupId)
                             {
-                                case 18:
-                                case 19:
+                                case ConstGroup.積算書コンテナ:
+                                case ConstGroup.業務支援:
                                     break;
-                                case 17:
+                                case ConstGroup.積算書データ:
                                     pname += tableParam.年度.ToString("d4");
                                     break;
                             }
@@ -2217,7 +2217,7 @@ namespace TalveLio.Common.DaoBase
                 {
                     try
                     {
-                        if (int.Parse(tableParam.局コード) <= 10)
+                        if (int.Parse(tableParam.局コード) <= ConstDao.国営各局MAXコード)
                         {
                             rtnSrc = tableParam.局コード;
                         }
@@ -2236,7 +2236,7 @@ namespace TalveLio.Common.DaoBase
                             return rtnSrc;
                         }
                         int koku = Int32.Parse(tableParam.局コード);
-                        if (koku <= 10      //10までだが特別局があるため個別に比較
+                        if (koku <= ConstDao.国営各局MAXコード      //10までだが特別局があるため個別に比較
                             || koku == int局センター
                             || koku == intＡＲＩＣ)
                         {
@@ -2272,7 +2272,7 @@ namespace TalveLio.Common.DaoBase
                 {
                     try
                     {
-                        if (Int32.Parse(tableParam.局コード) <= 10)
+                        if (Int32.Parse(tableParam.局コード) <= ConstDao.国営各局MAXコード)
                         {
                             rtnSrc = tableParam.局コード;
                         }
