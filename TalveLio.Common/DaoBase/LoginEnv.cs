@@ -779,15 +779,15 @@ namespace TalveLio.Common.DaoBase
                 }
 
                 string termName = null;
-                string mRunFlg = System.Environment.GetEnvironmentVariable("R3SYSTEM_DEBUG");
+                string runFlg = System.Environment.GetEnvironmentVariable("R3SYSTEM_DEBUG");
 
-                if (mRunFlg != null)
+                if (runFlg != null)
                 {
-                    if (mRunFlg.ToUpper().IndexOf("TERM_ON") >= 0)
+                    if (runFlg.ToUpper().IndexOf("TERM_ON") >= 0)
                     {
                         termName = System.Environment.GetEnvironmentVariable("CLIENTNAME");
                     }
-                    if (mRunFlg.ToUpper().IndexOf("TERM_DEBUG") >= 0)
+                    if (runFlg.ToUpper().IndexOf("TERM_DEBUG") >= 0)
                     {
                         termName = System.Environment.GetEnvironmentVariable("COMPUTERNAME");
                     }

@@ -183,11 +183,11 @@ namespace TalveLio.Common.DaoBase
             }
             catch (Exception e)
             {
-                string ee = "XMLファイル=" + saveFile + " " + e.Message;
+                string msg = "XMLファイル=" + saveFile + " " + e.Message;
                 logger.Error(GetType().Name, MethodBase.GetCurrentMethod().Name,
                                 内部エラー,
-                                 ee);
-                throw new MainException(ee, e);
+                                 msg);
+                throw new MainException(msg, e);
             }
         }
         /// <summary>

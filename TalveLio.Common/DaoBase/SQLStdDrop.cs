@@ -59,7 +59,7 @@ namespace TalveLio.Common.DaoBase
         }
         private string[] ToSQLDrop(bool multi)
         {
-            string[] loginsql = new string[3];
+            string[] dropSql = new string[3];
 
             String cas = "";
             if (mDbSystem == DbSystem.Oracle)
@@ -72,16 +72,16 @@ namespace TalveLio.Common.DaoBase
             {
                 comment = "--";
             }
-            loginsql[0] = comment + "DROP TABLE " + TableName + cas + ";";
+            dropSql[0] = comment + "DROP TABLE " + TableName + cas + ";";
 
-            for (int i = 1; i < loginsql.Length; i++)
+            for (int i = 1; i < dropSql.Length; i++)
             {
-                loginsql[i] = "";
+                dropSql[i] = "";
             }
 
             if (!multi)
             {
-                return loginsql;
+                return dropSql;
             }
 
             if (this.DbSystem == DbSystem.Npgsql || this.DbSystem == DbSystem.PgSql)
@@ -102,13 +102,13 @@ namespace TalveLio.Common.DaoBase
                         {
                             // 2010/11/02 テーブル作成番号が上と合わなかったiを加算
                             idxNo = ii + 1;
-                            loginsql[idxNo] = comment + "DROP INDEX " + tName + "_FKEY" + (idxNo).ToString() + ";";
+                            dropSql[idxNo] = comment + "DROP INDEX " + tName + "_FKEY" + (idxNo).ToString() + ";";
                             
                         }
                     }
                 }
             }
-            return loginsql;
+            return dropSql;
         }
         #endregion
     }

@@ -591,7 +591,7 @@ namespace TalveLio.Common.DaoBase
             {
                 if (this.IsTable)
                 {
-                    Boolean alf = this.ErrNoLog;
+                    Boolean saveErrNoLog = this.ErrNoLog;
                     try
                     {
                         this.ErrNoLog = true;
@@ -610,7 +610,7 @@ namespace TalveLio.Common.DaoBase
                             Ctrl.Begin();
                         }
                     }
-                    this.ErrNoLog = alf;
+                    this.ErrNoLog = saveErrNoLog;
                 }
                 this.Create("");
             }

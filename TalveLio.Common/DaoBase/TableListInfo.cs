@@ -320,24 +320,24 @@ namespace TalveLio.Common.DaoBase
 
                 if (this.mKokueiHojyo < 0) this.mKokueiHojyo = dbmgr.DbEnv.LoginEnv.KokueiHojyoKbn;
 
-                string strholefname = "";
+                string tableListName = "";
                 short levelget = this.mKyotenLevel;
 
                 if (this.mKokueiHojyo == 1)
                 {
-                    strholefname = "bin_TableList_H";
+                    tableListName = "bin_TableList_H";
                     switch (this.Briladex)
                     {
                         case BriladexMode.基準管理サーバ:
-                            strholefname = "bin_TableList_A";
+                            tableListName = "bin_TableList_A";
                             levelget = 1;
                             break;
                         case BriladexMode.管理サーバ:
-                            strholefname = "bin_TableList_A";
+                            tableListName = "bin_TableList_A";
                             levelget = 2;
                             break;
                         case BriladexMode.ARICツール:
-                            strholefname = "bin_TableList_A";
+                            tableListName = "bin_TableList_A";
                             levelget = 3;
                             break;
                     }
@@ -345,12 +345,12 @@ namespace TalveLio.Common.DaoBase
                 }
                 else
                 {
-                    strholefname = "bin_TableList_K";
+                    tableListName = "bin_TableList_K";
                 }
                 //ダウングレード判定
                 if (RunDebug.GetDebugString(dbmgr.DbEnv.Tanmatu).IndexOf("TABLELIST_D") >= 0)
                 {
-                    strholefname = "bin_TableList_D";
+                    tableListName = "bin_TableList_D";
                 }
 
                 DbControl wctl = DbManager.GetInstance().GetCtrl(DbServer.Program);
@@ -388,7 +388,7 @@ namespace TalveLio.Common.DaoBase
                 sb.Append("SELECT ");
                 sb.Append("TableId").Append(",");
                 sb.Append(colname);
-                sb.Append(" FROM ").Append(strholefname);
+                sb.Append(" FROM ").Append(tableListName);
                 sb.Append(" ORDER BY ").Append("TableId").Append(";");
 
                 this.mTableList = new Dictionary<short, string>();
@@ -411,7 +411,7 @@ namespace TalveLio.Common.DaoBase
                 StringBuilder logmsg = new StringBuilder();
                 logmsg.Append("【データリストLoad】 ");
                 logmsg.Append("国営補助区分=").Append(this.mKokueiHojyo).Append(", ");
-                logmsg.Append("使用テーブル=").Append(strholefname).Append(", ");
+                logmsg.Append("使用テーブル=").Append(tableListName).Append(", ");
                 logmsg.Append("拠点レベル=").Append(levelget).Append(", ");
                 if (mインストールモード == true)
                 {
