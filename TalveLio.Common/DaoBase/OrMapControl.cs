@@ -1063,7 +1063,7 @@ namespace TalveLio.Common.DaoBase
 
                 if (IsCheckSize)
                 {
-                    if (SizeCheck((Int16)keyLength, keyType, value) != null)
+                    if (SizeCheck(keyLength, keyType, value) != null)
                     {
                         String err = "桁オーバー：name=" + mMapBuff.KeyName[idx]
                                     + ",Alias=" + alias

@@ -288,7 +288,7 @@ namespace TalveLio.Common.DaoBase
                 // 拠点レベルが未設定の場合、端末情報の拠点レベルを利用
                 if (this.mKyotenLevel < 0)
                 {
-                    this.mKyotenLevel = (short)dbmgr.DbEnv.Tanmatu.KyotenLevel;
+                    this.mKyotenLevel = dbmgr.DbEnv.Tanmatu.KyotenLevel;
                 }
 
                 // 拠点レベルと局コードの整合を行う
