@@ -964,9 +964,7 @@ namespace TalveLio.Common.DaoBase
             info = this.Area.GetTableInfo(this.TableId);
             TableParam param = mArea.Param.NewCopy();
             param.領域区分 = ryouiki;
-            String 領域区分 = DbManager.GetInstance().GetPhysicalTableName(info, param, mArea.DefCtrl.DbSystem, mArea.DbKyoten);
-
-            return 領域区分;
+            return DbManager.GetInstance().GetPhysicalTableName(info, param, mArea.DefCtrl.DbSystem, mArea.DbKyoten);
         }
         public String DupMsg(RecBase rec)
         {
