@@ -221,7 +221,7 @@ namespace TalveLio.Common.DaoBase
                 if ((applType == ApplicationType.Login) || (applType == ApplicationType.Tool))
                 {
                     SubsystemInfo info = new SubsystemInfo();
-                    info.MenuId = 500;  //ログインのメニューＩＤ設定
+                    info.MenuId = Const.Base.MenuId.ユーザ認証;  //ログインのメニューＩＤ設定
                     info.SubsystemName = "ユーザ認証";
                     mMyObj.UseSubsystemInfo = info;
                 }

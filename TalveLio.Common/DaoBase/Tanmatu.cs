@@ -513,7 +513,7 @@ namespace TalveLio.Common.DaoBase
                 {
                     myObj = NewInstance();
                     myObj.Initialize();
-                    myObj.MachineType = 1;
+                    myObj.MachineType = Const.SysManageCommon.マシンタイプ.サーバ;
                     myObj.DbServerIp = Const.SysManageCommon.サーバＩＰアドレス.LocalHost;
                 }
                 else if (applType == ApplicationType.Recover)
@@ -616,7 +616,7 @@ namespace TalveLio.Common.DaoBase
             KyotenLevel = 0;
             LocalConnect.Clear();
             MacAccount = "";
-            MachineType = 3;
+            MachineType = Const.SysManageCommon.マシンタイプ.スタンドアロン;
             ServerType = "";
             KanriKbn = "00";
             ShisyoCd = "";
