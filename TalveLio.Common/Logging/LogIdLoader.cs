@@ -146,10 +146,10 @@ namespace TalveLio.Common.Logging
         {
             try
             {
-                string dirmame = Path.GetDirectoryName(LogCnfFile);
-                if (!Directory.Exists(dirmame))
+                string dirname = Path.GetDirectoryName(LogCnfFile);
+                if (!Directory.Exists(dirname))
                 {
-                    Directory.CreateDirectory(dirmame);
+                    Directory.CreateDirectory(dirname);
                 }
 
                 if (File.Exists(LogCnfFile))

@@ -281,13 +281,13 @@ namespace TalveLio.Common.UtilBase
         {
             try
             {
-                byte[] Resula = CryptBase.GetMD5Hash(value);
+                byte[] result = CryptBase.GetMD5Hash(value);
                 bool iRets = false;
-                if (hash.Length == Resula.Length)
+                if (hash.Length == result.Length)
                 {
                     for (int i = 0; i < hash.Length; i++)
                     {
-                        if (hash[i] != Resula[i])
+                        if (hash[i] != result[i])
                             return false;
                     }
                     iRets = true;

@@ -18,10 +18,10 @@ namespace TalveLio.Common.Zip
                 {
 	                m圧縮バージョン = 1000;
 	                ICSharpCode.SharpZipLib.Checksum.Crc32 crc = new ICSharpCode.SharpZipLib.Checksum.Crc32();
-	                object[] attr1 = Assembly.GetAssembly(crc.GetType()).GetCustomAttributes(typeof(AssemblyInformationalVersionAttribute), false);
-                    if (attr1.Length > 0)
+	                object[] attrs = Assembly.GetAssembly(crc.GetType()).GetCustomAttributes(typeof(AssemblyInformationalVersionAttribute), false);
+                    if (attrs.Length > 0)
                     {
-		                string[] rel = ((AssemblyInformationalVersionAttribute)attr1[0]).InformationalVersion.Split(new char[]{'.'});
+		                string[] rel = ((AssemblyInformationalVersionAttribute)attrs[0]).InformationalVersion.Split(new char[]{'.'});
 		                if (rel.Length > 2)
 		                {
 			                try
@@ -591,11 +591,11 @@ namespace TalveLio.Common.Zip
 					{
 						if (!thisEntry.IsDirectory)
 						{
-                            CompFileInfo wT = new CompFileInfo();
-                            wT.ファイル名 = thisEntry.Name;
-                            wT.更新日時 = thisEntry.DateTime;
-                            wT.サイズ = thisEntry.Size;
-                            colFileInfo.Add(wT);
+                            CompFileInfo info = new CompFileInfo();
+                            info.ファイル名 = thisEntry.Name;
+                            info.更新日時 = thisEntry.DateTime;
+                            info.サイズ = thisEntry.Size;
+                            colFileInfo.Add(info);
 						}
 					}
 					zipI.Close();

@@ -535,7 +535,7 @@ namespace TalveLio.Common.Zip
                     // ZIPストリーム中のループに移行(終了条件entry==Nothing）
                     int rSize = 0;
                     string fname = "";
-                    string drop_extension = "";
+                    string firstFileName = "";
                     string sz_data_name = "";
 
                     zipStream = new ZipInputStream(fs);
@@ -551,13 +551,13 @@ namespace TalveLio.Common.Zip
 
                             //解凍後ファイル作成のためのディレクトリ作成
                             // 宛先をファイルに出力する形態でディレクトリ作成
-                            string hogedir = Path.Combine(destinationfolder, Path.GetDirectoryName(entry.Name));
-                            sz_data_name = Path.Combine(hogedir, fname);
-                            if (!IsInsideFolder(destinationfolder, hogedir) || !IsInsideFolder(destinationfolder, sz_data_name))
+                            string dirPath = Path.Combine(destinationfolder, Path.GetDirectoryName(entry.Name));
+                            sz_data_name = Path.Combine(dirPath, fname);
+                            if (!IsInsideFolder(destinationfolder, dirPath) || !IsInsideFolder(destinationfolder, sz_data_name))
                             {
                                 throw new IOException("解凍先フォルダの外を指すエントリです。:" + entry.Name);
                             }
-                            Directory.CreateDirectory(hogedir);
+                            Directory.CreateDirectory(dirPath);
 
                             // 圧縮ファイルを解凍先ファイルに転記処理
                             os = new FileStream(sz_data_name, FileMode.Create, FileAccess.Write, FileShare.Write);
@@ -571,8 +571,8 @@ namespace TalveLio.Common.Zip
                             //解凍後ファイルの最終更新日を、圧縮データに書き込まれていた圧縮前のファイル最終更新日にする
                             File.SetLastWriteTime(sz_data_name, entry.DateTime);
 
-                            if (drop_extension.Length == 0)
-                                drop_extension = fname;
+                            if (firstFileName.Length == 0)
+                                firstFileName = fname;
 
                             if (gamen != null)
                             {
@@ -598,7 +598,7 @@ namespace TalveLio.Common.Zip
                     catch (Exception ex)
                     {}
 
-                    return drop_extension;
+                    return firstFileName;
                 }
                 catch (Exception ex)
                 {
