@@ -36,7 +36,7 @@ namespace TalveLio.Common.Util
 
 				if (DoubleQuotationMode)
 				{
-					strcutCrLf = DQ + CheckDoubleQuote((string)strcutCrLf) + DQ;
+					strcutCrLf = DQ + CheckDoubleQuote(strcutCrLf) + DQ;
 				}
 
 				strcutCrLf = CutCrLf(strcutCrLf);

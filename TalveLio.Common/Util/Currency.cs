@@ -11,7 +11,7 @@ namespace TalveLio.Common.Util
 		/// <returns>文字列</returns>
 		public string str(Decimal data)
 		{
-			return str(data, (short)0, (short)0, true);
+			return str(data, 0, 0, true);
 		}
 
 		/// <summary>通貨文字列を作成</summary>
@@ -20,7 +20,7 @@ namespace TalveLio.Common.Util
 		/// <returns>文字列</returns>
 		public string str(Decimal data, short sk)
 		{
-			return str(data, sk, (short)0, true);
+			return str(data, sk, 0, true);
 		}
 
 		/// <summary>通貨文字列を作成</summary>

@@ -147,7 +147,7 @@ namespace TalveLio.Common.Util
                 msg.Append(", user=" + userLog);
                 msg.Append(", pw=" + passLog);
                 msg.Append(")");
-                logger.Debug((Int16)5, (Int16)4, CLASS_NAME, MethodBase.GetCurrentMethod().Name, msg.ToString());
+                logger.Debug(5, 4, CLASS_NAME, MethodBase.GetCurrentMethod().Name, msg.ToString());
                 NetUse.DebugPrintConnectInfo = false;   // 一度DEBUGが出れば終了
             }
 
@@ -164,7 +164,7 @@ namespace TalveLio.Common.Util
                 if (status != 0)
                 {
                     string cd = "";
-                    switch ((ErrorCodes)status)
+                    switch (status)
                     {
                         case ErrorCodes.ERROR_ALREADY_ASSIGNED:
                         case ErrorCodes.ERROR_DEVICE_ALREADY_REMEMBERED:
@@ -294,7 +294,7 @@ namespace TalveLio.Common.Util
                 netResource.lpLocalName = "";       //ローカルネーム  例：→V
                 netResource.lpRemoteName = remoteName;    //リモートネーム
                 netResource.lpProvider = null; 
-                ret = (int)NetUse.WNetAddConnection3(IntPtr.Zero, ref netResource, pass, user, (int)1);
+                ret = (int)NetUse.WNetAddConnection3(IntPtr.Zero, ref netResource, pass, user, 1);
             }
             catch {
                 ret = -1;
@@ -325,7 +325,7 @@ namespace TalveLio.Common.Util
                 netResource.lpLocalName = drive;       //ローカルネーム  例：→V
                 netResource.lpRemoteName = remoteName;    //リモートネーム
                 netResource.lpProvider = null;  
-                ret = (int)NetUse.WNetAddConnection3(IntPtr.Zero, ref netResource, pass, user, (int)1);
+                ret = (int)NetUse.WNetAddConnection3(IntPtr.Zero, ref netResource, pass, user, 1);
             }
             catch {
                 ret = -1;
