@@ -177,8 +177,7 @@ namespace TalveLio.Common.Util
 			}
 			strlist.Add(linetemp.Substring(startcnt, totalcnt - startcnt));
 
-            List<string> ret = CutDoubleQuotation(strlist);
-			return ret;
+			return CutDoubleQuotation(strlist);
 		}
 
         private List<string> CutDoubleQuotation(List<string> strlist)

@@ -489,8 +489,7 @@ namespace TalveLio.Common.Util
 		{
 			try
 			{
-				System.DateTime newDT1 = DateCat(dt1);
-				return newDT1.CompareTo(DateCat(dt2));
+				return DateCat(dt1).CompareTo(DateCat(dt2));
 			}
 			catch (Exception e)
 			{

@@ -51,8 +51,7 @@ namespace TalveLio.Common.Util {
 
             try {
                 IPAddress IP;
-                var ret = IPAddress.TryParse(str, out IP);
-                return ret;
+                return IPAddress.TryParse(str, out IP);
 
             }
             catch{
@@ -135,8 +134,7 @@ namespace TalveLio.Common.Util {
             ipString = ipString.Trim();
 
             try {
-                IPAddress ip = IPAddress.Parse(ipString);
-                return ip;
+                return IPAddress.Parse(ipString);
             }
             catch (Exception e) {
                 string s = Resources.GET_IP_ERROR + "IPアドレス文字列=" + ipString + " " + e.Message;
