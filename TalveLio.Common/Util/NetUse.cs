@@ -207,7 +207,7 @@ namespace TalveLio.Common.Util
                 //書き込みチェック
                 if (doWriteCheck && !IsKakikomiKengen(path))
                 {
-                    throw new MainException(null, false, Util.Properties.Resources.SHARE_FOLDER_WRITE_ERROR + condLog, 5653);
+                    throw new MainException(null, false, Util.Properties.Resources.SHARE_FOLDER_WRITE_ERROR + condLog, MessageID.SHARE_FOLDER_WRITE_ERROR);
                     //共有フォルダへの書き込み権限がありません。共有フォルダへの書き込み権限を確認して下さい。
                 }
                 return ret;
@@ -245,35 +245,35 @@ namespace TalveLio.Common.Util
         {
             switch ((ErrorCodes)retCd)
             {
-                case ErrorCodes.ERROR_ALREADY_ASSIGNED: return 5604;        //ローカルデバイスが既に接続されています。
-                case ErrorCodes.ERROR_DEVICE_ALREADY_REMEMBERED: return 5615;//ローカルデバイスは現在の設定で使用されるため、接続できません。
-                case ErrorCodes.ERROR_SESSION_CREDENTIAL_CONFLICT: return 5624;//証明書を使用して複数のユーザーによる、サーバまたは共有リソースへの同時アクセスは許可されていません。既存の接続をすべて切断してから再試行してください。
-                case ErrorCodes.ERROR_BAD_NETPATH: return 5608;//ネットワークパスが見つかりません。
-                case ErrorCodes.ERROR_BAD_NET_NAME: return 5607;//ネットワーク名が見つかりません。
-                case ErrorCodes.ERROR_ACCESS_DENIED: return 5603;//アクセスが拒否されました。
-                case ErrorCodes.ERROR_INVALID_PASSWORD: return 5619;//不正なパスワードです。
-                case ErrorCodes.ERROR_BAD_USERNAME: return 5611;//ユーザー名が正しくありません。
-                case ErrorCodes.ERROR_BAD_DEV_TYPE: return 5605;//ネットワーク リソース種別が一致しません。
-                case ErrorCodes.ERROR_BUSY: return 5612;//リソースまたはデバイスがビジーです。
-                case ErrorCodes.ERROR_INVALID_ADDRESS: return 5618;//指定されたネットワーク名が無効です。
-                case ErrorCodes.ERROR_BAD_DEVICE: return 5606 ;//デバイスが不正です。
-                case ErrorCodes.ERROR_NO_NET_OR_BAD_PATH: return 5621;//ネットワークに接続されていないか、デバイスを使用するのに不適切な通信経路です。
-                case ErrorCodes.ERROR_BAD_PROVIDER: return 5610;//ネットワーク名はネットワーク プロバイダで認識されません。
-                case ErrorCodes.ERROR_CANNOT_OPEN_PROFILE: return 5614;//プロファイルを開けません。
-                case ErrorCodes.ERROR_BAD_PROFILE: return 5609;//プロファイルが不正です。
-                case ErrorCodes.ERROR_EXTENDED_ERROR: return 5617;//コンピューターまたはネットワーク上でエラーが発生しました。
-                case ErrorCodes.ERROR_NO_NETWORK: return 5622;//ネットワークに接続されていません。
-                case ErrorCodes.ERROR_CANCELLED: return 5613;//取り消されました。
-                case ErrorCodes.ERROR_NOT_CONNECTED: return 5623;//ネットワークリソースが接続されていません。
-                case ErrorCodes.ERROR_DEVICE_IN_USE: return 5616;//デバイスは現在使用中のため、要求された動作を完了できません。
-                case ErrorCodes.ERROR_LOGON_FAILURE: return 5620;//ローカルコンピューターではユーザー名が不明か、またはパスワードが間違っています。
-                case ErrorCodes.ERROR_ACCOUNT_RESTRICTION: return 5625;//ユーザーアカウントの制約により、要求したリソースへの接続が妨げられます。
-                case ErrorCodes.ERROR_INVALID_LOGON_HOURS: return 5626;//アカウントのログオン時間が制限されています。
-                case ErrorCodes.ERROR_INVALID_WORKSTATION: return 5628;//ワークステーションの操作が制限されています。
-                case ErrorCodes.ERROR_PASSWORD_EXPIRED: return 5629;//アカウントのパスワードが有効期限切れです。
-                case ErrorCodes.ERROR_ACCOUNT_DISABLED: return 5630;//アカウントが使用禁止になっています。
+                case ErrorCodes.ERROR_ALREADY_ASSIGNED: return MessageID.ERROR_ALREADY_ASSIGNED;        //ローカルデバイスが既に接続されています。
+                case ErrorCodes.ERROR_DEVICE_ALREADY_REMEMBERED: return MessageID.ERROR_DEVICE_ALREADY_REMEMBERED;//ローカルデバイスは現在の設定で使用されるため、接続できません。
+                case ErrorCodes.ERROR_SESSION_CREDENTIAL_CONFLICT: return MessageID.ERROR_SESSION_CREDENTIAL_CONFLICT;//証明書を使用して複数のユーザーによる、サーバまたは共有リソースへの同時アクセスは許可されていません。既存の接続をすべて切断してから再試行してください。
+                case ErrorCodes.ERROR_BAD_NETPATH: return MessageID.ERROR_BAD_NETPATH;//ネットワークパスが見つかりません。
+                case ErrorCodes.ERROR_BAD_NET_NAME: return MessageID.ERROR_BAD_NET_NAME;//ネットワーク名が見つかりません。
+                case ErrorCodes.ERROR_ACCESS_DENIED: return MessageID.ERROR_ACCESS_DENIED;//アクセスが拒否されました。
+                case ErrorCodes.ERROR_INVALID_PASSWORD: return MessageID.ERROR_INVALID_PASSWORD;//不正なパスワードです。
+                case ErrorCodes.ERROR_BAD_USERNAME: return MessageID.ERROR_BAD_USERNAME;//ユーザー名が正しくありません。
+                case ErrorCodes.ERROR_BAD_DEV_TYPE: return MessageID.ERROR_BAD_DEV_TYPE;//ネットワーク リソース種別が一致しません。
+                case ErrorCodes.ERROR_BUSY: return MessageID.ERROR_BUSY;//リソースまたはデバイスがビジーです。
+                case ErrorCodes.ERROR_INVALID_ADDRESS: return MessageID.ERROR_INVALID_ADDRESS;//指定されたネットワーク名が無効です。
+                case ErrorCodes.ERROR_BAD_DEVICE: return MessageID.ERROR_BAD_DEVICE ;//デバイスが不正です。
+                case ErrorCodes.ERROR_NO_NET_OR_BAD_PATH: return MessageID.ERROR_NO_NET_OR_BAD_PATH;//ネットワークに接続されていないか、デバイスを使用するのに不適切な通信経路です。
+                case ErrorCodes.ERROR_BAD_PROVIDER: return MessageID.ERROR_BAD_PROVIDER;//ネットワーク名はネットワーク プロバイダで認識されません。
+                case ErrorCodes.ERROR_CANNOT_OPEN_PROFILE: return MessageID.ERROR_CANNOT_OPEN_PROFILE;//プロファイルを開けません。
+                case ErrorCodes.ERROR_BAD_PROFILE: return MessageID.ERROR_BAD_PROFILE;//プロファイルが不正です。
+                case ErrorCodes.ERROR_EXTENDED_ERROR: return MessageID.ERROR_EXTENDED_ERROR;//コンピューターまたはネットワーク上でエラーが発生しました。
+                case ErrorCodes.ERROR_NO_NETWORK: return MessageID.ERROR_NO_NETWORK;//ネットワークに接続されていません。
+                case ErrorCodes.ERROR_CANCELLED: return MessageID.ERROR_CANCELLED;//取り消されました。
+                case ErrorCodes.ERROR_NOT_CONNECTED: return MessageID.ERROR_NOT_CONNECTED;//ネットワークリソースが接続されていません。
+                case ErrorCodes.ERROR_DEVICE_IN_USE: return MessageID.ERROR_DEVICE_IN_USE;//デバイスは現在使用中のため、要求された動作を完了できません。
+                case ErrorCodes.ERROR_LOGON_FAILURE: return MessageID.ERROR_LOGON_FAILURE;//ローカルコンピューターではユーザー名が不明か、またはパスワードが間違っています。
+                case ErrorCodes.ERROR_ACCOUNT_RESTRICTION: return MessageID.ERROR_ACCOUNT_RESTRICTION;//ユーザーアカウントの制約により、要求したリソースへの接続が妨げられます。
+                case ErrorCodes.ERROR_INVALID_LOGON_HOURS: return MessageID.ERROR_INVALID_LOGON_HOURS;//アカウントのログオン時間が制限されています。
+                case ErrorCodes.ERROR_INVALID_WORKSTATION: return MessageID.ERROR_INVALID_WORKSTATION;//ワークステーションの操作が制限されています。
+                case ErrorCodes.ERROR_PASSWORD_EXPIRED: return MessageID.ERROR_PASSWORD_EXPIRED;//アカウントのパスワードが有効期限切れです。
+                case ErrorCodes.ERROR_ACCOUNT_DISABLED: return MessageID.ERROR_ACCOUNT_DISABLED;//アカウントが使用禁止になっています。
             }
-            return 5602;//ネットワーク接続に失敗しました。
+            return MessageID.INTERNAL_ERROR;//ネットワーク接続に失敗しました。
         }
 
 
