@@ -57,30 +57,30 @@ namespace TalveLio.Common.Const.Base
             switch (id)
             {
                 // 国営版
-                case 0: // 0
+                case 運用環境: // 0
                     return "国営版 運用環境";
 
-                case 1: // 1
+                case 開発環境: // 1
                     return "国営版 開発環境";
 
-                case 2: // 2
+                case テスト環境: // 2
                     return "国営版 テスト環境";
 
                 // 補助版
-                case 10: // 10
+                case 運用環境_補助版: // 10
                     return "補助版 運用環境[Internet]";
 
-                case 11: // 11
+                case テスト環境_補助版: // 11
                     return "補助版 テスト環境";
 
-                case 12: // 12
+                case 運用環境LGWAN_補助版: // 12
                     return "補助版 運用環境[LGWAN]";
 
-                case 13: //13  補助版 運用環境[LGWAN(REV)]
+                case 運用環境LGWAN_REV_補助版: //13  補助版 運用環境[LGWAN(REV)]
                     return "補助版 運用環境[LGWAN(検証用)]";
 
                 //ローカル
-                case 9: // 9
+                case 開発環境L: // 9
                     return "国営版 開発環境（ローカル接続）";
 
                 default:
