@@ -15,7 +15,7 @@ namespace TalveLio.Common.Util
         /// </summary>
         public BufferProperty()
         {
-            Init(1024 * 100, mDivsionsz);
+            Init(DEF_BUFFER_SIZE, mDivsionsz);
         }
 
         /// <summary>
