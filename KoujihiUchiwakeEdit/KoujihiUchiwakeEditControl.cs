@@ -170,7 +170,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
                 // ファイル数が1以外の場合終了
                 if (zipFileNameList.Count != 1) return false;
                 // 拡張子が.xmlでない場合終了
-                if (Convert.ToString(Path.GetExtension(zipFileNameList[0]).ToUpper()) != ".XML".ToUpper()) return false;
+                if (Path.GetExtension(zipFileNameList[0]).ToUpper() != ".XML".ToUpper()) return false;
                 // 解凍先フォルダ外を指すファイル名の場合終了
                 string 解凍先フォルダ = Path.GetFullPath(Path.GetDirectoryName(Application.StartupPath) + "\\TMP");
                 if (!Path.GetFullPath(Path.Combine(解凍先フォルダ, zipFileNameList[0])).StartsWith(解凍先フォルダ + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase)) return false;

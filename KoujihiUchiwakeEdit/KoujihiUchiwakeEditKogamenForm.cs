@@ -816,7 +816,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
                 else
                 {
                     //未入力でエンターを押したとき、0が入るように処理
-                    uchiwakeInfo.表示金額 = Convert.ToString("0");
+                    uchiwakeInfo.表示金額 = "0";
                     uchiwakeInfo.金額 = 0;
                 }
 

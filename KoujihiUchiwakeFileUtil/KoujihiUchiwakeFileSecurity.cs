@@ -59,8 +59,8 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                     // 暗号化keyを作成する
                     key = MakeKey();
                     // ファイルパスのバイト数
-                    Byte[] temp1 = AxorBtoC(BitConverter.GetBytes(Convert.ToInt32(
-                        System.Text.Encoding.Unicode.GetByteCount(filePath))), key, ref count);
+                    Byte[] temp1 = AxorBtoC(BitConverter.GetBytes(
+                        System.Text.Encoding.Unicode.GetByteCount(filePath)), key, ref count);
                     list.Add(temp1);
                     {
                         Byte[] temp2 = AxorBtoC(Encoding.Unicode.GetBytes(filePath), key, ref count);
@@ -130,7 +130,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                 fs = new FileStream(filepath2, FileMode.Create, FileAccess.Write);
 
                 // セキュリティバージョンを記入する
-                Byte[] temp3 = BitConverter.GetBytes(Convert.ToInt32(SECURITY_VERSION));
+                Byte[] temp3 = BitConverter.GetBytes(SECURITY_VERSION);
                 fs.Write(temp3, 0, temp3.Length);
 
                 // リストの順番にファイルに書き込む

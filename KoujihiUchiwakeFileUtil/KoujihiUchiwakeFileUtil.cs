@@ -56,7 +56,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                             FileAccess.Write,
                             FileShare.Write);
                     // ZIP出力ストリームを生成
-                    ICSharpCode.SharpZipLib.Zip.ZipOutputStream s = new ZipOutputStream((System.IO.Stream)outfs);
+                    ICSharpCode.SharpZipLib.Zip.ZipOutputStream s = new ZipOutputStream(outfs);
 
                     //圧縮レベルをセット 0:無圧縮 9:最高圧縮
                     s.SetLevel(6);
@@ -82,7 +82,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                     //読み込んだ元ファイルサイズ数
                     Int64 offset = 0;
 
-                    using (BinaryReader streamReader = new BinaryReader((Stream)infs))
+                    using (BinaryReader streamReader = new BinaryReader(infs))
                     {
                         while (true)
                         {
@@ -169,7 +169,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                     //解凍ファイル名
                     string outname = string.Empty;
                     //ZIPファイルの圧縮対象ファイルを抽出するストリームオブジェクト生成
-                    s = new ICSharpCode.SharpZipLib.Zip.ZipInputStream((Stream)infs);
+                    s = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(infs);
 
                     //圧縮したファイルから圧縮前のファイルを取り出す
                     ICSharpCode.SharpZipLib.Zip.ZipEntry theEntry;
@@ -917,7 +917,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
 
                 using (Stream zipInput = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
-                    using (ICSharpCode.SharpZipLib.Zip.ZipInputStream s = new ICSharpCode.SharpZipLib.Zip.ZipInputStream((System.IO.Stream)zipInput))
+                    using (ICSharpCode.SharpZipLib.Zip.ZipInputStream s = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(zipInput))
                     {
                         // 圧縮したファイルから圧縮前のファイルを取り出す
                         ICSharpCode.SharpZipLib.Zip.ZipEntry theEntry;
