@@ -48,8 +48,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeCommon
                     case 工事費内訳ツリーレベル.明細B3:
                     case 工事費内訳ツリーレベル.明細C1:
                         {
-                            int intLevel = (int)level;
-                            return intLevel - inc;
+                            return (int)level - inc;
                         }
                     default:
 

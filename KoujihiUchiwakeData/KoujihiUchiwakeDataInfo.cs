@@ -329,9 +329,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeData {
 		public 工事費内訳ツリーレベル GetParentLevel(KoujihiUchiwakeMeisaiInfo info) {
 
 			try {
-				int idx = info.親インデックス;
-				KoujihiUchiwakeMeisaiInfo parent = GetMeisaiInfoByIndex(idx);
-				return parent.レベル;
+				return GetMeisaiInfoByIndex(info.親インデックス).レベル;
 
 			} catch (Exception ex) {
 				throw ex;

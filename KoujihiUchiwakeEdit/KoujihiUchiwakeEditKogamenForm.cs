@@ -372,8 +372,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
             {
                 if (e.Info.IsRowIndicator)
                 {
-                    int dispRowHandle = this.viewUchiwake.GetVisibleIndex(e.RowHandle) + 1;
-                    e.Info.DisplayText = dispRowHandle.ToString();
+                    e.Info.DisplayText = (this.viewUchiwake.GetVisibleIndex(e.RowHandle) + 1).ToString();
                     //右寄せ
                     e.Info.Appearance.TextOptions.HAlignment = HorzAlignment.Far;
                 }

@@ -59,12 +59,10 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                     // 暗号化keyを作成する
                     key = MakeKey();
                     // ファイルパスのバイト数
-                    Byte[] temp1 = AxorBtoC(BitConverter.GetBytes(
-                        System.Text.Encoding.Unicode.GetByteCount(filePath)), key, ref count);
-                    list.Add(temp1);
+                    list.Add(AxorBtoC(BitConverter.GetBytes(
+                        System.Text.Encoding.Unicode.GetByteCount(filePath)), key, ref count));
                     {
-                        Byte[] temp2 = AxorBtoC(Encoding.Unicode.GetBytes(filePath), key, ref count);
-                        list.Add(temp2);
+                        list.Add(AxorBtoC(Encoding.Unicode.GetBytes(filePath), key, ref count));
                     }
 
                     // キーサイズ分
