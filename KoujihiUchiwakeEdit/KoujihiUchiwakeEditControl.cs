@@ -229,8 +229,8 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
         /// <summary>
         /// XMLファイル内のデータを取得します。
         /// </summary>
-        /// <param name="zipPath">XMLファイルパス</param>
-        private void GetZipInnerXMLData(string zipPath)
+        /// <param name="xmlPath">XMLファイルパス</param>
+        private void GetZipInnerXMLData(string xmlPath)
         {
             try
             {
@@ -239,11 +239,11 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
 
                 if (m積み上げフラグ)
                 {
-                    m工事費内訳書 = xmlUtil.XMLRead(zipPath, 工事費内訳書出力モード.積み上げ保存);
+                    m工事費内訳書 = xmlUtil.XMLRead(xmlPath, 工事費内訳書出力モード.積み上げ保存);
                 }
                 else
                 {
-                    m工事費内訳書 = xmlUtil.XMLRead(zipPath, 工事費内訳書出力モード.保存);
+                    m工事費内訳書 = xmlUtil.XMLRead(xmlPath, 工事費内訳書出力モード.保存);
                 }
             }
             catch (Exception ex)
@@ -302,29 +302,29 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
         /// <summary>
         /// ファイル名から案件番号を取得します。
         /// </summary>
-        /// <param name="zipPath">ファイル名</param>
+        /// <param name="fileName">ファイル名</param>
         /// <returns>案件番号</returns>
-        private string GetAnkenBango(string zipPath)
+        private string GetAnkenBango(string fileName)
         {
-            int cnt = 0;
-            string rtnZipPath = string.Empty;
+            int index = 0;
+            string rtnAnkenBango = string.Empty;
             try
             {
                 this.mログサービス.Debug(this.GetType().Name, MethodBase.GetCurrentMethod().Name, String.Empty);
 
-                cnt = zipPath.IndexOf("_");
+                index = fileName.IndexOf("_");
 
                 // 数字部分のみ取得
-                if (0 <= cnt)
+                if (0 <= index)
                 {
-                    rtnZipPath = zipPath.Substring(0, cnt);
+                    rtnAnkenBango = fileName.Substring(0, index);
                 }
                 else
                 {
-                    rtnZipPath = string.Empty;
+                    rtnAnkenBango = string.Empty;
                 }
 
-                return rtnZipPath;
+                return rtnAnkenBango;
             }
             catch (Exception ex)
             {

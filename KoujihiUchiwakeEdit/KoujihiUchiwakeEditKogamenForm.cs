@@ -1151,14 +1151,14 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
                 foreach (KoujihiUchiwakeMeisaiInfo meisaiInfo in this.m入力制御.工事費内訳書.明細行情報リスト)
                 {
                     //積算体系種別が数量情報体系はLv10、それ以外はLv11
-                    工事費内訳ツリーレベル insatsuName = 0;
+                    工事費内訳ツリーレベル チェック対象外レベル = 0;
                     if (meisaiInfo.体系種別 == 工事費内訳積算体系種別.数量情報体系)
                     {
-                        insatsuName = 工事費内訳ツリーレベル.レベル１０;
+                        チェック対象外レベル = 工事費内訳ツリーレベル.レベル１０;
                     }
                     else
                     {
-                        insatsuName = 工事費内訳ツリーレベル.レベル１１;
+                        チェック対象外レベル = 工事費内訳ツリーレベル.レベル１１;
                     }
                     if(meisaiInfo.レベル == 工事費内訳ツリーレベル.レベル０)
                     {
@@ -1171,7 +1171,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
                         //積み上げフラグがON(対象行が各科目の場合はここ)
                         if (this.m入力制御.積み上げフラグ)
                         {
-                            if(meisaiInfo.レベル == insatsuName || meisaiInfo.表示金額 != "0")
+                            if(meisaiInfo.レベル == チェック対象外レベル || meisaiInfo.表示金額 != "0")
                             {
                                 continue;
                             }

@@ -81,13 +81,13 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
                 //ログの出力
                 mログサービス.Debug(GetType().Name, MethodBase.GetCurrentMethod().Name, string.Empty);
                 //フォームタイトル部とバージョン情報の設定
-                var すべての変数の = new System.Text.StringBuilder();
-                すべての変数の.Append("工事費内訳書作成ツール");
-                すべての変数の.Append("(Ver.");
-                すべての変数の.Append(Constant.verNum);
-                すべての変数の.Append(")");
+                var タイトル = new System.Text.StringBuilder();
+                タイトル.Append("工事費内訳書作成ツール");
+                タイトル.Append("(Ver.");
+                タイトル.Append(Constant.verNum);
+                タイトル.Append(")");
 
-                Text = Convert.ToString(すべての変数の);
+                Text = Convert.ToString(タイトル);
                 if (m工事費内訳書実行モード == 工事費内訳書実行モード.応札者)
                 {
                     IconOptions.Icon = Resources._701_工事費内訳書作成ツール応札者用;
