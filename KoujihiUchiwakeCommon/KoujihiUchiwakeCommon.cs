@@ -19,12 +19,12 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeCommon
         /// 変更履歴
         /// 2012.08.23 ADD 保証内訳書一覧作成機能の追加 @Ver.1.1.X
         /// </remarks>
-        public static int LevelAdjust(工事費内訳ツリーレベル level,bool flag)
+        public static int LevelAdjust(工事費内訳ツリーレベル level,bool isVersion2)
         {
             try
             {
                 int inc = 0;
-                if (!(flag))
+                if (!(isVersion2))
                 {
                     inc = 1;
                 }
@@ -71,13 +71,13 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeCommon
         /// 変更履歴
         /// 2012.08.23 ADD 保証内訳書一覧作成機能の追加 @Ver.1.1.X
         /// </remarks>
-        public static 工事費内訳ツリーレベル LevelAdjust(int level,bool flag)
+        public static 工事費内訳ツリーレベル LevelAdjust(int level,bool isVersion2)
         {
             try
             {
 
                 int inc = 0;
-                if (!(flag))
+                if (!(isVersion2))
                 {
                     inc = 1;
 

@@ -123,7 +123,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeXMLUtil
                 this.AddXMLTagList("MeisaiInfo", 1, string.Empty, XMLタグ種類.開始);
 
                 //明細行オブジェクトのリスト列分、処理を行う
-                System.Text.StringBuilder readLine = null;
+                System.Text.StringBuilder uchiwakeTag = null;
                 KoujihiUchiwakeMeisaiInfo info = null;
                 for (int i = 0; i < manage.明細行情報リスト.Count; i++)
                 {
@@ -168,23 +168,23 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeXMLUtil
                     }
                     if (isWrite)
                     {
-                        readLine = new System.Text.StringBuilder();
-                        readLine.Append("Uchiwake");
-                        readLine.Append(" ");
-                        readLine.Append("id");
-                        readLine.Append("=\"");
-                        readLine.Append(i.ToString());
-                        readLine.Append("\" ");
-                        readLine.Append("indent");
-                        readLine.Append("=\"");
-                        readLine.Append(info.インデント.ToString());
-                        readLine.Append("\" ");
-                        readLine.Append("level");
-                        readLine.Append("=\"");
-                        readLine.Append(this.GetLevelString(info.レベル,info.計算方法));
-                        readLine.Append("\"");
+                        uchiwakeTag = new System.Text.StringBuilder();
+                        uchiwakeTag.Append("Uchiwake");
+                        uchiwakeTag.Append(" ");
+                        uchiwakeTag.Append("id");
+                        uchiwakeTag.Append("=\"");
+                        uchiwakeTag.Append(i.ToString());
+                        uchiwakeTag.Append("\" ");
+                        uchiwakeTag.Append("indent");
+                        uchiwakeTag.Append("=\"");
+                        uchiwakeTag.Append(info.インデント.ToString());
+                        uchiwakeTag.Append("\" ");
+                        uchiwakeTag.Append("level");
+                        uchiwakeTag.Append("=\"");
+                        uchiwakeTag.Append(this.GetLevelString(info.レベル,info.計算方法));
+                        uchiwakeTag.Append("\"");
 
-                        this.AddXMLTagList(readLine.ToString(), 2, string.Empty, XMLタグ種類.開始);
+                        this.AddXMLTagList(uchiwakeTag.ToString(), 2, string.Empty, XMLタグ種類.開始);
 
                         this.AddXMLTagList("LineNo", 3, info.インデックス.ToString(), XMLタグ種類.データ);
                         this.AddXMLTagList("Level", 3, KoujihiUchiwakeCommon.KoujihiUchiwakeCommon.LevelAdjust(info.レベル, isVersion2).ToString(), XMLタグ種類.データ);
@@ -354,7 +354,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeXMLUtil
                 string xmlUtilValue = string.Empty;
                 string xmlUtilBuf = string.Empty;
                 int iniNo = 0;
-                decimal iniValue2 = 0;
+                decimal iniValue = 0;
                 bool isVersion2 = false;
                 DateTime date;
 
@@ -396,10 +396,10 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeXMLUtil
                             }
                             meisaiinfo = new KoujihiUchiwakeMeisaiInfo();
 
-                            string[] work = xmlUtilTag.Split(' ');
-                            foreach (string work2 in work)
+                            string[] attributes = xmlUtilTag.Split(' ');
+                            foreach (string attribute in attributes)
                             {
-                                if (work2.IndexOf("indent") >= 0 && int.TryParse(work2.Replace("indent", "").Replace("=", string.Empty).Replace("\"", string.Empty), out iniNo))
+                                if (attribute.IndexOf("indent") >= 0 && int.TryParse(attribute.Replace("indent", "").Replace("=", string.Empty).Replace("\"", string.Empty), out iniNo))
                                 {
                                     meisaiinfo.インデント = iniNo;
                                 }
@@ -478,9 +478,9 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeXMLUtil
                                     xmlUtilValue = this.TrimXMLTag(xmlUtilBuf, "Kingaku");
                                     if (xmlUtilValue != string.Empty)
                                     {
-                                        if (decimal.TryParse(xmlUtilValue, out iniValue2))
+                                        if (decimal.TryParse(xmlUtilValue, out iniValue))
                                         {
-                                            meisaiinfo.金額 = iniValue2;
+                                            meisaiinfo.金額 = iniValue;
                                         }
 
                                         //クロスチェック対象モードのときは中身を置きかえる
@@ -504,9 +504,9 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeXMLUtil
                                     break;
                                 case "SekkeiKingaku":
                                     xmlUtilValue = this.TrimXMLTag(xmlUtilBuf, "SekkeiKingaku");
-                                    if (xmlUtilValue != string.Empty && decimal.TryParse(xmlUtilValue, out iniValue2))
+                                    if (xmlUtilValue != string.Empty && decimal.TryParse(xmlUtilValue, out iniValue))
                                     {
-                                        meisaiinfo.設計金額 = iniValue2;
+                                        meisaiinfo.設計金額 = iniValue;
                                     }
                                     break;
                                 case "TaikeiSyubetsuM":
@@ -729,7 +729,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeXMLUtil
 
                 //計上のチェック
                 KoujihiUchiwakeMeisaiInfo meisaiBuf = null;
-                KoujihiUchiwakeMeisaiInfo meisaiBuf2 = null;
+                KoujihiUchiwakeMeisaiInfo nextMeisaiBuf = null;
                 for (int i = 0; i < manage.明細行情報リスト.Count; i++)
                 {
                     meisaiBuf = manage.明細行情報リスト[i];
@@ -738,26 +738,26 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeXMLUtil
                         //最終行は対象外
                         if (manage.明細行情報リスト.Count == i + 1) { continue; }
 
-                        meisaiBuf2 = manage.GetNextInfoByIndex(meisaiBuf.インデックス);
+                        nextMeisaiBuf = manage.GetNextInfoByIndex(meisaiBuf.インデックス);
 
                         i++;
 
-                        if (meisaiBuf2 == null) { continue; }
+                        if (nextMeisaiBuf == null) { continue; }
 
-                        while (meisaiBuf2 != null)
+                        while (nextMeisaiBuf != null)
                         {
-                            if (meisaiBuf2.レベル <= meisaiBuf.レベル)
+                            if (nextMeisaiBuf.レベル <= meisaiBuf.レベル)
                             {
                                 break;
                             }
                             else
                             {
-                                meisaiBuf2 = manage.GetNextInfoByIndex(meisaiBuf2.インデックス);
+                                nextMeisaiBuf = manage.GetNextInfoByIndex(nextMeisaiBuf.インデックス);
                                 i++;
                             }
                         }
 
-                        if (meisaiBuf2 == null) { continue; }
+                        if (nextMeisaiBuf == null) { continue; }
 
                         if (manage.明細行情報リスト[i].計算方法 != 工事費内訳費目金額計算方法.空白行)
                         {
