@@ -47,7 +47,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                 // キーの参照位置
                 int count = 0;
                 // 宛先のフォルダと入力ファイルから宛先ファイルを作る
-                string filepath2 = Path.Combine(outputPath, Path.GetFileName(filePath));
+                string outputFilePath = Path.Combine(outputPath, Path.GetFileName(filePath));
                 try
                 {
                     // ファイルストリームを開く（入力ファイル）
@@ -111,7 +111,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                 Byte[] keyTemp = AxorBtoC(key, pgkey, ref count);
                 list.Insert(0, keyTemp);
 
-                List<Byte[]> list2 = NarabikaeForEncrypt(list);
+                List<Byte[]> reorderedList = NarabikaeForEncrypt(list);
 
                 // 出力フォルダが無い場合は、作成する
                 System.IO.Directory.CreateDirectory(outputPath);
@@ -119,20 +119,20 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
 
                 // ファイルが存在している場合は
                 // ファイルを削除する
-                if (KoujihiUchiwakeFileUtil.IsFileExist(filepath2))
+                if (KoujihiUchiwakeFileUtil.IsFileExist(outputFilePath))
                 {
-                    KoujihiUchiwakeFileUtil.DeleteFile(filepath2);
+                    KoujihiUchiwakeFileUtil.DeleteFile(outputFilePath);
                 }
 
                 // ストリームを開く（出力ファイル）
-                fs = new FileStream(filepath2, FileMode.Create, FileAccess.Write);
+                fs = new FileStream(outputFilePath, FileMode.Create, FileAccess.Write);
 
                 // セキュリティバージョンを記入する
                 Byte[] temp3 = BitConverter.GetBytes(SECURITY_VERSION);
                 fs.Write(temp3, 0, temp3.Length);
 
                 // リストの順番にファイルに書き込む
-                foreach (var listBf in list2)
+                foreach (var listBf in reorderedList)
                 {
                     fs.Write(listBf, 0, listBf.Length);
                 }
@@ -169,7 +169,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                 #region 宣言
 
                 // 宛先のフォルダと入力ファイルから宛先ファイルを作る
-                var filepath2 = Path.Combine(outputPath, Path.GetFileName(filePath));
+                var outputFilePath = Path.Combine(outputPath, Path.GetFileName(filePath));
 
                 // ファイルストリームを開く（入力ファイル）
                 fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
@@ -198,15 +198,15 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                         // ファイルサイズ
                         long FileSize = fs.Length;
                         // セキュリティバージョンのサイズ
-                        long mod = 4;
+                        long versionSize = 4;
 
                         long[] data = new long[2]; // 前半と後半のサイズ
                         // 前半（端数を含む）
-                        data[0] = Convert.ToInt32((FileSize - mod) / 2 + (FileSize - mod) % 2);
+                        data[0] = Convert.ToInt32((FileSize - versionSize) / 2 + (FileSize - versionSize) % 2);
                         // 後半
-                        data[1] = Convert.ToInt32((FileSize - mod) / 2);
+                        data[1] = Convert.ToInt32((FileSize - versionSize) / 2);
 
-                        int temp1 = 128; // 読み込み単位
+                        int readUnit = 128; // 読み込み単位
 
                         long count = 0;
 
@@ -216,20 +216,20 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                             count = data[i];
 
                             // 読み込み単位
-                            temp1 = 128;
-                            byte[] temp = new byte[temp1];
+                            readUnit = 128;
+                            byte[] temp = new byte[readUnit];
 
                             while (count != 0)
                             {
-                                if (count < temp1)
+                                if (count < readUnit)
                                 {
                                     temp = new Byte[count];
                                     count = 0;
                                 }
                                 else
                                 {
-                                    temp = new Byte[temp1];
-                                    count -= temp1;
+                                    temp = new Byte[readUnit];
+                                    count -= readUnit;
                                 }
 
                                 fs.Read(temp, 0, temp.Length);
@@ -256,19 +256,19 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
 
                 #region デコード
 
-                List<Byte[]> list2 = NarabikaeForDecrypt(list);
+                List<Byte[]> reorderedList = NarabikaeForDecrypt(list);
 
                 // パブリックキーを取得する
                 Byte[] pgkey = GetPGKey();
 
-                int count2 = 0;
-                Byte[] keyTemp = AxorBtoC(list2[0], pgkey, ref count2);
-                Byte[] keyTemp2 = AxorBtoC(list2[1], keyTemp, ref count2);
+                int keyPosition = 0;
+                Byte[] keyTemp = AxorBtoC(reorderedList[0], pgkey, ref keyPosition);
+                Byte[] keyTemp2 = AxorBtoC(reorderedList[1], keyTemp, ref keyPosition);
 
                 // 次の4バイト（ファイルパスのバイト数）を取得
-                long filepaths = Convert.ToInt64(BitConverter.ToInt32(new Byte[] { keyTemp2[0], keyTemp2[1], keyTemp2[2], keyTemp2[3] }, 0));
+                long filePathSize = Convert.ToInt64(BitConverter.ToInt32(new Byte[] { keyTemp2[0], keyTemp2[1], keyTemp2[2], keyTemp2[3] }, 0));
 
-                if (filepaths > 512)
+                if (filePathSize > 512)
                 {
                     // 不正な値がはいっているため中断
                     StringBuilder sb = new StringBuilder();
@@ -280,43 +280,43 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                 }
 
                 // 配列分[0]と[1]をよみこんだので+2する
-                int count3 = 2;
+                int listIndex = 2;
 
                 // 出力フォルダが無い場合は、作成する
                 System.IO.Directory.CreateDirectory(outputPath);
 
                 // 既存のファイルを削除する
-                KoujihiUchiwakeFileUtil.DeleteFile(filepath2);
+                KoujihiUchiwakeFileUtil.DeleteFile(outputFilePath);
 
                 // ストリームを開く（出力ファイル）
-                fs = new FileStream(filepath2, FileMode.Create, FileAccess.Write);
+                fs = new FileStream(outputFilePath, FileMode.Create, FileAccess.Write);
 
                 // ファイルパスの後ろからデータを書き込む
-                if (4 + filepaths <= SECURITY_KEY_SIZE)
+                if (4 + filePathSize <= SECURITY_KEY_SIZE)
                 {
-                    byte[] temp = new byte[keyTemp2.GetUpperBound(0) + 1 - (4 + filepaths)];
-                    for (int i = 0; i < keyTemp2.GetUpperBound(0) + 1 - (4 + filepaths); i++)
+                    byte[] temp = new byte[keyTemp2.GetUpperBound(0) + 1 - (4 + filePathSize)];
+                    for (int i = 0; i < keyTemp2.GetUpperBound(0) + 1 - (4 + filePathSize); i++)
                     {
-                        temp[i] = keyTemp2[4 + filepaths + i];
+                        temp[i] = keyTemp2[4 + filePathSize + i];
                     }
                     fs.Write(temp, 0, temp.Length);
                 }
                 else
                 {
-                    long count4 = 4 + filepaths - SECURITY_KEY_SIZE;
-                    Byte[] temp = AxorBtoC(list2[2], keyTemp, ref count2);
-                    byte[] temp2 = new byte[temp.GetUpperBound(0) + 1 - count4];
-                    for (int i = 0; i < temp.GetUpperBound(0) + 1 - count4; i++)
+                    long skipSize = 4 + filePathSize - SECURITY_KEY_SIZE;
+                    Byte[] temp = AxorBtoC(reorderedList[2], keyTemp, ref keyPosition);
+                    byte[] temp2 = new byte[temp.GetUpperBound(0) + 1 - skipSize];
+                    for (int i = 0; i < temp.GetUpperBound(0) + 1 - skipSize; i++)
                     {
-                        temp2[i] = temp[count4 + i];
+                        temp2[i] = temp[skipSize + i];
                     }
                     fs.Write(temp2, 0, temp2.Length);
-                    count3++;
+                    listIndex++;
                 }
 
-                for (; count3 < list2.Count; count3++)
+                for (; listIndex < reorderedList.Count; listIndex++)
                 {
-                    keyTemp2 = AxorBtoC(list2[count3], keyTemp, ref count2);
+                    keyTemp2 = AxorBtoC(reorderedList[listIndex], keyTemp, ref keyPosition);
                     fs.Write(keyTemp2, 0, keyTemp2.Length);
                 }
                 return true;

@@ -44,7 +44,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                 FileInfo fileInfo = new FileInfo(sourcefile);
                 Int64 filesize = fileInfo.Length;
 
-                byte[] buffer2 = new byte[20480];
+                byte[] buffer = new byte[20480];
 
                 try
                 {
@@ -80,23 +80,23 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                         FileShare.Read);
 
                     //読み込んだ元ファイルサイズ数
-                    Int64 offset = 0;
+                    Int64 readSize = 0;
 
                     using (BinaryReader streamReader = new BinaryReader(infs))
                     {
                         while (true)
                         {
                             //20Kbyteずつ元ファイルを読み込む
-                            offset = streamReader.Read(buffer2, 0, buffer2.Length);
+                            readSize = streamReader.Read(buffer, 0, buffer.Length);
 
                             //EOF?
-                            if (offset < 1)
+                            if (readSize < 1)
                             {
                                 break;
                             }
 
                             //読み込んだ元ファイルのサイズ分をZIPファイルに書き込み
-                            s.Write(buffer2, 0, (int)offset);
+                            s.Write(buffer, 0, (int)readSize);
                         }
 
                         streamReader.Close();
@@ -149,7 +149,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
             try
             {
                 //圧縮前のファイルに書き込む時に使用するバッファ
-                byte[] buffer2 = new byte[20480];
+                byte[] buffer = new byte[20480];
 
                 //圧縮したファイルのストリームオブジェクト生成
                 Stream infs =
@@ -165,7 +165,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                 try
                 {
                     //圧縮したファイルから読み込んだ量
-                    Int64 offset = 0;
+                    Int64 readSize = 0;
                     //解凍ファイル名
                     string outname = string.Empty;
                     //ZIPファイルの圧縮対象ファイルを抽出するストリームオブジェクト生成
@@ -207,9 +207,9 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                                     FileShare.Write);
 
                             //圧縮されたファイルから圧縮前のファイルへ書き出し
-                            while ((offset = s.Read(buffer2, 0, buffer2.Length)) > 0)
+                            while ((readSize = s.Read(buffer, 0, buffer.Length)) > 0)
                             {
-                                outfs.Write(buffer2, 0, (int)offset);
+                                outfs.Write(buffer, 0, (int)readSize);
                             }
 
                             //ファイルストリームを閉じる
