@@ -263,11 +263,8 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
             {
                 this.mログサービス.Debug(this.GetType().Name, MethodBase.GetCurrentMethod().Name, String.Empty);
 
-                string Version_kari_zip = this.m工事費内訳書.基本情報.ファイルバージョン.Replace(".", ""); //工事費内訳書.xmlファイルから取得したファイルバージョン
-                string Version_kari_ = FileVersion.GetSupportFileVersion().Replace(".", ""); //プログラムから取得したファイルバージョン
-
                 //バージョン以内に対応しているかチェック
-                if (CompareVersion(this.m工事費内訳書.基本情報.ファイルバージョン, FileVersion.GetSupportFileVersion()) <= 0)
+                if (FileVersion.CompareSupportFileVersion(this.m工事費内訳書.基本情報.ファイルバージョン) <= 0)
                 {
                     return true;
                 }
@@ -281,22 +278,6 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
                 this.mログサービス.Error(this.GetType().Name, MethodBase.GetCurrentMethod().Name, String.Empty, ex.Message);
                 throw new MainException(ex.Message, ex);
             }
-        }
-
-        /// <summary>
-        /// バージョン文字列を区切りごとに数値として比較します。
-        /// </summary>
-        private static int CompareVersion(string a, string b)
-        {
-            string[] x = a.Split('.');
-            string[] y = b.Split('.');
-            for (int i = 0; i < Math.Max(x.Length, y.Length); i++)
-            {
-                int p = i < x.Length ? Convert.ToInt32(x[i]) : 0;
-                int q = i < y.Length ? Convert.ToInt32(y[i]) : 0;
-                if (p != q) return p.CompareTo(q);
-            }
-            return 0;
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeXMLUtil
                         string.Empty);
 
                 bool isVersion2 = false;
-                if (new Version(manage.基本情報.ファイルバージョン) >= new Version(FileVersion.GetSupportFileVersion()))
+                if (FileVersion.CompareSupportFileVersion(manage.基本情報.ファイルバージョン) >= 0)
                 {
                     isVersion2 = true;
                 }
@@ -627,7 +627,7 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeXMLUtil
                                     if (xmlUtilValue != string.Empty)
                                     {
                                         manage.基本情報.ファイルバージョン = xmlUtilValue;
-                                        if (new Version(manage.基本情報.ファイルバージョン) >= new Version(FileVersion.GetSupportFileVersion()))
+                                        if (FileVersion.CompareSupportFileVersion(manage.基本情報.ファイルバージョン) >= 0)
                                         {
                                             isVersion2 = true;
                                         }
