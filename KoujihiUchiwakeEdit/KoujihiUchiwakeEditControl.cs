@@ -172,8 +172,8 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeEdit
                 // 拡張子が.xmlでない場合終了
                 if (Path.GetExtension(zipFileNameList[0]).ToUpper() != ".XML".ToUpper()) return false;
                 // 解凍先フォルダ外を指すファイル名の場合終了
-                string 解凍先フォルダ = Path.GetFullPath(Path.GetDirectoryName(Application.StartupPath) + "\\TMP");
-                if (!Path.GetFullPath(Path.Combine(解凍先フォルダ, zipFileNameList[0])).StartsWith(解凍先フォルダ + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase)) return false;
+                string 解凍先フォルダ = Path.GetDirectoryName(Application.StartupPath) + "\\TMP";
+                if (!KoujihiUchiwakeFileUtil.KoujihiUchiwakeFileUtil.IsInsideFolder(解凍先フォルダ, Path.Combine(解凍先フォルダ, zipFileNameList[0]))) return false;
 
                 // TMPフォルダ作成
                 this.m解凍先パス = Path.GetDirectoryName(Application.StartupPath) + "\\TMP";

@@ -183,11 +183,10 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                         else
                         {
                             string filename = Path.GetFileName(theEntry.Name);
-                            string namesakifolder = Path.GetFullPath(
+                            string namesakifolder =
                                 Path.Combine(destinationfolder,
-                                Path.GetDirectoryName(theEntry.Name)));
-                            string destroot = Path.GetFullPath(destinationfolder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
-                            if (!(namesakifolder + Path.DirectorySeparatorChar).StartsWith(destroot, StringComparison.OrdinalIgnoreCase))
+                                Path.GetDirectoryName(theEntry.Name));
+                            if (!IsInsideFolder(destinationfolder, namesakifolder))
                             {
                                 throw new Exception("展開先フォルダ外のエントリ名です。(" + theEntry.Name + ")");
                             }
@@ -685,6 +684,19 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
             {
                 throw new Exception(ex.Message);
             }
+        }
+
+        /// <summary>
+        /// 指定されたパスが指定フォルダ内（フォルダ自身を含む）を指す場合はtrue、
+        /// フォルダ外を指す場合はfalseを返す
+        /// </summary>
+        /// <param name="folderPath">基準のフォルダパス</param>
+        /// <param name="path">判定対象のパス</param>
+        /// <returns>フォルダ内の場合はtrue</returns>
+        public static bool IsInsideFolder(string folderPath, string path)
+        {
+            string folder = Path.GetFullPath(folderPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            return (Path.GetFullPath(path).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar).StartsWith(folder, StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>
