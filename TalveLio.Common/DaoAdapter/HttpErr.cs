@@ -1,4 +1,5 @@
 using System;
+using Npgsql;
 using TalveLio.Common.DaoAdapter.Properties;
 
 namespace TalveLio.Common.DaoAdapter
@@ -25,7 +26,7 @@ namespace TalveLio.Common.DaoAdapter
 
             string er = "ADP_00031";
         
-            switch (GetState(e))
+            switch ((e as PostgresException)?.SqlState)
             {
                 case TABLE_NOT_FOUND:
                     er = "ADP_00001";
@@ -63,7 +64,7 @@ namespace TalveLio.Common.DaoAdapter
         {
             string er = Resources.SQL_STATEMENT_FAILURE;
         
-            switch (GetState(e))
+            switch ((e as PostgresException)?.SqlState)
             {
                 case TABLE_NOT_FOUND:
                     er = Resources.TABLE_NOT_FOUND;
@@ -90,13 +91,6 @@ namespace TalveLio.Common.DaoAdapter
                     break;
             }
             return string.Format(er, e.Message);
-        }
-
-        private static string GetState(Exception e)
-        {
-            var p = e.GetType().GetProperty("SqlState");
-            var v = p != null ? p.GetValue(e) as string : null;
-            return v ?? e.HResult.ToString();
         }
     }
 }
