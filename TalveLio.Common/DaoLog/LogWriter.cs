@@ -204,9 +204,10 @@ namespace TalveLio.Common.DaoLog
                     System.IO.FileInfo fi = new System.IO.FileInfo(file2);
                     Wr.WriteLine("$ROLLING$ 保存最大値を超えたファイルを削除した。(" + fi.Name + ")");
                     System.Exception lastEx = null;
-                    for (int i = Math.Max(10, RollBackups + 1); ; i++)
+                    int first = Math.Max(10, RollBackups + 1);     // 一時退避の番号は保存する世代の後から
+                    for (int i = first; ; i++)
                     {
-                        if (i > Math.Max(100, RollBackups + 91))
+                        if (i > first + 90)
                         {
                             throw new Exception(lastEx.Message, lastEx);
                         }
