@@ -360,7 +360,6 @@ namespace TalveLio.KoujihiUchiwake.KoujihiUchiwakeFileUtil
                     return;
                 }
 
-
                 // メソッド名
                 string methodName = System.Reflection.MethodBase.GetCurrentMethod().Name;
 
