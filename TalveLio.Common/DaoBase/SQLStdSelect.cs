@@ -55,16 +55,16 @@ namespace TalveLio.Common.DaoBase
                 m_Sql.Append("\n WHERE ");
                 m_Sql.Append(m_Where.ToString());
             }
-            if (m_Order.Length != 0)
-            {
-                m_Sql.Append("\n ORDER BY ");
-                m_Sql.Append(m_Order.ToString());
-
-            }
             if (m_Group.Length != 0)
             {
                 m_Sql.Append("\n GROUP BY ");
                 m_Sql.Append(m_Group);
+
+            }
+            if (m_Order.Length != 0)
+            {
+                m_Sql.Append("\n ORDER BY ");
+                m_Sql.Append(m_Order.ToString());
 
             }
             return m_Sql.ToString();

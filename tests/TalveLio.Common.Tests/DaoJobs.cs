@@ -167,6 +167,7 @@ namespace TalveLio.Common.Tests
                 Assert.Equal(1, tbl.Delete(Rec(3, "", "")));
                 Assert.Equal(1, tbl.Replace(Rec(2, "02", "2b")));
                 Assert.Equal(1, tbl.Replace(Rec(4, "04", "four")));
+                tbl.MapBuff.SqlOrder = tbl.MapBuff.SqlGroup = "Id";     // an ordering and a grouping clause together
                 using (var rdr = tbl.DataReader())
                 {
                     var read = new System.Collections.Generic.List<string>();
@@ -178,6 +179,7 @@ namespace TalveLio.Common.Tests
                     }
                     Assert.Equal(new[] { "101b1", "2022b", "404four" }, read.OrderBy(s => s));
                 }
+                tbl.MapBuff.SqlOrder = tbl.MapBuff.SqlGroup = "";
                 Assert.Equal(2, tbl.GetRecordCount("Id > 1"));
 
                 // SelectDelete drops the named key from the WHERE: here every row goes
