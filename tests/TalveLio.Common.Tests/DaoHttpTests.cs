@@ -110,6 +110,8 @@ namespace TalveLio.Common.Tests
             Assert.Equal("two", dt.Rows[1]["Name"]);
             Ctrl.DataAdapter("SELECT Name, Id FROM " + table + " ORDER BY Id").Fill(dt);     // a second fill maps the columns by name
             Assert.Equal(new object[] { 2, 4, "two" }, new object[] { dt.Columns.Count, dt.Rows.Count, dt.Rows[3]["Name"] });
+            Ctrl.DataAdapter("SELECT Name, Id FROM " + table + " ORDER BY Id DESC LIMIT 1;").Fill(dt);     // a query with its own LIMIT
+            Assert.Equal(new object[] { 5, "two" }, new object[] { dt.Rows.Count, dt.Rows[4]["Name"] });
             Assert.Equal(1, Ctrl.GetRecordCount(table, "N = 7"));
             Ctrl.ExecuteDDL(Ctrl.Command("DROP TABLE " + table));
             Assert.False(Ctrl.IsTable(table));

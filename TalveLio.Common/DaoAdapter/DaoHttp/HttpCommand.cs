@@ -184,7 +184,7 @@ namespace TalveLio.Common.DaoAdapter.DaoHttp
                 int offset = 0;
                 while(true)
                 {
-                    tlist.commandText = string.Format("{0} LIMIT {1} OFFSET {2}", this.GetSqlString(CommandText), 10000, offset);
+                    tlist.commandText = string.Format("SELECT * FROM ({0}) AS PAGE LIMIT {1} OFFSET {2}", this.GetSqlString(CommandText), 10000, offset);
                     json = JsonConvert.SerializeObject(tlist);
                     request.sqlCommand = Zip.DoZip(json);
                     json = JsonConvert.SerializeObject(request);
