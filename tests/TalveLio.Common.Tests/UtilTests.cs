@@ -195,7 +195,8 @@ namespace TalveLio.Common.Tests
         {
             Assert.Equal("工事費内訳書作成ツール", MenuId.GetName(MenuId.工事費内訳書作成ツール));
             Assert.Equal("該当するメニューIDがありません。", MenuId.GetName(-1));
-            Assert.Equal(new[] { "実行領域", "" }, new[] { 領域区分.領域名称("A"), 領域区分.領域名称("?") });
+            Assert.Equal(new[] { "実行領域", "", "一時ファイル領域_送信" },
+                new[] { 領域区分.領域名称("A"), 領域区分.領域名称("?"), 領域区分.領域名称(領域区分.一時ファイル領域_送信) });
             Assert.Equal(new[] { "廃止", "" }, new[] { 改訂区分.GetName("9"), 改訂区分.GetName("?") });
             Assert.Equal("ユーティリティ", トレースログＩＤ.GetName(5));
             Assert.Equal(new[] { "インデックス", "アカウント", "変換データ" }, new short[] { 7, 9, 13 }.Select(データ分類.データ分類名称));

@@ -88,7 +88,7 @@ namespace TalveLio.Common.Const.Base
 		public const string 集約領域 = "S";
 
 		/// <summary>一時ファイル領域(送信用)</summary>
-		public const string 一時ファイル領域_送信 = "B";
+		public const string 一時ファイル領域_送信 = "D";
 
         /// <summary>テスト領域</summary>
         public const string テスト領域 = "T";
