@@ -711,7 +711,7 @@ namespace TalveLio.Common.DaoBase
         /// </summary>
         /// <param name="lpBuffer">構造体</param>
         [System.Runtime.InteropServices.DllImport("kernel32.dll")]
-        private static extern void GlobalMemoryStatus(ref tagMEMORYSTATUS lpBuffer);
+        private static extern void GlobalMemoryStatusEx(ref tagMEMORYSTATUS lpBuffer);
 
 
         private tagMEMORYSTATUS ms; // 構造体 
@@ -722,14 +722,14 @@ namespace TalveLio.Common.DaoBase
         public UtilDaoSystem()
         {
             ms.mLength = System.Runtime.InteropServices.Marshal.SizeOf(ms);
-            GlobalMemoryStatus(ref ms);
+            GlobalMemoryStatusEx(ref ms);
         }
 
         /// <summary>
         /// Localライブラリ指定されたメモリの総量 
         /// </summary>
         /// <returns>Localライブラリ指定されたメモリの総量</returns>
-        public int TotalPhys
+        public long TotalPhys
         {
             get{  return ms.mTotalPhys;}
         }
@@ -747,7 +747,7 @@ namespace TalveLio.Common.DaoBase
         /// 実際に利用できるメモリの総量 (AvailablePhysicalMemory)
         /// </summary>
         /// <returns>実際に利用できるメモリの総量</returns>
-        public int AvailPhy
+        public long AvailPhy
         {
             get { return ms.mAvailPhys; }
         }
@@ -756,7 +756,7 @@ namespace TalveLio.Common.DaoBase
         ///   ページングメモリの総量
         /// </summary>
         /// <returns>ページングメモリの総量</returns>
-        public int TotalPageFile
+        public long TotalPageFile
         {
             get { return ms.mTotalPageFile; }
         }
@@ -765,7 +765,7 @@ namespace TalveLio.Common.DaoBase
         /// 実際に利用できるページングメモリの総量
         /// </summary>
         /// <returns>実際に利用できるページングメモリの総量</returns>
-        public int AvailPageFile
+        public long AvailPageFile
         {
             get { return ms.mAvailPageFile; }
         }
@@ -774,7 +774,7 @@ namespace TalveLio.Common.DaoBase
         /// VirturalMemoryの総量
         /// </summary>
         /// <returns>VirturalMemoryの総量</returns>
-        public int TotalVirtual
+        public long TotalVirtual
         {
             get { return ms.mTotalVirtual; }
         }
@@ -783,7 +783,7 @@ namespace TalveLio.Common.DaoBase
         /// 実際に利用できるVirturalMemoryの総量
         /// </summary>
         /// <returns>実際に利用できるVirturalMemoryの総量</returns>
-        public int AvailVirtual
+        public long AvailVirtual
         {
             get { return ms.mAvailVirtual; }
         }
@@ -810,12 +810,13 @@ namespace TalveLio.Common.DaoBase
         {
             public int mLength;									//構造体の大きさ
             public int mMemoryLoad;								//物理メモリ使用率
-            public int mTotalPhys;								// 物理メモリ量
-            public int mAvailPhys;								// 実際に利用できる物理メモリ量
-            public int mTotalPageFile;							// ページングメモリ量
-            public int mAvailPageFile;							// 実際に利用できるページングメモリ量
-            public int mTotalVirtual;							// 仮想メモリ量
-            public int mAvailVirtual;							// 実際に利用できる仮想メモリ量
+            public long mTotalPhys;								// 物理メモリ量
+            public long mAvailPhys;								// 実際に利用できる物理メモリ量
+            public long mTotalPageFile;							// ページングメモリ量
+            public long mAvailPageFile;							// 実際に利用できるページングメモリ量
+            public long mTotalVirtual;							// 仮想メモリ量
+            public long mAvailVirtual;							// 実際に利用できる仮想メモリ量
+            public long mAvailExtendedVirtual;					// 予約（常に0）
         }
 
     }
